@@ -1,0 +1,10 @@
+namespace Brarevio.Framework
+{
+    /// <summary>
+    /// Facing given as one of four Direction values.
+    /// </summary>
+    public interface IDirectionable
+    {
+        Direction Direction { get; set; }
+    }
+}

@@ -1,0 +1,90 @@
+using UnityEngine;
+using UniRx;
+using UniRx.Triggers;
+using DG.Tweening;
+using UnityEngine.UI;
+
+namespace DalriVia.View
+{
+    /// <summary>
+    /// ダイアログ表示/非表示時にObjectをDOLocalMoveさせるコンポーネント。
+    /// </summary>
+    public class OnDialogShowAndHideTweenLocalMoveBehaviour : MonoBehaviour
+    {
+        [SerializeField]
+        private DeprecatedShowableViewModel model;
+        [SerializeField]
+        private Vector3 showDistance;
+        [SerializeField]
+        private float showDuration;
+        [SerializeField]
+        private float showDelay;
+        [SerializeField]
+        private Ease showEase;
+        [SerializeField]
+        private Vector3 hideDistance;
+        [SerializeField]
+        private float hideDuration;
+        [SerializeField]
+        private float hideDelay;
+        [SerializeField]
+        private Ease hideEase;
+        [SerializeField]
+        private bool ignoreTimeScale;
+
+        private Vector3 initialPosition;
+
+        /// <summary>
+        /// Reading the rest position in Awake stores it before Start displaces the object.
+        /// </summary>
+        void Awake()
+        {
+            initialPosition = transform.localPosition;
+            model.IsShown.Value = model.IsShown.Value; // 初期状態
+        }
+
+        void Start()
+        {
+            model.IsShown
+                .Where(b => b)
+                .Subscribe(_ => {
+                    float timeScale = ignoreTimeScale ? Time.timeScale : 1.0f;
+                    Vector3 showPosition = initialPosition;
+                    // Completing the old tweens first lets their end snaps run before the start
+                    // pose below is set.
+                    transform.DOKill(true);
+                    // Showing always starts from the offset position and slides back to the rest
+                    // position.
+                    transform.localPosition = initialPosition + showDistance;
+                    transform.DOLocalMove(showPosition, showDuration * timeScale)
+                        .SetDelay(showDelay * timeScale)
+                        .SetEase(showEase)
+                        .OnComplete(() => transform.localPosition = initialPosition);
+                })
+                .AddTo(this);
+
+            model.IsShown
+                .Where(b => !b)
+                .Subscribe(_ =>
+                {
+                    float timeScale = ignoreTimeScale ? Time.timeScale : 1.0f;
+                    transform.DOKill(true);
+                    // Hiding always starts from the rest position, even if a show tween was still
+                    // running.
+                    transform.localPosition = initialPosition;
+                    transform.DOLocalMove(initialPosition + hideDistance, hideDuration * timeScale)
+                        .SetDelay(hideDelay * timeScale)
+                        .SetEase(hideEase)
+                        .OnComplete(() => transform.localPosition = initialPosition + hideDistance);
+                })
+                .AddTo(this);
+            
+            // A dialog that starts hidden is placed at its hidden offset at once, without
+            // animating.
+            if (!model.IsShown.Value)
+            {
+                transform.localPosition = initialPosition + hideDistance;
+            }
+        }
+    }
+}

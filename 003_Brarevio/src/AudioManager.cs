@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AudioManager : SingletonMonoBehaviour<AudioManager>
+{
+    public SEAudioPlayer sePlayer;
+}

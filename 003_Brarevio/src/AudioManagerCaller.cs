@@ -1,0 +1,25 @@
+using UniRx;
+using UniRx.Triggers;
+using UnityEngine;
+
+public class AudioManagerCaller : MonoBehaviour
+{
+    [SerializeField] private AudioSE seType;
+    [SerializeField] private float delay;
+
+    private void Awake()
+    {
+        // Plays the sound effect every time the object is enabled, not only the first time.
+        this.OnEnableAsObservable()
+            .Subscribe(_ =>
+            {
+                Play(delay);
+            })
+            .AddTo(this);
+    }
+
+    public void Play(float delay)
+    {
+        AudioManager.Instance.sePlayer.Play(seType, delay);
+    }
+}

@@ -1,0 +1,38 @@
+using DalriVia.View;
+using UniRx;
+using UnityEngine;
+using System.Linq;
+
+namespace Brarevio.LevelEdit
+{
+    class OnEditingEnemyDelayChangedUpdateEnemyIconObserver
+    {
+        internal static void Observe(ReactiveProperty<EnemyInformationVO> editingEnemyInformation,
+            EnemyIconsVO enemyIconsVO)
+        {
+            GameObject observer = new GameObject("Observer");
+            editingEnemyInformation
+                .Where(vo => vo != null)
+                .Subscribe(vo =>
+                {
+                    // Every time the editing enemy changes, another delay watcher is added and
+                    // none are removed, so earlier enemies keep triggering icon refreshes.
+                    vo.ObserveEveryValueChanged(i => i.delay)
+                        .Subscribe(_ =>
+                        {
+                            // The icons are respawned first so that the spin is applied to the new
+                            // icon of the enemy being edited.
+                            enemyIconsVO.spawnSubject.OnNext(true);
+                            enemyIconsVO.icons
+                            .ToList()
+                            .Where(kvp => kvp.Key == editingEnemyInformation.Value)
+                            .ToList()
+                            .ForEach(kvp =>
+                            {
+                                MyTweener.Tween(kvp.Value.transform, TweenType.RotateEndless, true);
+                            });
+                        }).AddTo(new GameObject("Observer2"));
+                }).AddTo(observer);
+        }
+    }
+}

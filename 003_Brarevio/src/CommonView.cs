@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Marker view with no behaviour.
+/// </summary>
+public class CommonView : MonoBehaviour, IView {
+
+}

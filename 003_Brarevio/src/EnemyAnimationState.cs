@@ -1,0 +1,6 @@
+/// <summary>
+/// Jump is the only member, so it is also the default value.
+/// </summary>
+public enum EnemyAnimationState {
+    Jump, 
+}

@@ -1,0 +1,7 @@
+public enum EnemyFindType
+{
+    /// <summary>
+    /// Front is 0 and is the default.
+    /// </summary>
+    Front,All,Points,
+}

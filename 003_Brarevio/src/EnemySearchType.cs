@@ -1,0 +1,9 @@
+public enum EnemySearchType
+{
+    /// <summary>
+    /// Nearest is 0 and is the default.
+    /// </summary>
+    Nearest,Multiple,
+    SingleGrounding,
+    NearestFlyingOrNearest
+}

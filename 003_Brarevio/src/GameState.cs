@@ -1,0 +1,14 @@
+public enum GameState
+{
+    /// <summary>
+    /// LevelSelect is 0, so it is the default state.
+    /// </summary>
+    LevelSelect,
+    Option,
+    Unit,
+    Wave,
+    LevelEditor,
+    Clear,
+    Fail,
+    Start,
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Initialize does nothing.
+/// </summary>
+public class ImportWaveParamsFromLevelEditorUseCase : ILevelUseCase
+{
+    public void Initialize()
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using MelroBex;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.UI.Extensions;
+
+public class InstantiateExperiment : MonoBehaviour
+{
+	void Start()
+	{
+		// Test scene that shows a dialog whose OK button hides it again.
+		var saveDialog = DialogCreateUseCase.Execute("セーブしました");
+		var send = ButtonCreateUseCase.Execute("OK", () =>
+		{
+			saveDialog.dialogViewModel.IsShown.Value = false;
+		});
+		send.SetParent(saveDialog.buttomParent.transform);
+	}
+}

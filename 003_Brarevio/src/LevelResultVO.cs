@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Class with no members.
+/// </summary>
+public class LevelResultVO
+{
+	
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public static class LevelSelectViewExtensions
+{
+    /// <summary>
+    /// One cache for all T; a later call with another type returns null from the as cast.
+    /// </summary>
+    private static ICommonRepository controller;
+    public static T GetController<T>(this ILevelEditView view) where T : Component, ICommonRepository
+    {
+        if (controller == null)
+        {
+            controller = (ICommonRepository)GameObject.FindObjectOfType<T>();
+        }
+        return controller as T;
+    }
+}

@@ -1,0 +1,14 @@
+using UniRx;
+using UnityEngine;
+using KR;
+
+internal class OnGameStateChangedActivateRankingButtonObserver
+{
+    internal static void Observe(GameObject bottomRankingButtonParent, GameStateVO gameStateVO)
+    {
+        // The ranking button's parent shows only on Fail.
+        gameStateVO.gameState
+            .Subscribe(s => bottomRankingButtonParent.SetActive(s == GameState.Fail))
+            .AddTo(bottomRankingButtonParent);
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+using System.Collections.Generic;
+using System.Linq;
+
+/// <summary>
+/// Holds one ColorPalette per UnitType. Palette materials are edited in place by the palette
+/// editor.
+/// </summary>
+public class PaletteHolder : SingletonMonoBehaviour<PaletteHolder>
+{
+    public Dictionary<UnitType, ColorPalette> unitPalettes = new Dictionary<UnitType, ColorPalette>();
+
+    /// <summary>
+    /// Must run before GetMaterial or UnitHolder.Initialize, because both index this dictionary.
+    /// </summary>
+    public void Initialize()
+    {
+        ((UnitType[])Enum.GetValues(typeof(UnitType))).ToList().ForEach(t =>
+        {
+            var view = new ColorPalette();
+            view.Initialize(t);
+            unitPalettes[t] = view;
+        });
+    }
+
+    public Material GetMaterial(UnitType unitType, int index)
+    {
+        // Throws if the type has no palette yet or if the index is outside the palette's
+        // materials.
+        return unitPalettes[unitType].materials[index];
+    }
+}

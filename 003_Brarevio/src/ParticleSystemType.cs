@@ -1,0 +1,10 @@
+public enum ParticleSystemType {
+    /// <summary>
+    /// EnemySpawnSmoke is 0 and is the default.
+    /// </summary>
+    EnemySpawnSmoke,
+    PathParticle,
+    EnemyDestroy,
+    EnemySpawner,
+    GoalDamaged,
+}

@@ -1,0 +1,6 @@
+public enum TextAnimationType
+{
+    None,
+    Scale,
+    SlideIn,
+}

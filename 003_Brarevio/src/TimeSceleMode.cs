@@ -1,0 +1,6 @@
+public enum TimeSceleMode
+{
+    Normal,
+    Fast,
+    VeryFast,
+}

@@ -1,0 +1,11 @@
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Holds only the sub-structure reference for the title screen.
+/// </summary>
+public class TitleView : MonoBehaviour
+{
+    public SubStructureInitializer subStructure;
+}

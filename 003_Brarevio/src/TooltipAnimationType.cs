@@ -1,0 +1,9 @@
+public enum TooltipAnimationType
+{
+    /// <summary>
+    /// None is 0, so tooltips have no animation by default.
+    /// </summary>
+    None,
+    RightTop,
+    Cursor,
+}

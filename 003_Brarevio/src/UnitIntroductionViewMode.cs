@@ -1,0 +1,7 @@
+public enum UnitIntroductionViewMode
+{   
+    /// <summary>
+    /// Normal is 0 and is the default.
+    /// </summary>
+    Normal,Detail
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Holds the icon list for the unit selector.
+/// </summary>
+public class UnitSelecterView : MonoBehaviour, ILevelView
+{
+    public List<UnitSelecterIconView> icons = default;
+}

@@ -1,0 +1,4 @@
+public enum VEBrushType
+{
+    Attach,Erase,Paint
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+using UniRx;
+using BrarevioSteam;
+
+
+
+#region 内部クラス
+/// <summary>
+/// Wraps a Vector3 in a class.
+/// </summary>
+class Vector3Wrapper
+{
+	public Vector3 vector;
+}
+#endregion
