@@ -1,0 +1,225 @@
+// Stand-in for Unity's Application, Screen, QualitySettings, Cursor and PlayerPrefs, written for this project.
+// Paths live under the folder named by the environment variable BRAREVIO_DATA (default: a folder in the temp directory).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public static class Application
+    {
+        /// <summary>The root of everything the stand-ins write: BRAREVIO_DATA, or a folder in the temp directory.</summary>
+        public static string StandInDataRoot
+        {
+            get
+            {
+                var root = Environment.GetEnvironmentVariable("BRAREVIO_DATA");
+                if (string.IsNullOrEmpty(root)) root = Path.Combine(Path.GetTempPath(), "brarevio");
+                Directory.CreateDirectory(root);
+                return root;
+            }
+        }
+
+        static string Folder(string name)
+        {
+            var path = Path.Combine(StandInDataRoot, name);
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        public static string persistentDataPath => Folder("persistent");
+        public static string dataPath => Folder("data");
+        public static string streamingAssetsPath => Path.Combine(dataPath, "StreamingAssets");
+        public static string temporaryCachePath => Folder("cache");
+
+        public static string version => "1.0.0";
+        public static string productName => "Brarevio";
+        public static string companyName => "";
+        public static bool isPlaying => true;
+        public static bool isEditor => false;
+        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
+        public static SystemLanguage systemLanguage => SystemLanguage.English;
+        public static int targetFrameRate { get; set; } = -1;
+        public static bool runInBackground { get; set; }
+
+        /// <summary>Set by Quit when no wantsToQuit handler refused; the host stops its frames on it.</summary>
+        public static bool HasQuit { get; private set; }
+
+        public static event Func<bool> wantsToQuit;
+        public static event Action quitting;
+
+        public static void Quit() => Quit(0);
+
+        public static void Quit(int exitCode)
+        {
+            if (wantsToQuit != null)
+            {
+                foreach (Func<bool> handler in wantsToQuit.GetInvocationList())
+                    if (!handler()) return;
+            }
+            quitting?.Invoke();
+            HasQuit = true;
+            Debug.Log("Application.Quit");
+        }
+
+        public static void OpenURL(string url) => Debug.Log("Application.OpenURL " + url);
+
+        internal static void ResetQuit()
+        {
+            HasQuit = false;
+            wantsToQuit = null;
+            quitting = null;
+        }
+
+        static Application() => EngineLoop.Resetting += ResetQuit;
+    }
+
+    public enum RuntimePlatform
+    {
+        WindowsPlayer = 2,
+        WindowsEditor = 7,
+        LinuxPlayer = 13
+    }
+
+    public enum SystemLanguage
+    {
+        English = 10,
+        Japanese = 22
+    }
+
+    public enum FullScreenMode
+    {
+        ExclusiveFullScreen = 0,
+        FullScreenWindow = 1,
+        MaximizedWindow = 2,
+        Windowed = 3
+    }
+
+    public struct Resolution
+    {
+        public int width;
+        public int height;
+        public int refreshRate;
+    }
+
+    public static class Screen
+    {
+        public static int width { get; private set; } = 1920;
+        public static int height { get; private set; } = 1080;
+        public static bool fullScreen { get; set; } = true;
+        public static FullScreenMode fullScreenMode { get; set; } = FullScreenMode.FullScreenWindow;
+        public static float dpi => 96f;
+        public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
+
+        public static void SetResolution(int w, int h, bool fullscreen)
+        {
+            width = w;
+            height = h;
+            fullScreen = fullscreen;
+        }
+
+        public static void SetResolution(int w, int h, FullScreenMode mode)
+        {
+            width = w;
+            height = h;
+            fullScreenMode = mode;
+            fullScreen = mode != FullScreenMode.Windowed;
+        }
+    }
+
+    public static class QualitySettings
+    {
+        public static int vSyncCount { get; set; } = 1;
+        public static string[] names { get; } = { "Very Low", "Low", "Medium", "High", "Very High", "Ultra" };
+        static int level = 3;
+
+        public static int GetQualityLevel() => level;
+
+        public static void SetQualityLevel(int index) => SetQualityLevel(index, true);
+
+        public static void SetQualityLevel(int index, bool applyExpensiveChanges) => level = Mathf.Clamp(index, 0, names.Length - 1);
+    }
+
+    public enum CursorMode
+    {
+        Auto = 0,
+        ForceSoftware = 1
+    }
+
+    public enum CursorLockMode
+    {
+        None = 0,
+        Locked = 1,
+        Confined = 2
+    }
+
+    public static class Cursor
+    {
+        public static bool visible { get; set; } = true;
+        public static CursorLockMode lockState { get; set; }
+
+        /// <summary>Stand-in only: the texture last set by SetCursor.</summary>
+        public static Texture2D CurrentTexture { get; private set; }
+
+        public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode) => CurrentTexture = texture;
+    }
+
+    public static class PlayerPrefs
+    {
+        static Dictionary<string, JsonElement> values;
+
+        static string FilePath => Path.Combine(Application.StandInDataRoot, "PlayerPrefs.json");
+
+        static Dictionary<string, JsonElement> Values
+        {
+            get
+            {
+                if (values != null) return values;
+                values = File.Exists(FilePath)
+                    ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(FilePath))
+                    : new Dictionary<string, JsonElement>();
+                return values;
+            }
+        }
+
+        static void Set(string key, object value)
+        {
+            Values[key] = JsonSerializer.SerializeToElement(value);
+            Save();
+        }
+
+        public static void SetString(string key, string value) => Set(key, value);
+        public static void SetInt(string key, int value) => Set(key, value);
+        public static void SetFloat(string key, float value) => Set(key, value);
+
+        public static string GetString(string key) => GetString(key, "");
+        public static string GetString(string key, string defaultValue) =>
+            Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue;
+
+        public static int GetInt(string key, int defaultValue = 0) =>
+            Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetInt32() : defaultValue;
+
+        public static float GetFloat(string key, float defaultValue = 0f) =>
+            Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetSingle() : defaultValue;
+
+        public static bool HasKey(string key) => Values.ContainsKey(key);
+
+        public static void DeleteKey(string key)
+        {
+            Values.Remove(key);
+            Save();
+        }
+
+        public static void DeleteAll()
+        {
+            Values.Clear();
+            Save();
+        }
+
+        public static void Save() => File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
+
+        /// <summary>Stand-in only: forgets what was read, so the next read comes from the file (as after a restart).</summary>
+        public static void ReloadFromDisk() => values = null;
+    }
+}

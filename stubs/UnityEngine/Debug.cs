@@ -1,0 +1,67 @@
+// Stand-in for Unity's UnityEngine.Debug, written for this project: the log goes to standard output.
+using System;
+
+namespace UnityEngine
+{
+    public static class Debug
+    {
+        public static ILogger unityLogger { get; } = new Logger();
+
+        public static bool isDebugBuild => true;
+
+        static void Write(LogType type, object message, Object context = null)
+        {
+            if (!unityLogger.logEnabled) return;
+            var prefix = type == LogType.Log ? "" : type + ": ";
+            Console.WriteLine(prefix + (message ?? "Null"));
+        }
+
+        public static void Log(object message) => Write(LogType.Log, message);
+        public static void Log(object message, Object context) => Write(LogType.Log, message, context);
+        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args));
+        public static void LogWarning(object message) => Write(LogType.Warning, message);
+        public static void LogWarning(object message, Object context) => Write(LogType.Warning, message, context);
+        public static void LogWarningFormat(string format, params object[] args) => Write(LogType.Warning, string.Format(format, args));
+        public static void LogError(object message) => Write(LogType.Error, message);
+        public static void LogError(object message, Object context) => Write(LogType.Error, message, context);
+        public static void LogErrorFormat(string format, params object[] args) => Write(LogType.Error, string.Format(format, args));
+        public static void LogException(Exception exception) => Write(LogType.Exception, exception);
+        public static void LogException(Exception exception, Object context) => Write(LogType.Exception, exception, context);
+        public static void LogAssertion(object message) => Write(LogType.Assert, message);
+
+        public static void Assert(bool condition)
+        {
+            if (!condition) Write(LogType.Assert, "Assertion failed");
+        }
+
+        public static void Assert(bool condition, object message)
+        {
+            if (!condition) Write(LogType.Assert, message);
+        }
+
+        public static void DrawLine(Vector3 start, Vector3 end) { }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration = 0f) { }
+        public static void DrawRay(Vector3 start, Vector3 dir) { }
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration = 0f) { }
+        public static void Break() { }
+    }
+
+    public interface ILogger
+    {
+        bool logEnabled { get; set; }
+    }
+
+    public class Logger : ILogger
+    {
+        public bool logEnabled { get; set; } = true;
+    }
+
+    public enum LogType
+    {
+        Error = 0,
+        Assert = 1,
+        Warning = 2,
+        Log = 3,
+        Exception = 4
+    }
+}

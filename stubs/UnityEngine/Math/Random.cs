@@ -1,0 +1,110 @@
+// Stand-in for Unity's UnityEngine.Random (maths), written for this project.
+using System;
+
+namespace UnityEngine
+{
+    /// <summary>
+    /// A seeded pseudo-random generator shared by the whole game. <see cref="InitState"/> restarts
+    /// the sequence, so the same seed gives the same numbers.
+    /// </summary>
+    public static class Random
+    {
+        private static readonly object s_Lock = new object();
+        private static System.Random s_Rng = new System.Random();
+
+        /// <summary>Restarts the sequence from <paramref name="seed"/>.</summary>
+        public static void InitState(int seed)
+        {
+            lock (s_Lock) s_Rng = new System.Random(seed);
+        }
+
+        // Uniform in [0, 1], both ends included.
+        private static float Next01()
+        {
+            const int steps = 1 << 24;
+            lock (s_Lock) return s_Rng.Next(0, steps + 1) / (float)steps;
+        }
+
+        /// <summary>A float in [0, 1], both ends included.</summary>
+        public static float value => Next01();
+
+        /// <summary>A float in [minInclusive, maxInclusive].</summary>
+        public static float Range(float minInclusive, float maxInclusive)
+        {
+            return minInclusive + (maxInclusive - minInclusive) * Next01();
+        }
+
+        /// <summary>An int in [minInclusive, maxExclusive); when max &lt; min, one in (max, min]; min when equal.</summary>
+        public static int Range(int minInclusive, int maxExclusive)
+        {
+            if (minInclusive == maxExclusive) return minInclusive;
+            lock (s_Lock)
+            {
+                if (minInclusive < maxExclusive)
+                    return (int)(minInclusive + (long)(s_Rng.NextDouble() * ((long)maxExclusive - minInclusive)));
+                return (int)(minInclusive - (long)(s_Rng.NextDouble() * ((long)minInclusive - maxExclusive)));
+            }
+        }
+
+        /// <summary>A point inside or on the sphere of radius 1.</summary>
+        public static Vector3 insideUnitSphere
+        {
+            get
+            {
+                while (true)
+                {
+                    Vector3 p = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f));
+                    if (p.sqrMagnitude <= 1f) return p;
+                }
+            }
+        }
+
+        /// <summary>A point on the surface of the sphere of radius 1.</summary>
+        public static Vector3 onUnitSphere
+        {
+            get
+            {
+                while (true)
+                {
+                    Vector3 p = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f));
+                    float sq = p.sqrMagnitude;
+                    if (sq <= 1f && sq > 1e-6f) return p / (float)Math.Sqrt(sq);
+                }
+            }
+        }
+
+        /// <summary>A point inside or on the circle of radius 1.</summary>
+        public static Vector2 insideUnitCircle
+        {
+            get
+            {
+                while (true)
+                {
+                    Vector2 p = new Vector2(Range(-1f, 1f), Range(-1f, 1f));
+                    if (p.sqrMagnitude <= 1f) return p;
+                }
+            }
+        }
+
+        /// <summary>A uniformly distributed random rotation.</summary>
+        public static Quaternion rotation
+        {
+            get
+            {
+                float u1 = Next01(), u2 = Next01() * 2f * Mathf.PI, u3 = Next01() * 2f * Mathf.PI;
+                float a = (float)Math.Sqrt(1f - u1), b = (float)Math.Sqrt(u1);
+                return new Quaternion(a * (float)Math.Sin(u2), a * (float)Math.Cos(u2), b * (float)Math.Sin(u3), b * (float)Math.Cos(u3));
+            }
+        }
+        public static Quaternion rotationUniform => rotation;
+
+        /// <summary>A colour with hue, saturation and value each picked in 0..1.</summary>
+        public static Color ColorHSV() => ColorHSV(0f, 1f, 0f, 1f, 0f, 1f, 1f, 1f);
+        public static Color ColorHSV(float hueMin, float hueMax, float saturationMin, float saturationMax, float valueMin, float valueMax, float alphaMin, float alphaMax)
+        {
+            Color c = Color.HSVToRGB(Mathf.Lerp(hueMin, hueMax, value), Mathf.Lerp(saturationMin, saturationMax, value), Mathf.Lerp(valueMin, valueMax, value), true);
+            c.a = Mathf.Lerp(alphaMin, alphaMax, value);
+            return c;
+        }
+    }
+}
