@@ -14,7 +14,7 @@ namespace Brarevio.Host
             var limitArg = args.FirstOrDefault(a => a.StartsWith("--frames="));
             var frameLimit = limitArg != null ? int.Parse(limitArg.Substring("--frames=".Length)) : 600;
 
-            var type = Type.GetType(typeName + ", Brarevio");
+            var type = Type.GetType(typeName + ", Assembly-CSharp");
             if (type == null)
             {
                 Console.Error.WriteLine(typeName + " is not in the build yet.");

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using UniRx;
 using UniRx.Triggers;
 
-using EnegyBarToolkit;
 
 /// <summary>
 /// Adds tween animations to a UI graphic for pointer and active-state events.

@@ -40,8 +40,8 @@ public class CommandsObserver : ILevelUseCase
                     // subscription ends with the unit's game object.
                     r.GameStateVO.gameState.Subscribe(s => u.SetNotInteractiveHitBoxesActive(s == GameState.Wave)).AddTo(u.gameObject);
                     var unitVO = new UEUnitVO(u.unitType);
-                    u.gameObject.ObserveVOInChildren(unitVO);
-                    u.gameObject.ObserveVOInChildren(r.ProjectilesVO);
+                    ObserveVOView.ObserveVOInChildren(u.gameObject, unitVO);
+                    ObserveVOView.ObserveVOInChildren(u.gameObject, r.ProjectilesVO);
                     unitVO.notifiedState.SetValueAndForceNotify(UEUnitState.Spawn);
                     r.UEUnitVOs.Add(unitVO);
                     // The unit VO leaves the per-frame list when its unit is destroyed, so the

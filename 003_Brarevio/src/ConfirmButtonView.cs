@@ -5,7 +5,6 @@ using UnityEngine.EventSystems;
 using UniRx;
 using UniRx.Triggers;
 
-using EnegyBarToolkit;
 using DG.Tweening;
 
 /// <summary>

@@ -27,7 +27,7 @@ public class DialsView : MonoBehaviour
 
     void SetUpDial(DialView dial, int digit, IntReactiveProperty reactiveProperty, GameObject observer, int min, int max)
     {
-        dial.plusButton.GetFlagOrInitialize(DalriVia.View.GraphicViewState.Clickable)
+        dial.plusButton.GetFlagOrInitialize(DalriVia.View.GraphicViewState.MouseClicked)
             .Where(b => b)
             .Subscribe(_ =>
             {
@@ -38,7 +38,7 @@ public class DialsView : MonoBehaviour
             })
             .AddTo(observer);
 
-        dial.minusButton.GetFlagOrInitialize(DalriVia.View.GraphicViewState.Clickable)
+        dial.minusButton.GetFlagOrInitialize(DalriVia.View.GraphicViewState.MouseClicked)
             .Where(b => b)
             .Subscribe(_ =>
             {

@@ -1,5 +1,4 @@
 using System.Linq;
-using BrarevioSteam;
 using LapinerTools.Common;
 using LapinerTools.Steam;
 using LapinerTools.Steam.Data;

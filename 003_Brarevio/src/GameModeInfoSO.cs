@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Ixnerex.DataUtil;
+using Qitz.DataUtil;
 using Sirenix.OdinInspector;
 using UnityEngine;
 

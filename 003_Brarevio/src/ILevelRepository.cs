@@ -1,4 +1,3 @@
-using MelroBex.LevelUI;
 using UniRx;
 using UnityEngine;
 

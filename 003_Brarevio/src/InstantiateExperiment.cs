@@ -1,7 +1,6 @@
 using MelroBex;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 
 public class InstantiateExperiment : MonoBehaviour
 {

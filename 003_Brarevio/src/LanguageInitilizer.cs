@@ -1,5 +1,4 @@
 using UniRx.Async;
-using BrarevioSteam;
 using Sirenix.OdinInspector;
 using Steamworks;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using System.Linq;
 using Brarevio;
-using MelroBex.UI;
 using UniRx;
 using UnityEngine;
 

@@ -6,7 +6,7 @@ public static class LevelSelectViewExtensions
     /// One cache for all T; a later call with another type returns null from the as cast.
     /// </summary>
     private static ICommonRepository controller;
-    public static T GetController<T>(this ILevelEditView view) where T : Component, ICommonRepository
+    public static T GetController<T>(this ILevelSelectView view) where T : Component, ICommonRepository
     {
         if (controller == null)
         {

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using MelroBex.Presentation.DataStore;
 using UnityEngine;
 
 /// <summary>

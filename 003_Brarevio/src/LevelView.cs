@@ -1,6 +1,5 @@
 using MelroBex;
 using MelroBex.InGame;
-using MelroBex.Presentation.DataStore;
 using Brarevio.Framework;
 using DalriVia;
 using Sirenix.OdinInspector;

@@ -3,7 +3,6 @@ using Steamworks;
 using UniRx;
 using UniRx.Async;
 using LapinerTools.Steam;
-using BrarevioSteam;
 using LapinerTools.Steam.UI;
 
 class LoadDownloadedWorkshopItemsUseCase

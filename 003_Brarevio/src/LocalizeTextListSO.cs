@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Brarevio.Framework;
-using Ixnerex.DataUtil;
+using Qitz.DataUtil;
 using Sirenix.OdinInspector;
 using UnityEngine;
 

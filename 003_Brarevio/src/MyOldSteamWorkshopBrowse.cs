@@ -4,7 +4,6 @@ using LapinerTools.Steam.UI;
 using LapinerTools.uMyGUI;
 using System.Linq;
 using System.IO;
-using LapinerTools.Common.PListFile;
 using LapinerTools.Steam.Data;
 using LapinerTools.Common;
 

@@ -10,8 +10,6 @@ using LapinerTools.Steam.UI;
 using LapinerTools.Steam.Data;
 using LapinerTools.uMyGUI;
 using LapinerTools.Common;
-using DalriVia.Steam;
-using MySteamManager;
 
 public class MySteamWorkshopBrowseExperiment : MonoBehaviour
 {

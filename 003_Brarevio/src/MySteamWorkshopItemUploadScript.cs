@@ -12,8 +12,6 @@ using LapinerTools.Common;
 using Sirenix.OdinInspector;
 using UniRx.Triggers;
 using UniRx;
-using DalriVia.Steam;
-using MySteamManager;
 
 public class MySteamWorkshopItemUploadScript : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UniRx;
 using UniRx.Triggers;
-using KR;
 using UnityEngine.UI;
 using UnityEngine;
 

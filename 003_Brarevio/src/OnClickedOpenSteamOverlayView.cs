@@ -15,7 +15,7 @@ public class OnClickedOpenSteamOverlayView : MonoBehaviour
         model = GetComponent<DeprecatedGraphicViewModel>();
 
         // Opens the Steam overlay to the workshop page each time the Clicked flag turns true.
-        model.GetFlagOrInitialize(GraphicViewState.Clicked)
+        model.GetFlagOrInitialize(GraphicViewState.MouseClicked)
             .Where(b => b)
             .Subscribe(_ =>
             {

@@ -16,7 +16,7 @@ public class OnClickedReloadWorkshopItemsComponent : MonoBehaviour
     {
         model = GetComponent<DeprecatedGraphicViewModel>();
 
-        model.GetFlagOrInitialize(GraphicViewState.Clicked)
+        model.GetFlagOrInitialize(GraphicViewState.MouseClicked)
             .Where(b => b)
             .Subscribe(_ =>
             {

@@ -1,6 +1,5 @@
 using UniRx;
 using DalriVia;
-using KR;
 
 internal class OnCurrentBGMChangedPlayBGMObserver
 {

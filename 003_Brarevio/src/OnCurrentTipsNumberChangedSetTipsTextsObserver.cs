@@ -1,5 +1,4 @@
 using UniRx;
-using KR;
 using UnityEngine;
 using TMPro;
 

@@ -1,5 +1,4 @@
 using DalriVia.View;
-using MelroBex.Controller;
 
 public class OnDetailButtonsClickedObserver : ILevelUseCase
 {

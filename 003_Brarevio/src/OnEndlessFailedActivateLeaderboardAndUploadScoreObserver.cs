@@ -16,7 +16,7 @@ public class OnEndlessFailedActivateLeaderboardAndUploadScoreObserver
             .Where(s => s == GameState.Fail)
             .Subscribe(_ =>
             {
-                var leaderboardController = SingletonMonoBehaviour<MySingletonSteamLeaderboardController>.Instance;
+                var leaderboardController = Brarevio.Framework.SingletonMonoBehaviour<MySingletonSteamLeaderboardController>.Instance;
                 
                 int score = levelDataVO.waveNumber.Value;
                 // One leaderboard per level, numbered from one: currentLevel 0 posts to "Endless
@@ -27,7 +27,7 @@ public class OnEndlessFailedActivateLeaderboardAndUploadScoreObserver
                 SteamLeaderboardsUI.UploadScore(leaderboardName, score, (leaderboardArgs) =>
                 {
                     SteamLeaderboardsUI.Instance.DownloadScoresAroundUser(leaderboardName, 1000);
-                    SingletonMonoBehaviour<MySingletonSteamLeaderboardController>.Instance.Togglable.ToggleSubject.OnNext(true);
+                    Brarevio.Framework.SingletonMonoBehaviour<MySingletonSteamLeaderboardController>.Instance.Togglable.ToggleSubject.OnNext(true);
                     leaderboardController.currentName.Value = leaderboardName;
                 });
             })

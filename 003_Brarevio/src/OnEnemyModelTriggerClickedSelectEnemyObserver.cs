@@ -4,7 +4,6 @@ using UniRx;
 using UniRx.Triggers;
 using UnityEngine;
 using Brarevio.UI;
-using KR;
 
 internal class OnEnemyModelTriggerClickedSelectEnemyObserver
 {

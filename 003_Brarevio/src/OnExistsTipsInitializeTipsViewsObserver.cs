@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UniRx;
 using UniRx.Triggers;
-using KR;
 using Brarevio.Framework;
 
 internal class OnExistsTipsInitializeTipsViewsObserver

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using UnityEngine;
 using UniRx;
-using KR;
 
 internal class OnGameStateChangedSetBGMObserver
 {

@@ -1,7 +1,6 @@
 using System.Linq;
 using UniRx;
 using UnityEngine;
-using KR;
 using DalriVia;
 using Brarevio.UI;
 using Brarevio.Framework;

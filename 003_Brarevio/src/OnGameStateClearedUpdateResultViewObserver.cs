@@ -3,7 +3,6 @@ using UniRx;
 using Brarevio.Framework;
 using TMPro;
 using UnityEngine;
-using KR;
 
 internal class OnGameStateClearedUpdateResultViewObserver
 {

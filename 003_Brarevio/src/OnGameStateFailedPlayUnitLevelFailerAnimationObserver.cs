@@ -1,7 +1,6 @@
 using System.Linq;
 using UniRx;
 using UnityEngine;
-using KR;
 
 public static class OnGameStateFailedPlayUnitLevelFailerAnimationObserver
 {

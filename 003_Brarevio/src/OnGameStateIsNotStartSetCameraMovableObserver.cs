@@ -1,5 +1,4 @@
 using UniRx;
-using KR;
 
 internal class OnGameStateIsNotStartSetCameraMovableObserver
 {

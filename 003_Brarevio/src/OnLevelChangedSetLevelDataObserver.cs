@@ -1,6 +1,5 @@
 using UniRx;
 using UnityEngine;
-using KR;
 
 internal class OnLevelChangedSetLevelDataObserver
 {

@@ -21,7 +21,7 @@ public class OnMouseConfirmClickedDelegateOC : MonoBehaviour {
        
        // The button takes the confirm color while waiting and returns to its original color when
        // waiting ends.
-       model.GetFlagOrInitialize(GraphicViewState.WaitingConfirmation)
+       model.GetFlagOrInitialize(GraphicViewState.MouseFirstConfirmClicked)
            .Where(b => b)
            .Subscribe(_ =>
 		   {
@@ -29,14 +29,14 @@ public class OnMouseConfirmClickedDelegateOC : MonoBehaviour {
            })
            .AddTo(this);
        
-	   model.GetFlagOrInitialize(GraphicViewState.WaitingConfirmation)
+	   model.GetFlagOrInitialize(GraphicViewState.MouseFirstConfirmClicked)
 		   .Where(b => !b)
 		   .Subscribe(_ =>
 		   {
 			   colorChangeImage.color = initialColor;
 		   })
 		   .AddTo(this);
-       model.GetFlagOrInitialize(GraphicViewState.Confirmed)
+       model.GetFlagOrInitialize(GraphicViewState.MouseSecondConfirmClicked)
            .Where(b => b)
            .Subscribe(_ =>
            {

@@ -12,7 +12,7 @@ public class OnMouseDownedPlaySEOC : MonoBehaviour {
 		model = GetComponent<DeprecatedGraphicViewModel>();
 		
 		// Plays the sound on each change of the Downed flag to true.
-		model.GetFlagOrInitialize(GraphicViewState.Downed)
+		model.GetFlagOrInitialize(GraphicViewState.MouseDowned)
 			.Where(b => b)
 			.Subscribe(_ =>
 			{

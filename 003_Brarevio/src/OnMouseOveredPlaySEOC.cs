@@ -15,7 +15,7 @@ public class OnMouseOveredPlaySEOC : MonoBehaviour {
 
         // Plays the hover sound each time the Hovered flag becomes true, not again while it stays
         // hovered.
-        model.GetFlagOrInitialize(GraphicViewState.Hovered)
+        model.GetFlagOrInitialize(GraphicViewState.MouseOvered)
             .Where(b => b)
             .Subscribe(_ =>
             {

@@ -23,7 +23,7 @@ public class OnMouseOveredScaleImageOC : MonoBehaviour {
 		model = GetComponent<DeprecatedGraphicViewModel>();
 		initialScale = targetGraphic.transform.localScale;
 		
-		model.GetFlagOrInitialize(GraphicViewState.Hovered).Where(b => b).Subscribe(_ => {
+		model.GetFlagOrInitialize(GraphicViewState.MouseOvered).Where(b => b).Subscribe(_ => {
 			// DOKill(true) completes any running tween first, so the scale snaps back to
 			// initialScale before the next pulse; without it rapid re-hovers would stack and
 			// drift.

@@ -24,7 +24,7 @@ public class OnMouseOveredScaleYImageOC : MonoBehaviour {
 		
 		// Only the Y axis is scaled to 1.3x and back; there is no DOKill, so hovering again
 		// mid-tween starts a second tween on the same transform.
-		model.GetFlagOrInitialize(GraphicViewState.Hovered).Where(b => b).Subscribe(_ => {
+		model.GetFlagOrInitialize(GraphicViewState.MouseOvered).Where(b => b).Subscribe(_ => {
 			targetGraphic.transform.DOScaleY(initialScale.y * 1.3f, 0.125f).SetLoops(2, LoopType.Yoyo).OnComplete(() => {
 				// Restores the full initial scale once the two yoyo loops end.
 				targetGraphic.transform.localScale = initialScale;

@@ -30,7 +30,7 @@ public class OnMouseOveredTweenGraphicTwiceOC : MonoBehaviour {
 		model = GetComponent<DeprecatedGraphicViewModel>();
 		initialPosition = targetGraphic.transform.localPosition;
 		
-		model.GetFlagOrInitialize(GraphicViewState.Hovered).Where(b => b).Subscribe(_ => {
+		model.GetFlagOrInitialize(GraphicViewState.MouseOvered).Where(b => b).Subscribe(_ => {
 			// Completing the previous tween first resets the position so the movement is always
 			// relative to initialPosition.
 			targetGraphic.transform.DOKill(true);

@@ -13,7 +13,7 @@ public class OnMouseTargetSetterViewOveredSetMousePointerFlagObserver
         var observer = new GameObject("Observer");
         mousePointerTargetSetterViews.ForEach(v => 
         {
-            v.GetFlagOrInitialize(GraphicViewState.Over)
+            v.GetFlagOrInitialize(GraphicViewState.MouseOvered)
                 .Where(b => b)
                 .Subscribe(b => {
                     mousePointerVO.SetIsOnUI(b);

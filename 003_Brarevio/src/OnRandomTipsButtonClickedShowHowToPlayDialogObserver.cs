@@ -24,7 +24,7 @@ internal class OnRandomTipsButtonClickedShowHowToPlayDialogObserver
 
 		// Clicking the shield closes the dialog; that subscription also ends with the button.
 		shield
-			.GetFlag(GraphicViewFlag.ON_CLICK)
+			.GetFlag(GraphicViewFlag.MouseClicked)
 			.Where(_ => Input.GetMouseButtonUp(0))
 			.Subscribe(_ =>
 			{

@@ -1,4 +1,3 @@
-using BrarevioSteam.SteamData;
 using System.Linq;
 using Steamworks;
 using UniRx;

@@ -16,7 +16,7 @@ public class OnUnitButtonClickedSetUnitTypeObserver
         foreach (var kvp in buttons)
         {
             // The click flag sends false as well, so only true values act.
-            kvp.Value.GetFlagOrInitialize(GraphicViewState.OnClick)
+            kvp.Value.GetFlagOrInitialize(GraphicViewState.MouseClicked)
             .Where(b => b)
             .Subscribe(_ =>
             {

@@ -16,7 +16,7 @@ public class OnWaveButtonsClickedSetWaveNumberObserver
     {
         var observer = new GameObject("Observer");
         // wave-
-        waveMinusButton.GetFlagOrInitialize(GraphicViewState.Click)
+        waveMinusButton.GetFlagOrInitialize(GraphicViewState.MouseClicked)
             .Where(b => b)
             .Subscribe(_ => 
             {
@@ -26,7 +26,7 @@ public class OnWaveButtonsClickedSetWaveNumberObserver
             .AddTo(observer);
 
         // wave+
-        wavePlusButton.GetFlagOrInitialize(GraphicViewState.Click)
+        wavePlusButton.GetFlagOrInitialize(GraphicViewState.MouseClicked)
             .Where(b => b)
             .Subscribe(_ => 
             {

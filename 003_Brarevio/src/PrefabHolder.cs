@@ -59,7 +59,7 @@ public class PrefabHolder : SingletonMonoBehaviour<PrefabHolder>
         return data;
     }
 
-    public UnitBaseView InstantiateUnitBody(UnitType type, Vector3 position, Quaternion quaternion,bool isActivateAttackRange)
+    public UnitBaseView InstantiateUnitBody(UnitType type, Vector3 position, Quaternion quaternion,bool isActivateAttackRange = false)
     {
         // Copies only the unit prefab's base view, not the whole Unit.
         var data = Instantiate(units[(int)type].baseView, position, quaternion);

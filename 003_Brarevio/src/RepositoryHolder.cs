@@ -1,26 +1,6 @@
 using UnityEngine;
 using UniRx;
 
-public enum BGM
-{
-	None,
-	Title,
-	Nerawa,
-	SelectLevel,
-	StageBoss,
-	Stage1,
-	Stage2,
-	Stage3,
-	Stage4,
-	Stage5,
-	Stage6,
-	Stage7,
-	Stage8,
-	StageResult,
-}
-
-
-
 /// <summary>
 /// Scene singleton that builds the repositories and hands out access to them.
 /// </summary>

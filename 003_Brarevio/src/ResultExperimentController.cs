@@ -1,4 +1,3 @@
-using BrarevioFramework.Debug;
 using Sirenix.Serialization;
 using UnityEngine;
 using UnityEngine.AddressableAssets;

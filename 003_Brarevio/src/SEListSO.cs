@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Ixnerex.DataUtil;
+using Qitz.DataUtil;
 using UnityEngine;
 
 [CreateAssetMenu]

@@ -3,9 +3,7 @@ using Brarevio;
 using Brarevio.Framework;
 using MelroBex;
 using MelroBex.Model;
-using MelroBex.UpdateCommand;
 using MelroBex.View;
-using MelroBex.VO;
 using Steamworks;
 using Sirenix.OdinInspector;
 using UniRx;
@@ -119,7 +117,7 @@ public class SceneInitializer : MonoBehaviour
 
             if (view != null)
             {
-                view.okButton.GetFlag(GraphicViewFlag.IS_DOWN)
+                view.okButton.GetFlag(GraphicViewFlag.MouseDowned)
                     .Where(b => b == true)
                     .Subscribe(_ => isDLCSelected = true)
                     .AddTo(this);

@@ -1,5 +1,4 @@
 using UnityEngine;
-using MelroBex.VO;
 using MelroBex.Model;
 
 public class SlipDamageEffectVO : AttackEffectVO

@@ -5,7 +5,6 @@ using UniRx.Triggers;
 using UnityEngine;
 using UnityEngine.Playables;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 
 public class SteamAchievementExperiment : MonoBehaviour
 {

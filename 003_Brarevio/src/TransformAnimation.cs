@@ -12,7 +12,7 @@ public abstract class TransformAnimation{
 /// </summary>
 public class TransformAnimationMenuIn : TransformAnimation{
 	public override void Play(Transform transform){
-		transform.Tween(TweenType.SwitchMenuIn);
+		MyTweener.Tween(transform, TweenType.SwitchMenuIn);
 	}
 }
 /// <summary>
@@ -20,6 +20,6 @@ public class TransformAnimationMenuIn : TransformAnimation{
 /// </summary>
 public class TransformAnimationScale : TransformAnimation{
 	public override void Play(Transform transform){
-		transform.Tween(TweenType.FocusZoom);
+		MyTweener.Tween(transform, TweenType.FocusZoom);
 	}
 }

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityStandardAssets.Characters.ThirdPerson;
 using Dummiesman;
 
 public class UEUnitObjImporter

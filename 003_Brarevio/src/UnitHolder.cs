@@ -50,10 +50,10 @@ public class UnitHolder : SingletonMonoBehaviour<UnitHolder>
             partVOs.Initialize();
             partVOs.PartVOs.Values.ToList().ForEach(vo =>
             {
-                var voFromSteamLocal = new VEPartVOIOManager().LoadSteamLocalOrBuiltIn(t, vo);
+                new VEPartVOIOManager().LoadSteamLocalOrBuiltIn(t, vo);
             });
             var colorPalette = PaletteHolder.Instance.unitPalettes[t];
-            var view = new VEUnitCreator().CreateUnit(partVOs, colorPalette, waitLoop: true);
+            var view = new VEUnitCreator().CreateUnit(partVOs, colorPalette);
             SetUnitView(t, view);
         });
     }

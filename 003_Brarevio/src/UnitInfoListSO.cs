@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Qitz;
 using Qitz.DataUtil;
 using Sirenix.OdinInspector;
 using UnityEngine;

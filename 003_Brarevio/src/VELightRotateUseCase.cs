@@ -1,6 +1,5 @@
 using UniRx;
 using UnityEngine;
-using UnityEngine.UI.Extensions;
 using UnityEngine.UI;
 
 /// <summary>

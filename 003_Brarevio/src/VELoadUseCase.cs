@@ -4,7 +4,6 @@ using UniRx;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.ProBuilder;
-using UnityEngine.UI.Extensions;
 
 /// <summary>
 /// Debug key bindings: 2 reloads every part from bundled defaults, 3 from local storage with

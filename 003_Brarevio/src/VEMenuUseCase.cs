@@ -5,7 +5,6 @@ using UniRx;
 using UniRx.Triggers;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityEngine.UI.Extensions;
 
 /// <summary>
 /// Switches the visible menu panel and shows voxels only while in Part mode.

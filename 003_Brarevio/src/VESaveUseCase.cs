@@ -4,7 +4,6 @@ using UniRx;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.ProBuilder;
-using UnityEngine.UI.Extensions;
 
 /// <summary>
 /// Key 1 saves every part and palette, then rebuilds the unit view from the edited parts.

@@ -3,7 +3,6 @@ using System.Linq;
 using UniRx;
 using UnityEngine;
 using UnityEngine.ProBuilder;
-using UnityEngine.UI.Extensions;
 
 /// <summary>
 /// Key bindings for brush selection: T attaches, R erases, G paints.

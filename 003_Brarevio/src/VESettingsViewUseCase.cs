@@ -1,5 +1,4 @@
 using DG.Tweening;
-using LapinerTools.Steam.Controllers;
 using System.Linq;
 using UniRx;
 using UnityEngine;

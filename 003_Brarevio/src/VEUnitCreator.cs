@@ -1,4 +1,3 @@
-using LapinerTools.Steam.Controllers;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

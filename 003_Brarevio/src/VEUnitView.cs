@@ -1,4 +1,3 @@
-using LapinerTools.Steam.Controllers;
 using Sirenix.OdinInspector;
 using System.Collections.Generic;
 using UnityEngine;

@@ -13,7 +13,7 @@ public class VoicePlayer : SoundPlayer<VoiceType>
     /// <param name="type">ボイスの種類</param>
     /// <param name="isInterrupt">再生中に割り込んで再生する場合はtrue</param>
     /// <param name="delay">再生ディレイ</param>
-    public void PlayRandomly(VoiceType type, bool isInterrupt, float delay = 0.0F)
+    public void PlayRandomly(VoiceType type, bool isInterrupt = false, float delay = 0.0F)
     {
         if (!isPlaying() || isInterrupt)
         {

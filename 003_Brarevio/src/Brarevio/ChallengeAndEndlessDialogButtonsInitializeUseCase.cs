@@ -3,7 +3,6 @@ using TMPro;
 using UniRx;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 
 namespace Brarevio
 {
@@ -41,7 +40,7 @@ namespace Brarevio
 					// opens levels 0 to 4.
 					if (level <= unlockLevel + 1)
 					{
-						viewModel.GetFlagOrInitialize(global::DalriVia.View.GraphicViewState.Enabled)
+						viewModel.GetFlagOrInitialize(global::DalriVia.View.GraphicViewState.MouseClicked)
 							.Where(b => b)
 							.Subscribe(_ =>
 							{
@@ -55,7 +54,7 @@ namespace Brarevio
 							LevelRank rank = SingletonMonoBehaviour<RepositoryHolder>.Instance.CommonRepository.MySteamUserStat.GetChallengeRank(i);
 							text.text = rank.ToString();
 							text.color = SingletonMonoBehaviour<MyUtility>.Instance.GetRankColor(rank);
-							viewModel.GetFlagOrInitialize(global::DalriVia.View.GraphicViewState.Focused)
+							viewModel.GetFlagOrInitialize(global::DalriVia.View.GraphicViewState.MouseOvered)
 								.Subscribe(b =>
 								{
 									if (b)
@@ -87,7 +86,7 @@ namespace Brarevio
 
 
 						viewModel
-						.GetFlagOrInitialize(global::DalriVia.View.GraphicViewState.Enabled)
+						.GetFlagOrInitialize(global::DalriVia.View.GraphicViewState.MouseClicked)
 						.Where(b => b)
 						.Subscribe(_ =>
 						{

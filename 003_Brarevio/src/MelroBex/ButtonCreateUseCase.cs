@@ -15,13 +15,13 @@ namespace MelroBex
         {
             Transform createdButton = MonoBehaviour.Instantiate(SingletonMonoBehaviour<ScriptableObjectHolder>
                 .Instance.viewSO
-                .GetByEnum(ViewType.Button));
+                .GetByEnum(ViewType.SimpleButton));
 
             // The text is set as a translation key, so it follows language changes.
             LocalizeTextUseCase.SetTextAndTranslationKey(createdButton.GetComponentInChildren<TextViewModel>(), buttonText);
 
             createdButton.GetComponentInChildren<Brarevio.Framework.GraphicViewModel>()
-                .GetFlag(Brarevio.Framework.GraphicViewFlag.OnPointerClickTrigger)
+                .GetFlag(Brarevio.Framework.GraphicViewFlag.MouseClicked)
                 .Where(b => b)
                 .Subscribe(_ =>
                 {

@@ -50,7 +50,7 @@ namespace MelroBex
 
                 // The subscription captures this loop's tuple, so each button opens its own level,
                 // and it is disposed along with the current scene's observer.
-                graphicViewModel.GetFlag(GraphicViewFlag.OnPointerClicked).Where(b=>b)
+                graphicViewModel.GetFlag(GraphicViewFlag.MouseClicked).Where(b=>b)
                                 .Subscribe(_=>
                                 {
                                     var SceneLoaderByLevelData    = new SceneLoaderByLevelData();
@@ -62,13 +62,13 @@ namespace MelroBex
             extraViews[LevelSelectViewType.ExtraDialogOriginalLevelButton].gameObject.SetActive(false);
 
             // open
-            extraViews[LevelSelectViewType.ExtraDialogOpenButton].GetComponent<GraphicViewModel>().GetFlag(GraphicViewFlag.OnPointerClicked).Where(b=>b)
+            extraViews[LevelSelectViewType.ExtraDialogOpenButton].GetComponent<GraphicViewModel>().GetFlag(GraphicViewFlag.MouseClicked).Where(b=>b)
             .Subscribe(_=>
             {
                 extraViews[LevelSelectViewType.ExtraDialog].GetComponent<FlaggableViewModel>().IsFlagged.Value = true;
             }).AddTo(CurrentSceneObserver.Observer);
 
-            extraViews[LevelSelectViewType.ExtraDialogCloseButton].GetComponent<GraphicViewModel>().GetFlag(GraphicViewFlag.OnPointerClicked).Where(b=>b)
+            extraViews[LevelSelectViewType.ExtraDialogCloseButton].GetComponent<GraphicViewModel>().GetFlag(GraphicViewFlag.MouseClicked).Where(b=>b)
             .Subscribe(_=>
             {
                 extraViews[LevelSelectViewType.ExtraDialog].GetComponent<FlaggableViewModel>().IsFlagged.Value = false;

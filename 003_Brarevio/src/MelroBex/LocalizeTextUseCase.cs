@@ -6,7 +6,7 @@ namespace MelroBex
 {
     public static class LocalizeTextUseCase
     {
-        public static void SetTextAndTranslationKey(TextViewModel textViewModel, string text)
+        public static void SetTextAndTranslationKey(this TextViewModel textViewModel, string text)
         {
             // The localizer component is added only when it is missing, so repeated calls never
             // stack duplicates.
@@ -29,7 +29,7 @@ namespace MelroBex
         /// Writes the raw text only: the translation key is left unchanged and no change event is
         /// sent.
         /// </summary>
-        public static void SetTextWithoutAutoLocalization(TextViewModel textViewModel, string text)
+        public static void SetTextWithoutAutoLocalization(this TextViewModel textViewModel, string text)
         {
             textViewModel.Text.text = text;
         }

@@ -63,10 +63,27 @@ namespace UnityEngine.EventSystems
     public abstract partial class UIBehaviour : MonoBehaviour
     {
         public virtual bool IsActive() => isActiveAndEnabled;
+
+        protected virtual void OnEnable() { }
+
+        protected virtual void OnDisable() { }
     }
 
     public partial class EventSystem : UIBehaviour
     {
-        public static EventSystem current { get; set; }
+        /// <summary>The first enabled EventSystem (the most recently enabled goes last), unless one was set.</summary>
+        public static EventSystem current
+        {
+            get
+            {
+                systems.RemoveAll(s => s == null);
+                return systems.Count > 0 ? systems[0] : null;
+            }
+            set
+            {
+                if (value == null || !systems.Remove(value)) return;
+                systems.Insert(0, value);
+            }
+        }
     }
 }

@@ -19,7 +19,7 @@ namespace Brarevio.Example
             SingletonMonoBehaviour<AudioManager>
                 .Instance
                 .sePlayer
-                .Play(se);
+                .Play((AudioSE) se);
         }
     }
 }

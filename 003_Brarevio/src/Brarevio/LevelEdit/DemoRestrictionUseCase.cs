@@ -1,5 +1,4 @@
 using DalriVia.View;
-using SteamManagement;
 using UnityEngine;
 using UnityEngine.UI;
 

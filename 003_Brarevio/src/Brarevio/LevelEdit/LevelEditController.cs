@@ -122,7 +122,7 @@ namespace Brarevio.LevelEdit
             OnWaveNumberChangedUpdateSelectingEnemyObserver                        .Observe(Repository.LevelDataVO, Repository.editingEnemyInformation);
 
             //アップロードダイアログの表示非表示
-            OnRaycastableViewModelChangedSwitchObjectActiveObserver .Observe(view.showUploadDialogButtons, view.hideUploadDialogButtons, new List<GameObject>{view.uploadDialog}, GraphicViewState.Clickable);
+            OnRaycastableViewModelChangedSwitchObjectActiveObserver .Observe(view.showUploadDialogButtons, view.hideUploadDialogButtons, new List<GameObject>{view.uploadDialog}, GraphicViewState.MouseClicked);
             
             //カーソル表示
             LevelEditCursorView cursor = new GameObject("LevelEditCursorView").AddComponent<LevelEditCursorView>();

@@ -5,7 +5,6 @@ using DalriVia.View;
 using UniRx;
 using UnityEngine;
 using Brarevio;
-using Brarevio.Resource;
 
 namespace Brarevio.LevelEdit
 {

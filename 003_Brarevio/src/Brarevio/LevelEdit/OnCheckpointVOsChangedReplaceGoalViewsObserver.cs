@@ -1,4 +1,3 @@
-using DalriVia.SingletonClasses;
 using UniRx;
 using UnityEngine;
 using System.Linq;

@@ -26,7 +26,7 @@ namespace Brarevio.LevelEdit
                     EnumSelector<EnemyType> selector = new EnumSelector<EnemyType>();
                     selector.Set(e.type);
 
-                    enemyTypePlusButton.GetFlagOrInitialize(GraphicViewState.Clickable)
+                    enemyTypePlusButton.GetFlagOrInitialize(GraphicViewState.MouseClicked)
                           .Where(b => b)
                           .Subscribe(value => {
                               selector.AddIndex(1);
@@ -36,7 +36,7 @@ namespace Brarevio.LevelEdit
                               editingEnemyInformation.Value.type = selector.GetValue();
                           }).AddTo(innerObserver);
 
-                    enemyTypeMinusButton.GetFlagOrInitialize(GraphicViewState.Clickable)
+                    enemyTypeMinusButton.GetFlagOrInitialize(GraphicViewState.MouseClicked)
                           .Where(b => b)
                           .Subscribe(value => {
                               selector.AddIndex(-1);

@@ -9,7 +9,7 @@ namespace Brarevio.LevelEdit
     {
         internal static void Observe(DeprecatedGraphicViewModel enemyAddButton, LevelDataVO levelDataVO, ReactiveProperty<EnemyInformationVO> editingEnemyVO)
         {
-            enemyAddButton.GetFlagOrInitialize(GraphicViewState.Clicked)
+            enemyAddButton.GetFlagOrInitialize(GraphicViewState.MouseClicked)
                 .Where(b => b)
                 .Subscribe(_ =>
                 {

@@ -38,11 +38,11 @@ namespace Brarevio.LevelEdit
                     }
                 }).AddTo(observer);
 
-            enemyNumberMinusButton.GetFlagOrInitialize(GraphicViewState.Clicked)
+            enemyNumberMinusButton.GetFlagOrInitialize(GraphicViewState.MouseClicked)
                 .Where(b => b)
                 .Subscribe(value => enemyIndex.Value--)
                 .AddTo(observer);
-            enemyNumberPlusButton.GetFlagOrInitialize(GraphicViewState.Clicked)
+            enemyNumberPlusButton.GetFlagOrInitialize(GraphicViewState.MouseClicked)
                 .Where(b => b)
                 .Subscribe(value => enemyIndex.Value++)
                 .AddTo(observer);

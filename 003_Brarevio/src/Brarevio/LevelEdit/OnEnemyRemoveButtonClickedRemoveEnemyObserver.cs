@@ -11,7 +11,7 @@ namespace Brarevio.LevelEdit
         internal static void Observe(DeprecatedGraphicViewModel enemyRemoveButton, LevelDataVO levelDataVO,
             ReactiveProperty<EnemyInformationVO> editingEnemyVO)
         {
-            enemyRemoveButton.GetFlagOrInitialize(GraphicViewState.Clicked)
+            enemyRemoveButton.GetFlagOrInitialize(GraphicViewState.MouseClicked)
                 .Where(b => b)
                 .Subscribe(_ =>
                 {

@@ -13,7 +13,7 @@ namespace Brarevio.LevelEdit
         {
             eraserButtons.ForEach(e =>
             {
-                e.GetFlagOrInitialize(GraphicViewState.Clicked)
+                e.GetFlagOrInitialize(GraphicViewState.MouseClicked)
                     .Where(b => b)
                     .Subscribe(_ => cursorVO.isEraser.Value = true).AddTo(e);
             });

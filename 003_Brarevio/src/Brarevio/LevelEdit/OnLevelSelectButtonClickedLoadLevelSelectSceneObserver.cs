@@ -8,7 +8,7 @@ namespace Brarevio.LevelEdit
         internal static void Observe(DeprecatedGraphicViewModel levelSelectButton)
         {
             // This fires on PointerUp rather than on Clicked.
-            levelSelectButton.GetFlagOrInitialize(GraphicViewState.PointerUp)
+            levelSelectButton.GetFlagOrInitialize(GraphicViewState.MouseClicked)
                 .Where(b => b)
                 .Subscribe(_ =>
                 {

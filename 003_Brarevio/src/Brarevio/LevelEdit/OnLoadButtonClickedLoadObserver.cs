@@ -7,7 +7,7 @@ namespace Brarevio.LevelEdit
     {
         internal static void Observe(DeprecatedGraphicViewModel loadButton)
         {
-            loadButton.GetFlagOrInitialize(GraphicViewState.Clicked)
+            loadButton.GetFlagOrInitialize(GraphicViewState.MouseClicked)
                 .Where(b => b)
                 .Subscribe(_ =>
                 {

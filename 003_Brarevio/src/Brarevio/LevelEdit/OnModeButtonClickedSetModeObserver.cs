@@ -13,7 +13,7 @@ namespace Brarevio.LevelEdit
             {
                 // Each button sets its own mode and its subscription lives as long as that button.
                 kvp.Value
-                    .GetFlagOrInitialize(GraphicViewState.PointerExit)
+                    .GetFlagOrInitialize(GraphicViewState.MouseClicked)
                     .Where(b => b)
                     .Subscribe(_ => selectingMenu.Value = kvp.Key)
                     .AddTo(kvp.Value);

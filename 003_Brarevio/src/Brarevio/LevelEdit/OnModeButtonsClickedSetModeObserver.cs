@@ -11,7 +11,7 @@ namespace Brarevio.LevelEdit
         {
             modeButtons.ToList().ForEach(kvp =>
             {
-                kvp.Value.GetFlagOrInitialize(GraphicViewState.Clicked)
+                kvp.Value.GetFlagOrInitialize(GraphicViewState.MouseClicked)
                     .Where(b => b)
                     .Subscribe(_ => levelEditorMode.SetValueAndForceNotify(kvp.Key))
                     .AddTo(kvp.Value);

@@ -8,7 +8,7 @@ namespace Brarevio.LevelEdit
     {
         internal static void Observe(DeprecatedGraphicViewModel button, CheckpointEditReactiveStack checkpointVOs)
         {
-            button.GetFlagOrInitialize(GraphicViewState.Clicked)
+            button.GetFlagOrInitialize(GraphicViewState.MouseClicked)
                 .Where(b => b)
                 .Where(_ => (0 < checkpointVOs.GetReactiveCollection().Count))
                 .Subscribe(_ =>

@@ -10,7 +10,7 @@ namespace Brarevio.LevelEdit
             // Fires only when the PointerExit flag turns true, so every press discards the current
             // edit state.
             resetButton
-                .GetFlagOrInitialize(GraphicViewState.PointerExit)
+                .GetFlagOrInitialize(GraphicViewState.MouseClicked)
                 .Where(b => b)
                 .Subscribe(_ =>
                 {

@@ -10,7 +10,7 @@ namespace Brarevio.LevelEdit
             // Triggered when the PointerExit flag becomes true; the subscription lives as long as
             // the button.
             saveButton
-                .GetFlagOrInitialize(GraphicViewState.PointerExit)
+                .GetFlagOrInitialize(GraphicViewState.MouseClicked)
                 .Where(b => b)
                 .Subscribe(_ =>
                 {

@@ -10,7 +10,7 @@ namespace Brarevio.LevelEdit
             // Passes the click straight to the Workshop upload UI; the subscription lives as long
             // as the button.
             screenshotButton
-                .GetFlagOrInitialize(GraphicViewState.PointerExit)
+                .GetFlagOrInitialize(GraphicViewState.MouseClicked)
                 .Where(b => b)
                 .Subscribe(_ => mySteamWorkshopItemUploadScript.steamWorkshopUIUpload.OnScreenshotButtonClick())
                 .AddTo(screenshotButton);

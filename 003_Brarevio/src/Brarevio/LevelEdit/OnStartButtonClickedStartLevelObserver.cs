@@ -8,7 +8,7 @@ namespace Brarevio.LevelEdit
         internal static void Observe(DeprecatedGraphicViewModel startButton, LevelDataVO levelDataVO, LevelEditTransferer transferer)
         {
             startButton
-                .GetFlagOrInitialize(GraphicViewState.PointerExit)
+                .GetFlagOrInitialize(GraphicViewState.MouseClicked)
                 .Where(b => b)
                 .Subscribe(_ =>
                 {

@@ -16,7 +16,7 @@ namespace Brarevio.LevelEdit
             terrainButtons.ToList().ForEach(kvp =>
             {
                 kvp.Value
-                    .GetFlagOrInitialize(GraphicViewState.PointerExit)
+                    .GetFlagOrInitialize(GraphicViewState.MouseClicked)
                     .Where(b => b)
                     .Subscribe(_ =>
                     {

@@ -39,7 +39,7 @@ namespace Brarevio.LevelEdit
 						.Where(_ => selectingMode.Value == LevelEditMode.Route)
 						.Subscribe(_ =>
 						{
-							var pos = view.hitbox.GetOveredPosition();
+							var pos = MyUtility.GetOveredPosition(view.hitbox);
 
 							// With no checkpoints yet there is nothing to compare with, so the
 							// first click always adds one.
@@ -81,7 +81,7 @@ namespace Brarevio.LevelEdit
 						.Subscribe(_ =>
 						{
 							cursor.gameObject.SetActive(true);
-							var pos = view.hitbox.GetOveredPosition();
+							var pos = MyUtility.GetOveredPosition(view.hitbox);
 							// Kills the running tween first so that moves from successive frames
 							// don't stack.
 							cursor.transform.DOKill();

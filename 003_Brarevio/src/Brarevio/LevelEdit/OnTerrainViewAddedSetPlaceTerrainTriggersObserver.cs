@@ -32,7 +32,7 @@ namespace Brarevio.LevelEdit
 						.Where(_ => selectingMode.Value == LevelEditMode.Route && !cursorVO.isEraser.Value)
 						.Subscribe(_ =>
 						{
-							var pos = view.hitbox.GetOveredPosition();
+							var pos = MyUtility.GetOveredPosition(view.hitbox);
 							// A position can hold only one terrain, so a click on an occupied cell
 							// does nothing.
 							if(terrainVOs.Any(existing => existing.position == pos))

@@ -9,7 +9,7 @@ namespace Brarevio.LevelEdit
         {
             // Only passes the click to the Workshop upload UI; the level data argument is unused.
             uploadButton
-                .GetFlagOrInitialize(GraphicViewState.PointerExit)
+                .GetFlagOrInitialize(GraphicViewState.MouseClicked)
                 .Where(b => b)
                 .Subscribe(_ => mySteamWorkshopItemUploadScript.steamWorkshopUIUpload.OnUploadButtonClick())
                 .AddTo(uploadButton);

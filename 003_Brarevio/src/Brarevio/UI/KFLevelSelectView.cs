@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using KFW.Example;
 using MelroBex;
 using TMPro;
 using Sirenix.OdinInspector;
-using Unity.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using DalriVia.View;

@@ -7,7 +7,6 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using DalriVia.View;
 using Steamworks;
-using DalriVia.WwiseSoundManager;
 using TMPro;
 
 

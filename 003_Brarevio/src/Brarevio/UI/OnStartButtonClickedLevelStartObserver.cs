@@ -2,7 +2,6 @@ using System;
 using DG.Tweening;
 using MelroBex;
 using DalriVia.View;
-using DalriVia.WwiseSoundManager;
 using UniRx;
 using UniRx.Triggers;
 using UnityEngine;

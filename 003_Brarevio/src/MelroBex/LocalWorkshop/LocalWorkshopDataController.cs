@@ -11,7 +11,6 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using DalriVia.Audio;
 using UniRx;
 using Sirenix.OdinInspector;
 using UniRx.Async;
@@ -149,14 +148,14 @@ namespace MelroBex.LocalWorkshop
             {
                 // Only reacts when the flag turns true; turning false leaves the paired view as it
                 // is.
-                kvp.Key.GetFlag(DefaultGraphicViewFlag.IsShown).Where(b => b)
+                kvp.Key.GetFlag(GraphicViewFlag.MouseClicked).Where(b => b)
                 .Subscribe(_ => kvp.Value.IsShown.Value = true).AddTo(this);
             });
 
             // 表示されているときトグルをオフにするに登録された
             toBeHiddenTogglePairs.ToList().ForEach(kvp =>
             {
-                kvp.Key.GetFlag(DefaultGraphicViewFlag.IsShown).Where(b => b)
+                kvp.Key.GetFlag(GraphicViewFlag.MouseClicked).Where(b => b)
                 .Subscribe(_ => kvp.Value.IsShown.Value = false).AddTo(this);
             });
 
@@ -219,7 +218,7 @@ namespace MelroBex.LocalWorkshop
 
 
             // セーブボタンが押されたら
-            saveButton.GetFlagOrInitialize(GraphicViewState.IsPressed).
+            saveButton.GetFlagOrInitialize(GraphicViewState.MouseDowned).
                 Where(b => b).Where(_ => 0 < savingName.Value.Length)
                 .Subscribe(async _ =>
                 {
@@ -238,7 +237,7 @@ namespace MelroBex.LocalWorkshop
                 }).AddTo(this);
 
             //セーブボタンが押されたがなまえが空だったら
-            saveButton.GetFlagOrInitialize(GraphicViewState.IsPressed).
+            saveButton.GetFlagOrInitialize(GraphicViewState.MouseDowned).
                 Where(b => b).Where(_ => savingName.Value.Length == 0)
                 .Subscribe(_ =>
                 {
@@ -248,7 +247,7 @@ namespace MelroBex.LocalWorkshop
                 }).AddTo(this);
 
             // ロードボタンが押されたらワークショップのアイテムをロードする
-            loadButton.GetFlagOrInitialize(GraphicViewState.IsPressed).
+            loadButton.GetFlagOrInitialize(GraphicViewState.MouseDowned).
                 Where(b => b)
                 .Subscribe(_ =>
                 {
@@ -257,7 +256,7 @@ namespace MelroBex.LocalWorkshop
                 }).AddTo(this);
 
             // デリートボタンが押されたら
-            deleteButton.GetFlagOrInitialize(GraphicViewState.IsPressed).
+            deleteButton.GetFlagOrInitialize(GraphicViewState.MouseDowned).
                 Where(b => b)
                 .Subscribe(_ =>
                 {
@@ -280,7 +279,7 @@ namespace MelroBex.LocalWorkshop
                 }).AddTo(this);
 
             // アップロードボタンが押されたら
-            uploadButton.GetFlagOrInitialize(GraphicViewState.IsPressed).
+            uploadButton.GetFlagOrInitialize(GraphicViewState.MouseDowned).
                 Where(b => b).
                 Subscribe(_ =>
                 {
@@ -330,7 +329,7 @@ namespace MelroBex.LocalWorkshop
                 Subscribe(kvp =>
             {
                 // ワークショップアイテムが押されたら
-                kvp.Value.graphicViewModel.GetFlagOrInitialize(GraphicViewState.IsPressed).
+                kvp.Value.graphicViewModel.GetFlagOrInitialize(GraphicViewState.MouseDowned).
                     Where(b => b).
                     Subscribe(_ =>
                     {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DalriVia.Presenter;
 using DalriVia.View;
 
 namespace MelroBex.LocalWorkshop

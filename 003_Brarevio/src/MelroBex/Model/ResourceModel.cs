@@ -1,4 +1,3 @@
-using MelroBex.VO;
 using UniRx;
 using UnityEngine;
 

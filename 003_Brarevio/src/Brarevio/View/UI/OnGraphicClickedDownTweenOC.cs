@@ -17,7 +17,7 @@ namespace Brarevio.View.UI {
             this.viewModel = base.GetComponent<DeprecatedGraphicViewModel>();
             // Only true values of the PointerDown flag trigger the bounce. AddTo ends the
             // subscription when this component is destroyed.
-            this.viewModel.GetFlagOrInitialize(GraphicViewState.PointerDown).Where(b => b)
+            this.viewModel.GetFlagOrInitialize(GraphicViewState.MouseDowned).Where(b => b)
                 .Subscribe(_ => {
                     var tra = target.transform;
                     // Completes a running bounce first, so the rest position is read after it is

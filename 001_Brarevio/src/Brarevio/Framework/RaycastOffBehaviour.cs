@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Brarevio.Framework
+{
+    /// <summary>
+    /// Stops every graphic under the parent from taking raycasts.
+    /// </summary>
+    public class RaycastOffBehaviour : ITransformExecutable
+    {
+        private List<Graphic> graphics;
+
+        public ITransformExecutable Initialize(Transform parent)
+        {
+            graphics = parent.GetComponentsInChildren<Graphic>(true).ToList();
+
+            return this;
+        }
+
+        public void Execute()
+        {
+            graphics.ForEach(g => g.raycastTarget = false);
+        }
+    }
+}

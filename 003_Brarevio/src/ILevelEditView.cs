@@ -1,0 +1,6 @@
+/// <summary>
+/// A view of the level editor.
+/// </summary>
+public interface ILevelEditView : IView
+{
+}

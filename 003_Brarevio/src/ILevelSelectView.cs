@@ -1,0 +1,6 @@
+/// <summary>
+/// A view of level select.
+/// </summary>
+public interface ILevelSelectView : IView
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A view of a played level.
+/// </summary>
+public interface ILevelView : IView
+{
+}

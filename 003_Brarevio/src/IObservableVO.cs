@@ -1,0 +1,6 @@
+/// <summary>
+/// A value object whose state can be observed.
+/// </summary>
+public interface IObservableVO
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A repository that holds value objects.
+/// </summary>
+public interface IRepository
+{
+}

@@ -1,7 +1,0 @@
-public enum UnitIntroductionViewMode
-{   
-    /// <summary>
-    /// Normal is 0 and is the default.
-    /// </summary>
-    Normal,Detail
-}

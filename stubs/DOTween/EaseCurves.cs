@@ -1,0 +1,100 @@
+// Part of the DOTween replacement (DG.Tweening), written for this project: the easing curves, on a 0..1 time.
+using System;
+
+namespace DG.Tweening
+{
+    internal static class EaseCurves
+    {
+        const float BackOvershoot = 1.70158f;
+        const float PI = (float) Math.PI;
+
+        /// <summary>The eased fraction for time t (0..1); exactly 0 at 0 and 1 at 1.</summary>
+        public static float Evaluate(Ease ease, float t)
+        {
+            if (t <= 0f) return 0f;
+            if (t >= 1f) return 1f;
+            switch (ease)
+            {
+                case Ease.Linear: return t;
+                case Ease.InSine: return 1f - (float) Math.Cos(t * PI / 2f);
+                case Ease.OutSine: return (float) Math.Sin(t * PI / 2f);
+                case Ease.InOutSine: return -((float) Math.Cos(PI * t) - 1f) / 2f;
+                case Ease.InQuad: return In(t, 2);
+                case Ease.Unset:
+                case Ease.OutQuad: return Out(t, 2);
+                case Ease.InOutQuad: return InOut(t, 2);
+                case Ease.InCubic: return In(t, 3);
+                case Ease.OutCubic: return Out(t, 3);
+                case Ease.InOutCubic: return InOut(t, 3);
+                case Ease.InQuart: return In(t, 4);
+                case Ease.OutQuart: return Out(t, 4);
+                case Ease.InOutQuart: return InOut(t, 4);
+                case Ease.InQuint: return In(t, 5);
+                case Ease.OutQuint: return Out(t, 5);
+                case Ease.InOutQuint: return InOut(t, 5);
+                case Ease.InExpo: return (float) Math.Pow(2, 10 * t - 10);
+                case Ease.OutExpo: return 1f - (float) Math.Pow(2, -10 * t);
+                case Ease.InOutExpo:
+                    return t < 0.5f ? (float) Math.Pow(2, 20 * t - 10) / 2f : (2f - (float) Math.Pow(2, -20 * t + 10)) / 2f;
+                case Ease.InCirc: return 1f - (float) Math.Sqrt(1 - t * t);
+                case Ease.OutCirc: return (float) Math.Sqrt(1 - (t - 1) * (t - 1));
+                case Ease.InOutCirc:
+                    return t < 0.5f
+                        ? (1f - (float) Math.Sqrt(1 - 4 * t * t)) / 2f
+                        : ((float) Math.Sqrt(1 - (2 * t - 2) * (2 * t - 2)) + 1f) / 2f;
+                case Ease.InElastic: return -(float) (Math.Pow(2, 10 * t - 10) * Math.Sin((10 * t - 10.75) * 2 * Math.PI / 3));
+                case Ease.OutElastic: return (float) (Math.Pow(2, -10 * t) * Math.Sin((10 * t - 0.75) * 2 * Math.PI / 3)) + 1f;
+                case Ease.InOutElastic:
+                {
+                    var c = 2 * Math.PI / 4.5;
+                    return t < 0.5f
+                        ? -(float) (Math.Pow(2, 20 * t - 10) * Math.Sin((20 * t - 11.125) * c)) / 2f
+                        : (float) (Math.Pow(2, -20 * t + 10) * Math.Sin((20 * t - 11.125) * c)) / 2f + 1f;
+                }
+                case Ease.InBack: return (BackOvershoot + 1f) * t * t * t - BackOvershoot * t * t;
+                case Ease.OutBack:
+                {
+                    var u = t - 1f;
+                    return 1f + (BackOvershoot + 1f) * u * u * u + BackOvershoot * u * u;
+                }
+                case Ease.InOutBack:
+                {
+                    var s = BackOvershoot * 1.525f;
+                    return t < 0.5f
+                        ? (2 * t) * (2 * t) * ((s + 1) * 2 * t - s) / 2f
+                        : ((2 * t - 2) * (2 * t - 2) * ((s + 1) * (2 * t - 2) + s) + 2) / 2f;
+                }
+                case Ease.InBounce: return 1f - BounceOut(1f - t);
+                case Ease.OutBounce: return BounceOut(t);
+                case Ease.InOutBounce: return t < 0.5f ? (1f - BounceOut(1f - 2 * t)) / 2f : (1f + BounceOut(2 * t - 1f)) / 2f;
+                default: return t;
+            }
+        }
+
+        static float In(float t, int p) => (float) Math.Pow(t, p);
+
+        static float Out(float t, int p) => 1f - (float) Math.Pow(1 - t, p);
+
+        static float InOut(float t, int p) =>
+            t < 0.5f ? (float) (Math.Pow(2, p - 1) * Math.Pow(t, p)) : 1f - (float) Math.Pow(-2 * t + 2, p) / 2f;
+
+        static float BounceOut(float t)
+        {
+            const float n = 7.5625f;
+            const float d = 2.75f;
+            if (t < 1f / d) return n * t * t;
+            if (t < 2f / d)
+            {
+                t -= 1.5f / d;
+                return n * t * t + 0.75f;
+            }
+            if (t < 2.5f / d)
+            {
+                t -= 2.25f / d;
+                return n * t * t + 0.9375f;
+            }
+            t -= 2.625f / d;
+            return n * t * t + 0.984375f;
+        }
+    }
+}

@@ -1,0 +1,181 @@
+// Replacement for UniTask v2 (Cysharp.Threading.Tasks: UniTask, UniTask<T>, PlayerLoopTiming and the frame-loop waits), written for this project.
+using System;
+using System.Runtime.CompilerServices;
+using Cysharp.Threading.Tasks.CompilerServices;
+using UniRx;
+using UniRx.Async.Internal;
+
+namespace Cysharp.Threading.Tasks
+{
+    public enum PlayerLoopTiming
+    {
+        Initialization = 0,
+        LastInitialization = 1,
+        EarlyUpdate = 2,
+        LastEarlyUpdate = 3,
+        FixedUpdate = 4,
+        LastFixedUpdate = 5,
+        PreUpdate = 6,
+        LastPreUpdate = 7,
+        Update = 8,
+        LastUpdate = 9,
+        PreLateUpdate = 10,
+        LastPreLateUpdate = 11,
+        PostLateUpdate = 12,
+        LastPostLateUpdate = 13
+    }
+
+    /// <summary>An awaitable that runs on the frame loop; usable as an async method's return type.</summary>
+    [AsyncMethodBuilder(typeof(AsyncUniTaskMethodBuilder))]
+    public readonly struct UniTask
+    {
+        readonly Promise<Nothing> promise;
+
+        internal UniTask(Promise<Nothing> promise) => this.promise = promise;
+
+        public static UniTask CompletedTask => default;
+
+        public bool IsCompleted => promise == null || promise.IsCompleted;
+
+        public Awaiter GetAwaiter() => new Awaiter(promise);
+
+        // The Update timings run after the MonoBehaviours' Update, PreLateUpdate after LateUpdate, PostLateUpdate at the end.
+        static FramePhase Phase(PlayerLoopTiming timing) =>
+            timing == PlayerLoopTiming.PreLateUpdate || timing == PlayerLoopTiming.LastPreLateUpdate ? FramePhase.LateUpdate
+            : timing >= PlayerLoopTiming.PostLateUpdate ? FramePhase.EndOfFrame
+            : FramePhase.Update;
+
+        public static UniTask<T> FromResult<T>(T value) => new UniTask<T>(Promise<T>.FromResult(value));
+
+        /// <summary>Completes once the predicate holds, checked once a frame.</summary>
+        public static UniTask WaitUntil(Func<bool> predicate, PlayerLoopTiming timing = PlayerLoopTiming.Update) =>
+            new UniTask(Waits.WaitUntil(predicate, Phase(timing)));
+
+        /// <summary>Completes once the predicate no longer holds, checked once a frame.</summary>
+        public static UniTask WaitWhile(Func<bool> predicate, PlayerLoopTiming timing = PlayerLoopTiming.Update) =>
+            new UniTask(Waits.WaitWhile(predicate, Phase(timing)));
+
+        /// <summary>Completes after <paramref name="delayFrameCount"/> frames.</summary>
+        public static UniTask DelayFrame(int delayFrameCount, PlayerLoopTiming delayTiming = PlayerLoopTiming.Update) =>
+            new UniTask(Waits.DelayFrame(delayFrameCount, Phase(delayTiming)));
+
+        /// <summary>Completes after the given milliseconds of game time (unscaled time with <paramref name="ignoreTimeScale"/>).</summary>
+        public static UniTask Delay(int millisecondsDelay, bool ignoreTimeScale = false, PlayerLoopTiming delayTiming = PlayerLoopTiming.Update) =>
+            Delay(TimeSpan.FromMilliseconds(millisecondsDelay), ignoreTimeScale, delayTiming);
+
+        public static UniTask Delay(TimeSpan delayTimeSpan, bool ignoreTimeScale = false, PlayerLoopTiming delayTiming = PlayerLoopTiming.Update) =>
+            new UniTask(Waits.Delay(delayTimeSpan, ignoreTimeScale, Phase(delayTiming)));
+
+        /// <summary>Completes on the next frame.</summary>
+        public static UniTask Yield(PlayerLoopTiming timing = PlayerLoopTiming.Update) =>
+            new UniTask(Waits.DelayFrame(1, Phase(timing)));
+
+        public readonly struct Awaiter : ICriticalNotifyCompletion
+        {
+            readonly Promise<Nothing> promise;
+
+            internal Awaiter(Promise<Nothing> promise) => this.promise = promise;
+
+            public bool IsCompleted => promise == null || promise.IsCompleted;
+
+            public void GetResult() => promise?.GetResult();
+
+            public void OnCompleted(Action continuation)
+            {
+                if (promise == null) continuation();
+                else promise.OnCompleted(continuation);
+            }
+
+            public void UnsafeOnCompleted(Action continuation) => OnCompleted(continuation);
+        }
+    }
+
+    /// <summary>An awaitable with a result that runs on the frame loop; usable as an async method's return type.</summary>
+    [AsyncMethodBuilder(typeof(AsyncUniTaskMethodBuilder<>))]
+    public readonly struct UniTask<T>
+    {
+        readonly Promise<T> promise;
+
+        internal UniTask(Promise<T> promise) => this.promise = promise;
+
+        public bool IsCompleted => promise == null || promise.IsCompleted;
+
+        public Awaiter GetAwaiter() => new Awaiter(promise);
+
+        public readonly struct Awaiter : ICriticalNotifyCompletion
+        {
+            readonly Promise<T> promise;
+
+            internal Awaiter(Promise<T> promise) => this.promise = promise;
+
+            public bool IsCompleted => promise == null || promise.IsCompleted;
+
+            public T GetResult() => promise == null ? default : promise.GetResult();
+
+            public void OnCompleted(Action continuation)
+            {
+                if (promise == null) continuation();
+                else promise.OnCompleted(continuation);
+            }
+
+            public void UnsafeOnCompleted(Action continuation) => OnCompleted(continuation);
+        }
+    }
+}
+
+namespace Cysharp.Threading.Tasks.CompilerServices
+{
+    public struct AsyncUniTaskMethodBuilder
+    {
+        BuilderCore<Nothing> core;
+
+        public static AsyncUniTaskMethodBuilder Create() => default;
+
+        public UniTask Task => new UniTask(core.Task);
+
+        public void Start<TStateMachine>(ref TStateMachine stateMachine) where TStateMachine : IAsyncStateMachine => stateMachine.MoveNext();
+
+        public void SetStateMachine(IAsyncStateMachine stateMachine) { }
+
+        public void SetResult() => core.SetResult(default);
+
+        public void SetException(Exception exception) => core.SetException(exception);
+
+        public void AwaitOnCompleted<TAwaiter, TStateMachine>(ref TAwaiter awaiter, ref TStateMachine stateMachine)
+            where TAwaiter : INotifyCompletion
+            where TStateMachine : IAsyncStateMachine =>
+            core.AwaitOnCompleted(ref awaiter, ref stateMachine);
+
+        public void AwaitUnsafeOnCompleted<TAwaiter, TStateMachine>(ref TAwaiter awaiter, ref TStateMachine stateMachine)
+            where TAwaiter : ICriticalNotifyCompletion
+            where TStateMachine : IAsyncStateMachine =>
+            core.AwaitUnsafeOnCompleted(ref awaiter, ref stateMachine);
+    }
+
+    public struct AsyncUniTaskMethodBuilder<T>
+    {
+        BuilderCore<T> core;
+
+        public static AsyncUniTaskMethodBuilder<T> Create() => default;
+
+        public UniTask<T> Task => new UniTask<T>(core.Task);
+
+        public void Start<TStateMachine>(ref TStateMachine stateMachine) where TStateMachine : IAsyncStateMachine => stateMachine.MoveNext();
+
+        public void SetStateMachine(IAsyncStateMachine stateMachine) { }
+
+        public void SetResult(T result) => core.SetResult(result);
+
+        public void SetException(Exception exception) => core.SetException(exception);
+
+        public void AwaitOnCompleted<TAwaiter, TStateMachine>(ref TAwaiter awaiter, ref TStateMachine stateMachine)
+            where TAwaiter : INotifyCompletion
+            where TStateMachine : IAsyncStateMachine =>
+            core.AwaitOnCompleted(ref awaiter, ref stateMachine);
+
+        public void AwaitUnsafeOnCompleted<TAwaiter, TStateMachine>(ref TAwaiter awaiter, ref TStateMachine stateMachine)
+            where TAwaiter : ICriticalNotifyCompletion
+            where TStateMachine : IAsyncStateMachine =>
+            core.AwaitUnsafeOnCompleted(ref awaiter, ref stateMachine);
+    }
+}

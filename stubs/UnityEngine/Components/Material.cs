@@ -1,0 +1,27 @@
+// Stand-in for Unity's Material (named float and texture properties), written for this project. The class itself
+// is declared in Assets.cs; these are the members the game calls.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public partial class Material
+    {
+        readonly Dictionary<string, float> floats = new Dictionary<string, float>();
+        readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
+
+        public void SetFloat(string name, float value) => floats[name] = value;
+
+        public float GetFloat(string name) => floats.TryGetValue(name, out var v) ? v : 0f;
+
+        public void SetTexture(string name, Texture value) => textures[name] = value;
+
+        public Texture GetTexture(string name) => textures.TryGetValue(name, out var t) ? t : null;
+
+        /// <summary>Copies the named properties, for the copy a renderer makes of its shared material.</summary>
+        internal void CopyPropertiesFrom(Material source)
+        {
+            foreach (var pair in source.floats) floats[pair.Key] = pair.Value;
+            foreach (var pair in source.textures) textures[pair.Key] = pair.Value;
+        }
+    }
+}
