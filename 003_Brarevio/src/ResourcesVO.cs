@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UniRx;
+using MelroBex.Model;
 
 /// <summary>
 /// Resource pools per colour; each placed unit consumes one from its colour.

@@ -3,7 +3,6 @@ using Steamworks;
 using UniRx;
 using UniRx.Triggers;
 using UnityEngine;
-using UnityEngine.Playables;
 using UnityEngine.UI;
 
 public class SteamAchievementExperiment : MonoBehaviour

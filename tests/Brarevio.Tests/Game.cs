@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+namespace Brarevio.Tests
+{
+    /// <summary>
+    /// Starts each test on a fresh engine and data folder, and plays the player's part: clicks and keys.
+    /// </summary>
+    public abstract class Game : IDisposable
+    {
+        protected readonly string dataFolder = Path.Combine(Path.GetTempPath(), "brarevio-test-" + Guid.NewGuid().ToString("N"));
+
+        protected Game()
+        {
+            Environment.SetEnvironmentVariable("BRAREVIO_DATA", dataFolder);
+            PlayerPrefs.ReloadFromDisk();
+            EngineLoop.Reset();
+        }
+
+        public void Dispose()
+        {
+            EngineLoop.Reset();
+            if (Directory.Exists(dataFolder)) Directory.Delete(dataFolder, true);
+        }
+
+        /// <summary>Presses and releases the left button on the object, as the EventSystem would report it.</summary>
+        protected static void Click(Component target)
+        {
+            var data = new PointerEventData(EventSystem.current);
+            Input.SetMouseButton(0, true);
+            ExecuteEvents.Execute(target.gameObject, data, ExecuteEvents.pointerDownHandler);
+            EngineLoop.RunFrame();
+            Input.SetMouseButton(0, false);
+            ExecuteEvents.Execute(target.gameObject, data, ExecuteEvents.pointerUpHandler);
+            ExecuteEvents.Execute(target.gameObject, data, ExecuteEvents.pointerClickHandler);
+            EngineLoop.RunFrame();
+        }
+    }
+}
