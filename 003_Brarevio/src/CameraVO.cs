@@ -13,7 +13,7 @@ public class CameraVO : IVO
     public ReactiveProperty<float> height = new ReactiveProperty<float>();
     public Camera camera = default;
     /// <summary>
-    /// Normal mode keeps the pitch between 2.5 and 87.5 degrees; the VictoryEvent (_VE) limits
+    /// Level mode keeps the pitch between 2.5 and 87.5 degrees; the VoxelEdit (_VE) limits
     /// allow -87.5 to 87.5, a field of view of 3 to 60 and a height of -10 to 30.
     /// </summary>
     static readonly float MIN_X_ANGLE = 2.5f;
@@ -46,15 +46,15 @@ public class CameraVO : IVO
 
     public float GetMaxHeight()
     {
-        // Any move type other than Normal falls to the default branch and gets the wider
-        // VictoryEvent limits; the same holds for every getter below.
+        // Any move type other than Level falls to the default branch and gets the wider
+        // VoxelEdit limits; the same holds for every getter below.
         switch (cameraType)
         {
             default:
                 return MAX_HEIGHT_VE;
-            case CameraMoveType.Normal:
+            case CameraMoveType.Level:
                 return MAX_HEIGHT;
-            case CameraMoveType.VictoryEvent:
+            case CameraMoveType.VoxelEdit:
                 return MAX_HEIGHT_VE;
         }
     }
@@ -65,9 +65,9 @@ public class CameraVO : IVO
         {
             default:
                 return MIN_HEIGHT_VE;
-            case CameraMoveType.Normal:
+            case CameraMoveType.Level:
                 return MIN_HEIGHT;
-            case CameraMoveType.VictoryEvent:
+            case CameraMoveType.VoxelEdit:
                 return MIN_HEIGHT_VE;
         }
     }
@@ -78,9 +78,9 @@ public class CameraVO : IVO
         {
             default:
                 return MAX_X_ANGLE_VE;
-            case CameraMoveType.Normal:
+            case CameraMoveType.Level:
                 return MAX_X_ANGLE;
-            case CameraMoveType.VictoryEvent:
+            case CameraMoveType.VoxelEdit:
                 return MAX_X_ANGLE_VE;
         }
     }
@@ -91,9 +91,9 @@ public class CameraVO : IVO
         {
             default:
                 return MIN_X_ANGLE_VE;
-            case CameraMoveType.Normal:
+            case CameraMoveType.Level:
                 return MIN_X_ANGLE;
-            case CameraMoveType.VictoryEvent:
+            case CameraMoveType.VoxelEdit:
                 return MIN_X_ANGLE_VE;
         }
     }
@@ -104,9 +104,9 @@ public class CameraVO : IVO
         {
             default:
                 return MAX_FOV_VE;
-            case CameraMoveType.Normal:
+            case CameraMoveType.Level:
                 return MAX_FOV;
-            case CameraMoveType.VictoryEvent:
+            case CameraMoveType.VoxelEdit:
                 return MAX_FOV_VE;
         }
     }
@@ -117,9 +117,9 @@ public class CameraVO : IVO
         {
             default:
                 return MIN_FOV_VE;
-            case CameraMoveType.Normal:
+            case CameraMoveType.Level:
                 return MIN_FOV;
-            case CameraMoveType.VictoryEvent:
+            case CameraMoveType.VoxelEdit:
                 return MIN_FOV_VE;
         }
     }

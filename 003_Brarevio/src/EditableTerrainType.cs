@@ -26,4 +26,30 @@ public enum EditableTerrainType
     MushroomRed,
     MushroomBrown,//20
     WoodBox,
+    EnemyFire,
+    EnemyDarkRoad,
+    EnemyDarkWall,
+    EnemyIceCube,//25
+    EnemyThunder,
+    EnemyWater,
+    EnemyWindRoad,
+    EnemyWindWall,
+    EnemyWood,//30
+    UnitAddBomb,
+    UnitAddCircle1,
+    UnitAddCircle2,
+    UnitAddCircle3,
+    UnitAddCircle4,//35
+    UnitAddCross1,
+    UnitAddCross2,
+    UnitAddCross3,
+    UnitAddCross4,
+    UnitAddLine,//40
+    UnitAddPiercing,
+    UnitAddRandom1,
+    UnitAddRandom2,
+    UnitAddRandom3,
+    UnitAddRandom4,//45
+    UnitAddStar,
+    UnitAddSuicide,
 }

@@ -6,7 +6,7 @@ public class GameModeVOCreator
   /// Never returns null. Unhandled modes log a warning and fall back to LevelEditModeVO, and level
   /// is set on whatever is returned.
   /// </summary>
-  public static GameModeVO Create(GameMode gameMode, int level)
+  public static GameModeVO Create(GameMode gameMode, int level = 0)
   {
     // デフォルトケース
     GameModeVO gameModeVO = new LevelEditModeVO();

@@ -7,6 +7,7 @@ using Brarevio.Framework;
 using Brarevio.LevelEdit;
 using Brarevio.UI;
 using UnityEngine;
+using Brarevio.ProductionExperiment;
 using UnityEngine.UI;
 using UniRx;
 using Image = UnityEngine.UI.Image;

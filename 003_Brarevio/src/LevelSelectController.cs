@@ -52,10 +52,10 @@ public class LevelSelectController : MonoBehaviour
         // as both limits.
         ChallengeAndEndlessDialogButtonsInitializeUseCase.Execute(
             levelSelectView.challengeButtonsParent, Repository.challengeLevel, SingletonMonoBehaviour<RepositoryHolder>.Instance.gameDataManager.MaxChallengeLevel,
-            commonController.GetMaxClearedLevel(), canTransitionNextLevel:true);
+            commonController.GetMaxClearedLevel(), isChallengeMode:true);
         ChallengeAndEndlessDialogButtonsInitializeUseCase.Execute(
             levelSelectView.endlessButtonsParent, Repository.endlessLevel, SingletonMonoBehaviour<RepositoryHolder>.Instance.gameDataManager.MaxEndlessLevel, 
-            SingletonMonoBehaviour<RepositoryHolder>.Instance.gameDataManager.MaxEndlessLevel, canTransitionNextLevel:false);
+            SingletonMonoBehaviour<RepositoryHolder>.Instance.gameDataManager.MaxEndlessLevel, isChallengeMode:false);
         
         var cameraView = new InstantiateCameraAndOnCameraVOChangedUpdateViewObserver().Observe(Repository.CameraVO);
         new OnSliderValueChangedUpdateCameraVOObserver().Observe(Repository.CameraVO, cameraView, levelSelectView.cameraZoomSlider, levelSelectView.cameraHeightSlider);
@@ -143,7 +143,7 @@ public class LevelSelectController : MonoBehaviour
         // Camera input is only unlocked after the opening move, so the player cannot interrupt the
         // tween.
         Repository.CameraVO.isStopInput = false;
-        HideThenDestroyLetterBoxUseCase.Execute(letterbox, powerForSpeed:5);
+        HideThenDestroyLetterBoxUseCase.Execute(letterbox, destroyDelay:5);
         levelSelectView.menuDialogs.ForEach(d => d.IsShown.Value = true);
         // The extra dialog button is only shown once the challenge has been cleared.
         levelSelectView.openExtraDialogButton.gameObject.SetActive(

@@ -38,7 +38,7 @@ public class LevelSelectTile : MonoBehaviour, IView
         {
             // Only the tile whose unlockLevel equals the current level and that has no challenge
             // rank yet shows as playable. A ranked tile at that level shows as cleared.
-            if(level == unlockLevel && this.GetCommonController<CommonController>().GetChallengeRank(level) == ChallengeRank.None)
+            if(level == unlockLevel && this.GetCommonController<CommonController>().GetChallengeRank(level) == LevelRank.NotYet)
             {
                 SetUnlocked();
             }

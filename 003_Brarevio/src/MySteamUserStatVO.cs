@@ -22,13 +22,13 @@ public class MySteamUserStatVO
     }
 
     /// <summary>
-    /// Returns the highest level key whose rank is above Unclear, or -1 when none is cleared.
+    /// Returns the highest level key whose rank is above NotYet, or -1 when none is cleared.
     /// </summary>
     public int GetMaxClearedLevel()
     {
         // Sorted descending, so the first entry is the highest cleared level.
         List<KeyValuePair<int, LevelRank>> clearedRanks = ranks
-            .Where(kvp => LevelRank.Unclear < kvp.Value)
+            .Where(kvp => LevelRank.NotYet < kvp.Value)
             .OrderByDescending(kvp => kvp.Key)
             .ToList();
 

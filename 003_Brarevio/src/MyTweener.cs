@@ -1,12 +1,12 @@
 using DG.Tweening;
 using UnityEngine;
 
-public class MyTweener
+public static class MyTweener
 {
   /// <summary>
   /// With isDoKill false, the new tween stacks on running ones. Unlisted tween types do nothing.
   /// </summary>
-  public static void Tween(Transform transform, TweenType tweenType, bool isDoKill = true)
+  public static void Tween(this Transform transform, TweenType tweenType, bool isDoKill = true)
   {
     if (isDoKill)
     {

@@ -37,13 +37,11 @@ public class MyUtility : SingletonMonoBehaviour<MyUtility>{
 	}
 
 	public static string GetRankString(LevelRank rank) {
-		// None shows as a dash; every other rank shows its enum name.
+		// NotYet shows as a dash; every other rank shows its enum name.
 		switch (rank)
 		{
-		case LevelRank.None:
+		case LevelRank.NotYet:
 			return "-";
-		case LevelRank.F:
-		case LevelRank.E:
 		case LevelRank.D:
 		case LevelRank.C:
 		case LevelRank.B:

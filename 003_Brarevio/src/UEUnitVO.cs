@@ -11,6 +11,9 @@ public class UEUnitVO: IObservableVO
     public EnemyFindType enemyFindType;
     public EnemySearchType enemySearchType;
     public float attackRange;
+    public List<UnitEquipmentType> regularEquipment = new List<UnitEquipmentType>();
+    public List<UnitEquipmentType> specialEquipment = new List<UnitEquipmentType>();
+    public UnitEnhancementType enhancement;
 
     /// <summary>
     /// Attack, Spawn and Kill states drive the voice observer; SetValueAndForceNotify lets repeated

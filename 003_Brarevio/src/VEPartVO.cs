@@ -56,27 +56,23 @@ public class VEPartVO
     {
         switch (partType)
         {
-            case VEPartType.Body:
+            case VEPartType.Spine:
             case VEPartType.Head:
-            case VEPartType.UpperArmL:
-            case VEPartType.UpperArmR:
-            case VEPartType.LowerArmL:
-            case VEPartType.LowerArmR:
-            case VEPartType.UpperLegL:
-            case VEPartType.UpperLegR:
-            case VEPartType.LowerLegL:
-            case VEPartType.LowerLegR:
+            case VEPartType.LeftArm:
+            case VEPartType.RightArm:
+            case VEPartType.LeftLeg:
+            case VEPartType.RightLeg:
                 return false;
-            case VEPartType.HelmetOption:
-            case VEPartType.ClothesOption:
-            case VEPartType.LowerClothesOption:
-            case VEPartType.GlovesLOption:
-            case VEPartType.GlovesROption:
-            case VEPartType.ShoesLOption:
-            case VEPartType.ShoesROption:
-            case VEPartType.BackpackOption:
-            case VEPartType.GunOption:
-            case VEPartType.AccesaolyOprion:
+            case VEPartType.Option0:
+            case VEPartType.Option1:
+            case VEPartType.Option2:
+            case VEPartType.Option3:
+            case VEPartType.Option4:
+            case VEPartType.Option5:
+            case VEPartType.Option6:
+            case VEPartType.Option7:
+            case VEPartType.Option8:
+            case VEPartType.Option9:
                 return true;
         }
 

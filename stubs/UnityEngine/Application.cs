@@ -119,6 +119,8 @@ namespace UnityEngine
             fullScreen = fullscreen;
         }
 
+        public static void SetResolution(int w, int h, bool fullscreen, int preferredRefreshRate) => SetResolution(w, h, fullscreen);
+
         public static void SetResolution(int w, int h, FullScreenMode mode)
         {
             width = w;

@@ -6,6 +6,14 @@ namespace UnityEngine
     {
         public virtual int width { get; set; } = 1;
         public virtual int height { get; set; } = 1;
+        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
+    }
+
+    public enum FilterMode
+    {
+        Point = 0,
+        Bilinear = 1,
+        Trilinear = 2
     }
 
     public partial class Texture2D : Texture

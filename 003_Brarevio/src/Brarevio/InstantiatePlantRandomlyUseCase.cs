@@ -51,9 +51,9 @@ namespace Brarevio
 						  .OrderByDescending(t => t.position.y)
 						  .First();
 
-					  if (vo.type == EditableTerrainType.Land)
+					  if (vo.type == EditableTerrainType.Grass)
 					  {
-						  // Four in five land cells are skipped.
+						  // Four in five grass cells are skipped.
 						  if (UnityEngine.Random.Range(0, 5) != 0) return;
 						  var plant = UnityEngine.GameObject.Instantiate(SingletonMonoBehaviour<ScriptableObjectHolder>.Instance.terrainsSO.infos[EditableTerrainType.Plant].prefab, vo.position + Vector3.up * 0.5f, Quaternion.identity);
 						  var dialog = plant.gameObject.AddComponent<DalriVia.View.DeprecatedShowableViewModel>();

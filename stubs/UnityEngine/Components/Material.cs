@@ -1,4 +1,4 @@
-// Stand-in for Unity's Material (named float and texture properties), written for this project. The class itself
+// Stand-in for Unity's Material (named float, colour and texture properties), written for this project. The class itself
 // is declared in Assets.cs; these are the members the game calls.
 using System.Collections.Generic;
 
@@ -8,10 +8,20 @@ namespace UnityEngine
     {
         readonly Dictionary<string, float> floats = new Dictionary<string, float>();
         readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
+        readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
 
         public void SetFloat(string name, float value) => floats[name] = value;
 
         public float GetFloat(string name) => floats.TryGetValue(name, out var v) ? v : 0f;
+
+        /// <summary>"_Color" is the main colour, the same value as <see cref="color"/>.</summary>
+        public void SetColor(string name, Color value)
+        {
+            if (name == "_Color") color = value;
+            else colors[name] = value;
+        }
+
+        public Color GetColor(string name) => name == "_Color" ? color : colors.TryGetValue(name, out var c) ? c : Color.clear;
 
         public void SetTexture(string name, Texture value) => textures[name] = value;
 
@@ -22,6 +32,7 @@ namespace UnityEngine
         {
             foreach (var pair in source.floats) floats[pair.Key] = pair.Value;
             foreach (var pair in source.textures) textures[pair.Key] = pair.Value;
+            foreach (var pair in source.colors) colors[pair.Key] = pair.Value;
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Brarevio.UI
             // destroyed.
             var observer = new GameObject("Observer");
             state
-                .Where(s => s != KFLevelSelectState.None)
+                .Where(s => s != KFLevelSelectState.Start)
                 .Subscribe(s =>
                 {
                     menues.Values
@@ -47,7 +47,7 @@ namespace Brarevio.UI
         {
             var observer = new GameObject("Observer");
             menuButtons.ToList()
-                .Where(kvp => kvp.Key != KFLevelSelectState.None)
+                .Where(kvp => kvp.Key != KFLevelSelectState.Start)
                 .ToList()
                 .ForEach(kvp =>
                 {
@@ -62,7 +62,7 @@ namespace Brarevio.UI
                         .AddTo(observer);
                 });
             state
-                .Where(s => s != KFLevelSelectState.None)
+                .Where(s => s != KFLevelSelectState.Start)
                 .Subscribe(s =>
                 {
                     // Resets every button to white before tinting the active one, so only one
@@ -71,7 +71,7 @@ namespace Brarevio.UI
                         .Where(b => b != null)
                         .ToList()
                         .ForEach(b => b.GetComponentInChildren<Image>().color = Color.white);
-                    // Each non-None state needs a button in the dictionary, or the indexer throws.
+                    // Each state other than Start needs a button in the dictionary, or the indexer throws.
                     menuButtons[s].GetComponentInChildren<Image>().color = MyUtility.Instance.GetButtonActiveColor();
                 })
                 .AddTo(observer);
@@ -95,7 +95,7 @@ namespace Brarevio.UI
 
             };
             state
-                .Where(s => s != KFLevelSelectState.None)
+                .Where(s => s != KFLevelSelectState.Start)
                 .Subscribe(s =>
                 {
                     menuText.text = names[s];

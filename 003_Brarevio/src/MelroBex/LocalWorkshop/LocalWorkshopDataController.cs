@@ -336,7 +336,7 @@ namespace MelroBex.LocalWorkshop
                         currentName.Value = kvp.Key.name;
                         var levelData = kvp.Key.levelData;
                         // Switches the loaded level into editor mode so it opens for editing.
-                        levelData.gameMode = Brarevio.GameMode.LevelEditor;
+                        levelData.gameMode = GameMode.LevelEditor;
                         var gameModeVO = GameModeVOCreator.Create(levelData.gameMode, 0);
                         // カレントネームのワークショップアイテムをゲームシーンで開く
                         var transferer = new LevelEditTransferer

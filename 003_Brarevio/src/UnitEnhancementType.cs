@@ -1,0 +1,7 @@
+/// <summary>
+/// How far a unit is enhanced.
+/// </summary>
+public enum UnitEnhancementType
+{
+    One,
+}
