@@ -53,8 +53,8 @@ namespace MelroBex
                 graphicViewModel.GetFlag(GraphicViewFlag.MouseClicked).Where(b=>b)
                                 .Subscribe(_=>
                                 {
-                                    var SceneLoaderByLevelData    = new SceneLoaderByLevelData();
-                                    SceneLoaderByLevelData.LoadScene(tupple.value, GameModeVOCreator.Create(GameMode.LevelEditChallenge), 0.5f);
+                                    var sceneLoaderByLevelData    = new SceneLoaderByLevelData();
+                                    sceneLoaderByLevelData.LoadScene(tupple.value, GameModeVOCreator.Create(GameMode.LevelEditChallenge), 0.5f);
                                 }).AddTo(CurrentSceneObserver.Observer);
             });
 
