@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -37,12 +36,6 @@ namespace Brarevio.Tests
             ExecuteEvents.Execute(target.gameObject, data, ExecuteEvents.pointerUpHandler);
             ExecuteEvents.Execute(target.gameObject, data, ExecuteEvents.pointerClickHandler);
             EngineLoop.RunFrame();
-        }
-
-        /// <summary>Runs an inspector [Button] or [ContextMenu] method, as the editor does when it is pressed.</summary>
-        protected static void PressButton(object target, string method, params object[] args)
-        {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
         }
     }
 }

@@ -42,7 +42,7 @@ namespace Brarevio.Tests.Tools
                 var list = ScriptableObject.CreateInstance<LocalizeTextListSO>();
                 JsonUtility.FromJsonOverwrite($"{{\"url\":\"http://127.0.0.1:{port}/sheet\"}}", list);
 
-                PressButton(list, "LoadData");
+                Inspector.Press(list, "LoadData");
                 var clock = Stopwatch.StartNew();
                 while (list.localizationPhrases.Count == 0 && clock.ElapsedMilliseconds < 5000)
                 {
