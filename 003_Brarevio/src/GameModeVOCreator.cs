@@ -28,6 +28,12 @@ public class GameModeVOCreator
       case GameMode.LevelEditEndless:
         gameModeVO = new LevelEditEndlessModeVO();
         break;
+      case GameMode.Title:
+        gameModeVO = new TitleModeVO();
+        break;
+      case GameMode.Ending:
+        gameModeVO = new EndingModeVO();
+        break;
       case GameMode.LevelSelect:
         Debug.LogWarning("Invalid case");
         break;

@@ -77,6 +77,7 @@ public class SceneInitializer : MonoBehaviour
         var soundManager = SoundManager.Instance;
 
         SingletonMonoBehaviour<PrefabHolder>.Instance.Instantiate<CommonController>(MyPrefabType.CommonController).Initialize();
+        Debug.Log("Initialized CommonController");
 
         // Runs when quitting is requested. It saves the missing localisation keys and the
         // settings, then shuts Steam down. Returning true lets the quit go ahead.
@@ -91,6 +92,7 @@ public class SceneInitializer : MonoBehaviour
         };
 
         SingletonMonoBehaviour<OutGameSettingsVO>.Instance.LoadLocalSaveData();
+        Debug.Log("Loaded OutGameSaveData");
         new SetLanguageIfFirstExecutionUseCase().Execute();
 
         var audioManager = SingletonMonoBehaviour<AudioManager>.Instance;
@@ -98,6 +100,7 @@ public class SceneInitializer : MonoBehaviour
         var gameModeVO = GameModeVOCreator.Create(this.gameMode, this.level);
         var levelData = new LevelDataFileLoader().LoadFromResources(gameModeVO.GetLevelDataDirectory());
         levelData.gameMode = this.gameMode;
+        Debug.Log("Loaded LevelData: " + gameModeVO.GetLevelDataDirectory());
 
         // Developer mode needs both the matching Steam ID and the inspector flag. Developers skip
         // the skin-pack choice.

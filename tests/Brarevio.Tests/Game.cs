@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -23,6 +24,20 @@ namespace Brarevio.Tests
         {
             EngineLoop.Reset();
             if (Directory.Exists(dataFolder)) Directory.Delete(dataFolder, true);
+        }
+
+        /// <summary>
+        /// Starts the game as the host does (an object with SceneInitializer) and runs frames until the title is up.
+        /// SceneInitializer starts once per process and SceneLoadObserver drops a load while one runs, so their
+        /// private static flags are cleared first.
+        /// </summary>
+        protected static TitleController StartGame()
+        {
+            typeof(SceneInitializer).GetProperty("IsInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            typeof(SceneLoadObserver).GetField("isLoading", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            new GameObject(nameof(SceneInitializer)).AddComponent<SceneInitializer>();
+            EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<TitleController>() != null);
+            return UnityEngine.Object.FindObjectOfType<TitleController>();
         }
 
         /// <summary>Presses and releases the left button on the object, as the EventSystem would report it.</summary>
