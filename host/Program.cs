@@ -1,6 +1,5 @@
 // The start: plays Unity's part and no more. It creates the first scene's object (SceneInitializer, or
-// TemporarySceneInitializerForVoxelEdit with the argument "voxel") and runs frames until Application.Quit or a frame limit,
-// where it quits as a closed window does.
+// TemporarySceneInitializerForVoxelEdit with the argument "voxel") and runs frames until Application.Quit or a frame limit.
 using System.Linq;
 using UnityEngine;
 
@@ -20,8 +19,6 @@ namespace Brarevio.Host
             {
                 EngineLoop.RunFrame();
             }
-            // At the frame limit the window closes, as when the player closes it: Unity asks wantsToQuit.
-            if (!Application.HasQuit) Application.Quit();
             return 0;
         }
     }
