@@ -16,7 +16,8 @@ public class PaletteHolder : SingletonMonoBehaviour<PaletteHolder>
     /// </summary>
     public void Initialize()
     {
-        ((UnitType[])Enum.GetValues(typeof(UnitType))).ToList().ForEach(t =>
+        // The types after GreenItako come from MasterData; they are not playable and have no palette.
+        ((UnitType[])Enum.GetValues(typeof(UnitType))).Where(t => t <= UnitType.GreenItako).ToList().ForEach(t =>
         {
             var view = new ColorPalette();
             view.Initialize(t);

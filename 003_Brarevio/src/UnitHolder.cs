@@ -44,7 +44,8 @@ public class UnitHolder : SingletonMonoBehaviour<UnitHolder>
     /// </summary>
     public void Initialize()
     {
-        ((UnitType[])Enum.GetValues(typeof(UnitType))).ToList().ForEach(t =>
+        // The types after GreenItako come from MasterData; they are not playable and have no voxel data.
+        ((UnitType[])Enum.GetValues(typeof(UnitType))).Where(t => t <= UnitType.GreenItako).ToList().ForEach(t =>
         {
             var partVOs = new VEPartVOs();
             partVOs.Initialize();

@@ -8,13 +8,13 @@ public class VESettingsViewUseCase
 {
     public void Initialize(VEView view)
     {
-        // Polls every frame for Escape and returns to the level scene with a 0.5 second value;
-        // each press starts a new load.
+        // Polls every frame for Escape and returns to level select after 0.5 seconds; each press
+        // starts a new load.
         Observable.EveryUpdate()
             .Where(_ => Input.GetKeyDown(KeyCode.Escape))
             .Subscribe(_ =>
             {
-                new SceneLoaderByLevelData().LoadScene(null, null, 0.5f, null);
+                new SceneLoaderByLevelData().LoadScene(new LevelData() { gameMode = GameMode.LevelSelect }, GameModeVOCreator.Create(GameMode.LevelSelect), 0.5f, null);
             })
             .AddTo(view);
     }
