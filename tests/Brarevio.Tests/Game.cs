@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -17,6 +18,8 @@ namespace Brarevio.Tests
             Environment.SetEnvironmentVariable("BRAREVIO_DATA", dataFolder);
             PlayerPrefs.ReloadFromDisk();
             EngineLoop.Reset();
+            // A scene load that an earlier test left unfinished would make SceneLoadObserver drop every later load.
+            typeof(SceneLoadObserver).GetField("isLoading", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         }
 
         public void Dispose()
