@@ -18,6 +18,8 @@ namespace Brarevio.Tests
             Environment.SetEnvironmentVariable("BRAREVIO_DATA", dataFolder);
             PlayerPrefs.ReloadFromDisk();
             EngineLoop.Reset();
+            // A scene load that an earlier test left unfinished would make SceneLoadObserver drop every later load.
+            typeof(SceneLoadObserver).GetField("isLoading", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         }
 
         public void Dispose()
@@ -28,13 +30,11 @@ namespace Brarevio.Tests
 
         /// <summary>
         /// Starts the game as the host does (an object with SceneInitializer) and runs frames until the title is up.
-        /// SceneInitializer starts once per process and SceneLoadObserver drops a load while one runs, so their
-        /// private static flags are cleared first.
+        /// SceneInitializer starts once per process, so its private static flag is cleared first.
         /// </summary>
         protected static TitleController StartGame()
         {
             typeof(SceneInitializer).GetProperty("IsInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            typeof(SceneLoadObserver).GetField("isLoading", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             new GameObject(nameof(SceneInitializer)).AddComponent<SceneInitializer>();
             EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<TitleController>() != null);
             return UnityEngine.Object.FindObjectOfType<TitleController>();
