@@ -98,8 +98,8 @@ public class TitleScript : MonoBehaviour
             // offset 0, height 1.5 gives 3.0 above the hit point.
             var unitBaseNumberAtPosition = GetUnitBodiesWithoutNull().Where(b => b.transform.position.x == hitPoint.x && b.transform.position.z == hitPoint.z).Count();
 
-            // Every UnitType value is equally likely.
-            var types = ((UnitType[]) System.Enum.GetValues(typeof(UnitType))).ToList();
+            // Every playable unit type (blue to green, up to GreenItako) is equally likely.
+            var types = ((UnitType[]) System.Enum.GetValues(typeof(UnitType))).Where(t => t <= UnitType.GreenItako).ToList();
             UnitBaseView unit = SingletonMonoBehaviour<PrefabHolder>.Instance
                 .InstantiateUnitBody(types[Random.Range(0, types.Count)],
                     hit.point + Vector3.up * (unitOffsetY + unitBaseNumberAtPosition * unitHeightY), Quaternion.identity);

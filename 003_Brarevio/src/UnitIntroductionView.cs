@@ -145,7 +145,7 @@ public class UnitIntroductionView : SerializedMonoBehaviour {
         //EnumSelectorを生成
         //EnumSelectorのアイテム一覧を設定する
         
-        enumSelector.SetValues(((UnitType[]) Enum.GetValues(typeof(UnitType))).ToList());
+        enumSelector.SetValues(((UnitType[]) Enum.GetValues(typeof(UnitType))).Where(t => t <= UnitType.GreenItako).ToList());
         unitSelectorView.ObserveSelector(enumSelector, MasterData.UnitNames);
 
         
