@@ -55,11 +55,11 @@ public class CommonController : BaseController<ICommonRepository>
 	}
 
 	/// <summary>
-	/// The challenge counts as cleared when the last level holds any rank other than C.
+	/// The challenge counts as cleared when the last level holds any rank above NotYet.
 	/// </summary>
 	public bool IsClearedChallenge()
 	{
 		Debug.Log(Repository.MySteamUserStat.GetChallengeRank(Repository.GameDataManager.MaxChallengeLevel));
-		return Repository.MySteamUserStat.GetChallengeRank(Repository.GameDataManager.MaxChallengeLevel) != LevelRank.C;
+		return Repository.MySteamUserStat.GetChallengeRank(Repository.GameDataManager.MaxChallengeLevel) != LevelRank.NotYet;
 	}
 }

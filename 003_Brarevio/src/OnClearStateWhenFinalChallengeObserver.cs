@@ -36,7 +36,7 @@ public class OnClearStateWhenFinalChallengeObserver : IUseCase
                     var nextGameModeVO = GameModeVOCreator.Create(GameMode.Ending, 0);
                     
                     var sceneLoader = new SceneLoaderByLevelData();
-                    sceneLoader.LoadScene(gameMode, gameModeVO);
+                    sceneLoader.LoadScene(gameMode, nextGameModeVO);
                 }).AddTo(CurrentSceneObserver.Observer);
             }
         }).AddTo(CurrentSceneObserver.Observer);
