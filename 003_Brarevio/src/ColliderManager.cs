@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Keeps the colliders touching this object's trigger, and raises collidersEvent whenever the list
-/// changes. A collider destroyed while inside stays in the list and reads as null.
+/// changes. A collider destroyed while inside sends no exit, so it is dropped on the next frame.
 /// </summary>
 public class ColliderManager : MonoBehaviour
 {
@@ -16,6 +16,12 @@ public class ColliderManager : MonoBehaviour
     {
         if (Colliders.Contains(other)) return;
         Colliders.Add(other);
+        collidersEvent?.Invoke();
+    }
+
+    private void Update()
+    {
+        if (Colliders.RemoveAll(c => c == null) == 0) return;
         collidersEvent?.Invoke();
     }
 

@@ -102,6 +102,7 @@ public class LevelController : BaseController<ILevelRepository>
                 new OnChallengeFinishedDisplayUIObserver().Observe(Repository.GameStateVO);
                 OnGameStateFailedPlayUnitLevelFailerAnimationObserver.Observe(Repository.GameStateVO, Repository.UnitsVO);
                 OnGameStateClearedPlayUnitAnimationObserver.Observe(Repository.GameStateVO, Repository.UnitsVO);
+                TutorialObserver.Observe(levelView, Repository.TutorialVO, Repository.UnitsVO, Repository.GameModeVO, Repository.GameStateVO);
                 break;
             case GameMode.LevelEditChallenge:
                 // Editor modes take their starting wave from the transferer instead of the saved

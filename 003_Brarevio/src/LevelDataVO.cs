@@ -63,9 +63,7 @@ public class LevelDataVO : IVO
         OriginalWaves.Clear();
         OriginalWaves.AddRange(levelData.ToWaveVOs());
 
-        // Sets initialHealth only, so health.Value is left unchanged until SetInitialHealth is
-        // called.
-        GoalVO.initialHealth = levelData.initialGoalHealth;
+        GoalVO.SetInitialHealth(levelData.initialGoalHealth);
 
         AvailableUnits.UnitTypes = levelData.unitTypes;
 

@@ -67,11 +67,22 @@ public class MasterData
   }.ToList();
 
   /// <summary>
-  /// Only Player has an entry, so indexing with another UnitType throws KeyNotFoundException.
+  /// The nine placeable units and Player. Kiritan strikes the nearest enemy in front at once,
+  /// Zunko shoots the nearest enemy around her, Itako strikes every enemy around her; red adds slip
+  /// damage and green a move effect. A type without an entry throws KeyNotFoundException.
   /// readonly fixes only the reference, and the entries and their lists are shared by every reader.
   /// </summary>
   public static readonly Dictionary<UnitType, UEUnitVO> initialUnitVOs = new Dictionary<UnitType, UEUnitVO>()
   {
+    { UnitType.BlueKiritan, Kiritan(AttackEffectType.None, MoveEffectType.None) },
+    { UnitType.BlueZunko, Zunko(AttackEffectType.None, MoveEffectType.None) },
+    { UnitType.BlueItako, Itako(AttackEffectType.None, MoveEffectType.None) },
+    { UnitType.RedKiritan, Kiritan(AttackEffectType.SlipDamage, MoveEffectType.None) },
+    { UnitType.RedZunko, Zunko(AttackEffectType.SlipDamage, MoveEffectType.None) },
+    { UnitType.RedItako, Itako(AttackEffectType.SlipDamage, MoveEffectType.None) },
+    { UnitType.GreenKiritan, Kiritan(AttackEffectType.None, MoveEffectType.Up) },
+    { UnitType.GreenZunko, Zunko(AttackEffectType.None, MoveEffectType.Stay) },
+    { UnitType.GreenItako, Itako(AttackEffectType.None, MoveEffectType.Down) },
     {
       UnitType.Player,
       new UEUnitVO()
@@ -82,4 +93,23 @@ public class MasterData
       }
     }
   };
+
+  // Attack cooldowns count physics frames, ranges are in cells.
+  static UEUnitVO Kiritan(AttackEffectType attackEffectType, MoveEffectType moveEffectType)
+  {
+    return new UEUnitVO { attackDamage = 150, attackCooldown = 8, attackRange = 0.5f, enemyFindType = EnemyFindType.Front,
+      enemySearchType = EnemySearchType.Nearest, attackEffectType = attackEffectType, moveEffectType = moveEffectType };
+  }
+
+  static UEUnitVO Zunko(AttackEffectType attackEffectType, MoveEffectType moveEffectType)
+  {
+    return new UEUnitVO { attackDamage = 100, attackCooldown = 12, attackRange = 3f, enemyFindType = EnemyFindType.All,
+      enemySearchType = EnemySearchType.Nearest, attackEffectType = attackEffectType, moveEffectType = moveEffectType };
+  }
+
+  static UEUnitVO Itako(AttackEffectType attackEffectType, MoveEffectType moveEffectType)
+  {
+    return new UEUnitVO { attackDamage = 60, attackCooldown = 10, attackRange = 3f, enemyFindType = EnemyFindType.All,
+      enemySearchType = EnemySearchType.Multiple, attackEffectType = attackEffectType, moveEffectType = moveEffectType };
+  }
 }

@@ -29,8 +29,8 @@ public static class TerrainsVOUseCase
             .Subscribe(e =>
             {
                 var view = e.Value;
-                // Units stand on the top face of the terrain block.
-                var placePosition = view.transform.position + Vector3.up * 0.5f;
+                // Units take the cell on top of the terrain block.
+                var placePosition = view.transform.position + Vector3.up;
                 view.hitbox.OnMouseEnterAsObservable()
                     .Where(_ => gameStateVO.gameState.Value == GameState.Unit)
                     .Subscribe(_ =>

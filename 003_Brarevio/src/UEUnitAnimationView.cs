@@ -28,9 +28,9 @@ public class UEUnitAnimationView : ObserveVOView
 
     };
 
-    private void Start()
+    private void Awake()
     {
-        // Filled in Start, so animator and eyes are null until Start has run.
+        // Filled in Awake, so they are set before the unit's VO is observed on placement.
         animator = GetComponentInChildren<Animator>();
         eyes = GetComponentInChildren<UnitEyes>();
     }

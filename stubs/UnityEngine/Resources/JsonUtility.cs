@@ -202,7 +202,7 @@ namespace UnityEngine
                 return true;
             }
             if (e.ValueKind != JsonValueKind.Object || depth >= MaxDepth) return false;
-            var target = current ?? EngineLoop.CreateInstance(type);
+            var target = current ?? NewObject(type);
             ReadObject(e, target, depth + 1);
             value = target;
             return true;
@@ -212,8 +212,14 @@ namespace UnityEngine
         {
             if (type == typeof(string)) return "";
             if (type.IsValueType) return Activator.CreateInstance(type);
-            return EngineLoop.CreateInstance(type);
+            return NewObject(type);
         }
+
+        /// <summary>As Unity: a class without a parameterless constructor is made without running any constructor.</summary>
+        static object NewObject(Type type) =>
+            type.IsValueType || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                ? EngineLoop.CreateInstance(type)
+                : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
 
         // ---- which types Unity's JSON serializer handles --------------------------------------------------------
 
