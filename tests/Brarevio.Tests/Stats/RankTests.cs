@@ -20,5 +20,42 @@ namespace Brarevio.Tests.Stats
             SteamUserStats.GetStat("rank0", out var stored);
             Assert.Equal((int) LevelRank.A, stored);
         }
+
+        [Fact]
+        public void RanksSavedInOneRunAreReadBackAtTheNextStartUp()
+        {
+            StartGame();
+            Object.FindObjectOfType<CommonController>().OverwriteCurrentRankSafely(1, LevelRank.B);
+
+            EngineLoop.Reset();
+            SteamStandIn.ResetInMemoryState();
+            StartGame();
+
+            Assert.Equal(LevelRank.B, Object.FindObjectOfType<CommonController>().GetChallengeRank(1));
+        }
+
+        [Fact]
+        public void TheFirstClearOfALevelThatBringsANewUnitUnlocksItsAchievement()
+        {
+            StartGame();
+            Assert.False(SteamStandIn.IsAchievementUnlocked("achievement_unit" + (int) UnitType.BlueZunko));
+
+            Object.FindObjectOfType<CommonController>().OverwriteCurrentRankSafely(1, LevelRank.C);
+
+            SteamUserStats.RequestCurrentStats();
+            Assert.True(SteamStandIn.IsAchievementUnlocked("achievement_unit" + (int) UnitType.BlueZunko));
+        }
+
+        [Fact]
+        public void AFirstClearThatAddsTheRankUnlocksTheLevelsUnitAchievement()
+        {
+            StartGame();
+            // Steam stats that could not be read leave a level without a rank, so its clear adds one.
+            SingletonMonoBehaviour<RepositoryHolder>.Instance.CommonRepository.MySteamUserStat.ranks.Remove(2);
+
+            Object.FindObjectOfType<CommonController>().OverwriteCurrentRankSafely(2, LevelRank.D);
+
+            Assert.True(SteamStandIn.IsAchievementUnlocked("achievement_unit" + (int) UnitType.RedKiritan));
+        }
     }
 }
