@@ -1,0 +1,62 @@
+using System.Linq;
+using Brarevio.Framework;
+using DalriVia.View;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Brarevio.Tests.Ending
+{
+    public class EndingTests : Game
+    {
+        [Fact]
+        public void ClearingTheLastLevelReachesTheEndingAndAKeyReturnsToTheTitle()
+        {
+            StartGame();
+            var last = SingletonMonoBehaviour<RepositoryHolder>.Instance.gameDataManager.MaxChallengeLevel;
+            var gameModeVO = GameModeVOCreator.Create(GameMode.Challenge, last);
+            new SceneLoaderByLevelData().LoadScene(new LevelDataFileLoader().LoadFromResources(gameModeVO.GetLevelDataDirectory()), gameModeVO);
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelView>() != null, 100));
+            EngineLoop.RunFrames(3);
+            var view = Object.FindObjectOfType<LevelView>();
+            var state = SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelRepository.GameStateVO.gameState;
+            Click(view.levelStartView.levelStartDialog.GetComponentInChildren<GraphicViewModel>());
+            Place(0, 1);
+            Assert.False(Object.FindObjectOfType<CommonController>().IsClearedChallenge());
+            Click(view.speedUpButton);
+            while (state.Value == GameState.Unit)
+            {
+                Click(view.waveStartButton);
+                EngineLoop.RunUntil(() => state.Value != GameState.Wave, 3000);
+            }
+            Assert.Equal(GameState.Clear, state.Value);
+            Assert.True(Object.FindObjectOfType<CommonController>().IsClearedChallenge());
+
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<EndingController>() != null, 600));
+            EngineLoop.RunFrames(200);
+            Assert.True(SingletonMonoBehaviour<OutGameSettingsVO>.Instance.HasEndingDisplayed);
+            Assert.Equal("Ending", Object.FindObjectOfType<BGMPlayer>().GetSource().clip.name);
+            var letterBox = Object.FindObjectsOfType<DeprecatedShowableViewModel>();
+            Assert.NotEmpty(letterBox);
+            Assert.All(letterBox, b => Assert.True(b.IsShown.Value));
+            Assert.Equal(0f, Object.FindObjectsOfType<UnityEngine.UI.Image>().Single(i => i.name == "Black").color.a);
+
+            EngineLoop.RunFrames(2600);
+            Input.SetKey(KeyCode.Space, true);
+            EngineLoop.RunFrame();
+            Input.SetKey(KeyCode.Space, false);
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<TitleController>() != null, 300));
+            Assert.Equal(SceneLoaderByLevelData.TitleScene, SceneManager.GetActiveScene().name);
+        }
+
+        static void Place(int x, int z)
+        {
+            var terrain = Object.FindObjectsOfType<EditableTerrainView>()
+                .First(t => t.transform.position == new Vector3(x, 0, z) && t.GetComponent<Unit>() == null);
+            terrain.hitbox.SendMessage("OnMouseEnter");
+            terrain.hitbox.SendMessage("OnMouseDown");
+            terrain.hitbox.SendMessage("OnMouseExit");
+            EngineLoop.RunFrame();
+        }
+    }
+}
