@@ -25,7 +25,18 @@ public class MasterData
   {
     get;
     private set;
-  }
+  } = new Dictionary<UnitType, string>
+  {
+    { UnitType.BlueKiritan, "あおきりたん" },
+    { UnitType.BlueZunko, "あおずんこ" },
+    { UnitType.BlueItako, "あおいたこ" },
+    { UnitType.RedKiritan, "あかきりたん" },
+    { UnitType.RedZunko, "あかずんこ" },
+    { UnitType.RedItako, "あかいたこ" },
+    { UnitType.GreenKiritan, "みどりきりたん" },
+    { UnitType.GreenZunko, "みどりずんこ" },
+    { UnitType.GreenItako, "みどりいたこ" },
+  };
 
   public static Dictionary<GameMode, string> GameModeNames
   {
