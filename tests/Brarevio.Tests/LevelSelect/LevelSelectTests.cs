@@ -1,0 +1,127 @@
+using System.Linq;
+using System.Reflection;
+using Brarevio.Framework;
+using Brarevio.UI;
+using UnityEngine;
+using UnityEngine.Audio;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Brarevio.Tests.LevelSelect
+{
+    /// <summary>The level select screen, reached as the title reaches it: SceneLoaderByLevelData with level select data.</summary>
+    public class LevelSelectTests : Game
+    {
+        static LevelSelectRepository Repository => SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelSelectRepository;
+        static OutGameSettingsVO Settings => SingletonMonoBehaviour<OutGameSettingsVO>.Instance;
+
+        /// <summary>Starts the game, loads level select and runs frames until its opening is over and the menu takes input.</summary>
+        static KFLevelSelectView OpenLevelSelect()
+        {
+            StartGame();
+            new SceneLoaderByLevelData().LoadScene(new LevelData { gameMode = GameMode.LevelSelect }, null);
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelSelectController>() != null
+                                                  && Repository.state.Value == KFLevelSelectState.Progress, 600));
+            EngineLoop.RunFrame();
+            return Object.FindObjectOfType<KFLevelSelectView>();
+        }
+
+        static void Choose(KFLevelSelectView view, KFLevelSelectState state) => Click(view.menueButtons[state]);
+
+        static void ClickSelector(EnumSelectorView selector, string button) =>
+            Click(selector.transform.Find(button));
+
+        [Fact]
+        public void EachMenuTabShowsItsDialogOnly()
+        {
+            var view = OpenLevelSelect();
+
+            foreach (var state in new[] { KFLevelSelectState.Challenge, KFLevelSelectState.Endless, KFLevelSelectState.Practice,
+                         KFLevelSelectState.LevelEdit, KFLevelSelectState.Settings, KFLevelSelectState.Progress })
+            {
+                Choose(view, state);
+                Assert.Equal(state, Repository.state.Value);
+                Assert.Equal(new[] { state }, view.dialogs.Where(d => d.Value.activeSelf).Select(d => d.Key));
+            }
+
+            // Choosing a challenge level hides the grid; its back button brings the grid back and hides the sub buttons.
+            Choose(view, KFLevelSelectState.Challenge);
+            Repository.challengeLevel.Value = 0;
+            EngineLoop.RunFrame();
+            Assert.False(view.dialogs[KFLevelSelectState.Challenge].activeSelf);
+            Assert.True(view.subButtons[LevelSelectSubButtonType.ChallengePlay].gameObject.activeSelf);
+            Click(view.subButtons[LevelSelectSubButtonType.ChallengeBack].hitbox);
+            Assert.True(view.dialogs[KFLevelSelectState.Challenge].activeSelf);
+            Assert.False(view.subButtons[LevelSelectSubButtonType.ChallengePlay].gameObject.activeSelf);
+
+            // Another tab forgets the selected level.
+            Choose(view, KFLevelSelectState.Endless);
+            Assert.Equal(-1, Repository.challengeLevel.Value);
+        }
+
+        [Fact]
+        public void SettingsGoIntoTheRunningGame()
+        {
+            var view = OpenLevelSelect();
+            Choose(view, KFLevelSelectState.Settings);
+            var mixer = (AudioMixer) typeof(SoundManager).GetField("audioMixer", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(SingletonMonoBehaviour<SoundManager>.Instance);
+
+            view.bgmVolumeSlider.value = -12f;
+            view.seVolumeSlider.value = -20f;
+            view.voiceVolumeSlider.value = -5f;
+            EngineLoop.RunFrame();
+            Assert.Equal(-12f, Settings.bgmVolume.Value);
+            Assert.True(mixer.GetFloat("BGMVol", out var bgm) && bgm == -12f);
+            Assert.True(mixer.GetFloat("SEVol", out var se) && se == -80f);
+            Assert.True(mixer.GetFloat("VoiceVol", out var voice) && voice == -5f);
+
+            Assert.True(Screen.fullScreen);
+            ClickSelector(view.screenModeSelector, "Next");
+            Assert.Equal(ScreenMode.Windowed, Settings.screenModeReactiveProperty.Value);
+            Assert.False(Screen.fullScreen);
+
+            var water = Object.FindObjectOfType<SubStructureInitializer>().transform;
+            Assert.Equal(GraphicsQualityMode.High, Settings.graphicsQualityModeReactiveProperty.Value);
+            ClickSelector(view.graphicModeSelector, "Previous");
+            Assert.Equal(GraphicsQualityMode.Normal, Settings.graphicsQualityModeReactiveProperty.Value);
+            Assert.Equal(1, QualitySettings.GetQualityLevel());
+            Assert.True(water.Find("WaterNormal").gameObject.activeSelf);
+            Assert.False(water.Find("WaterHigh").gameObject.activeSelf);
+
+            ClickSelector(view.languageSelector, "Previous");
+            EngineLoop.RunFrame();
+            Assert.Equal(Language.JP, Settings.languageReactiveProperty.Value);
+        }
+
+        [Fact]
+        public void ASettingPersistsAcrossARestartOfTheSettings()
+        {
+            var view = OpenLevelSelect();
+            Choose(view, KFLevelSelectState.Settings);
+            view.bgmVolumeSlider.value = -9f;
+            ClickSelector(view.graphicModeSelector, "Previous");
+
+            Application.Quit();
+            PlayerPrefs.ReloadFromDisk();
+            var restarted = new GameObject("Settings").AddComponent<OutGameSettingsVO>();
+            restarted.LoadLocalSaveData();
+
+            Assert.Equal(-9f, restarted.bgmVolume.Value);
+            Assert.Equal(GraphicsQualityMode.Normal, restarted.graphicsQualityModeReactiveProperty.Value);
+        }
+
+        [Fact]
+        public void QuitNeedsTwoClicks()
+        {
+            var view = OpenLevelSelect();
+            Choose(view, KFLevelSelectState.Settings);
+
+            Click(view.shutdownButton.graphic);
+            Assert.False(Application.HasQuit);
+            Click(view.shutdownButton.graphic);
+            Assert.True(Application.HasQuit);
+        }
+    }
+}
