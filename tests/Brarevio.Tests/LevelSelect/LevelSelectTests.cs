@@ -123,5 +123,46 @@ namespace Brarevio.Tests.LevelSelect
             Click(view.shutdownButton.graphic);
             Assert.True(Application.HasQuit);
         }
+
+        [Fact]
+        public void TextsFollowTheLanguageSetting()
+        {
+            var view = OpenLevelSelect();
+            var start = view.subButtons[LevelSelectSubButtonType.ChallengePlay].text;
+            Assert.Equal(Language.EN, Settings.languageReactiveProperty.Value);
+            Assert.Equal("Start", start.text);
+            Assert.Equal("English", view.languageSelector.text.text);
+
+            Choose(view, KFLevelSelectState.Settings);
+            ClickSelector(view.languageSelector, "Previous");
+            EngineLoop.RunFrame();
+
+            Assert.Equal("スタート", start.text);
+            Assert.Equal("にほんご", view.languageSelector.text.text);
+        }
+
+        [Fact]
+        public void TheExtraDialogOpensAndCloses()
+        {
+            var view = OpenLevelSelect();
+            var dialog = view.transform.Find("ExtraDialog");
+            var body = dialog.Find("Body");
+            var background = dialog.GetComponent<Image>();
+            Assert.Equal(Vector3.zero, body.localScale);
+            Assert.False(background.raycastTarget);
+
+            Click(view.openExtraDialogButton);
+            Assert.True(dialog.GetComponent<FlaggableViewModel>().IsFlagged.Value);
+            EngineLoop.RunFrames(40);
+            Assert.Equal(Vector3.one, body.localScale);
+            Assert.Equal(1f, background.color.a);
+            Assert.True(background.raycastTarget);
+
+            Click(dialog.Find("Body/Close"));
+            Assert.False(background.raycastTarget);
+            EngineLoop.RunFrames(30);
+            Assert.Equal(Vector3.zero, body.localScale);
+            Assert.Equal(0f, background.color.a);
+        }
     }
 }
