@@ -2,6 +2,9 @@ using System.Linq;
 using System.Reflection;
 using Brarevio.Framework;
 using Brarevio.UI;
+using DalriVia.View;
+using Steamworks;
+using TMPro;
 using UnityEngine;
 using UnityEngine.Audio;
 using UnityEngine.SceneManagement;
@@ -28,6 +31,16 @@ namespace Brarevio.Tests.LevelSelect
         }
 
         static void Choose(KFLevelSelectView view, KFLevelSelectState state) => Click(view.menueButtons[state]);
+
+        /// <summary>Steam stats as the level results leave them: a rank per cleared challenge level.</summary>
+        static void ClearChallengeLevels(params LevelRank[] ranks)
+        {
+            for (var i = 0; i < ranks.Length; i++) SteamUserStats.SetStat("rank" + i, (int) ranks[i]);
+            SteamUserStats.StoreStats();
+        }
+
+        static Image ChallengeLevelButton(KFLevelSelectView view, int level) =>
+            view.challengeButtonsParent.transform.GetChild(level).GetComponent<Image>();
 
         static void ClickSelector(EnumSelectorView selector, string button) =>
             Click(selector.transform.Find(button));
@@ -163,6 +176,85 @@ namespace Brarevio.Tests.LevelSelect
             EngineLoop.RunFrames(30);
             Assert.Equal(Vector3.zero, body.localScale);
             Assert.Equal(0f, background.color.a);
+        }
+
+        [Fact]
+        public void ClearedChallengeLevelsShowTheirRankFromTheStats()
+        {
+            ClearChallengeLevels(LevelRank.S, LevelRank.B);
+            var view = OpenLevelSelect();
+            Choose(view, KFLevelSelectState.Challenge);
+
+            var texts = Enumerable.Range(0, 3).Select(l => ChallengeLevelButton(view, l).GetComponentInChildren<TextMeshProUGUI>()).ToList();
+            Assert.Equal(new[] { "S", "B", "3" }, texts.Select(t => t.text));
+            Assert.Equal(SingletonMonoBehaviour<MyUtility>.Instance.GetRankColor(LevelRank.S), texts[0].color);
+        }
+
+        [Fact]
+        public void ALevelPastTheNextUnclearedOneStaysLocked()
+        {
+            ClearChallengeLevels(LevelRank.S);
+            var view = OpenLevelSelect();
+            Choose(view, KFLevelSelectState.Challenge);
+            var locked = ChallengeLevelButton(view, 2);
+            Assert.Equal(Color.black, locked.color);
+
+            Click(locked);
+
+            Assert.Equal(-1, Repository.challengeLevel.Value);
+            Assert.True(view.dialogs[KFLevelSelectState.Challenge].activeSelf);
+            Assert.False(view.subButtons[LevelSelectSubButtonType.ChallengePlay].gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void TheSelectedLevelIsPreviewed()
+        {
+            var view = OpenLevelSelect();
+            Choose(view, KFLevelSelectState.Challenge);
+
+            Click(ChallengeLevelButton(view, 0));
+            EngineLoop.RunFrames(120);
+
+            var levelData = new LevelDataFileLoader().LoadFromResources("LevelData/Challenge/0");
+            Assert.Equal(levelData.terrainPositions.Count, Repository.modelsVO.currentLevelModel.transform.childCount);
+            Assert.All(Repository.modelsVO.currentLevelModel.GetComponentsInChildren<EditableTerrainView>(),
+                t => Assert.Contains(levelData.terrainPositions, p => p.x == t.transform.position.x && p.z == t.transform.position.z));
+        }
+
+        [Fact]
+        public void ClickingAModelShowsItsInfo()
+        {
+            var view = OpenLevelSelect();
+
+            Repository.unitModels[UnitType.BlueKiritan].SendMessage("OnMouseDown");
+            EngineLoop.RunFrame();
+            Assert.True(view.unitInfoDialogView.gameObject.activeSelf);
+            Assert.Equal("あおきりたん", view.unitInfoDialogView.unitNameText.text);
+            Click(view.subButtons[LevelSelectSubButtonType.InfoBack].hitbox);
+            Assert.False(view.unitInfoDialogView.gameObject.activeSelf);
+
+            Repository.enemyModels[EnemyType.Walker].SendMessage("OnMouseDown");
+            EngineLoop.RunFrame();
+            Assert.True(view.enemyInfoDialogView.gameObject.activeSelf);
+            Assert.Equal("ウォーカー", view.enemyInfoDialogView.transform.Find("Name").GetComponent<TextMeshProUGUI>().text);
+        }
+
+        [Fact]
+        public void ChallengeLevelTwoStartsWithItsData()
+        {
+            ClearChallengeLevels(LevelRank.S, LevelRank.A);
+            var view = OpenLevelSelect();
+            Choose(view, KFLevelSelectState.Challenge);
+
+            Click(ChallengeLevelButton(view, 2));
+            Click(view.subButtons[LevelSelectSubButtonType.ChallengePlay].hitbox);
+
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelView>() != null, 300));
+            Assert.Equal(SceneLoaderByLevelData.LevelScene, SceneManager.GetActiveScene().name);
+            var level = SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelRepository;
+            Assert.IsType<ChallengeModeVO>(level.GameModeVO);
+            Assert.Equal(2, level.GameModeVO.currentLevel);
+            Assert.Equal(new LevelDataFileLoader().LoadFromResources("LevelData/Challenge/2").unitTypes, level.LevelDataVO.AvailableUnits.UnitTypes);
         }
     }
 }
