@@ -164,6 +164,11 @@ namespace Brarevio.Tests.LevelSelect
             Assert.Equal(Vector3.zero, body.localScale);
             Assert.False(background.raycastTarget);
 
+            // One button per extra level (LevelData/Extra/0), beside the hidden original.
+            var levels = dialog.Find("Body/Levels");
+            Assert.Equal(2, levels.childCount);
+            Assert.Equal("1", levels.GetChild(1).GetComponentInChildren<TextMeshProUGUI>().text);
+
             Click(view.openExtraDialogButton);
             Assert.True(dialog.GetComponent<FlaggableViewModel>().IsFlagged.Value);
             EngineLoop.RunFrames(40);
@@ -255,6 +260,20 @@ namespace Brarevio.Tests.LevelSelect
             Assert.IsType<ChallengeModeVO>(level.GameModeVO);
             Assert.Equal(2, level.GameModeVO.currentLevel);
             Assert.Equal(new LevelDataFileLoader().LoadFromResources("LevelData/Challenge/2").unitTypes, level.LevelDataVO.AvailableUnits.UnitTypes);
+        }
+
+        [Fact]
+        public void PracticeStartsFromItsOwnLevelData()
+        {
+            var view = OpenLevelSelect();
+            Choose(view, KFLevelSelectState.Practice);
+
+            Click(view.subButtons[LevelSelectSubButtonType.PracticePlay].hitbox);
+
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelView>() != null, 300));
+            var level = SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelRepository;
+            Assert.IsType<PracticeModeVO>(level.GameModeVO);
+            Assert.Equal(GameMode.Practice, level.LevelDataVO.GameMode);
         }
     }
 }
