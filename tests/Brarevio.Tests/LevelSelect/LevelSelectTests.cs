@@ -2,7 +2,6 @@ using System.Linq;
 using System.Reflection;
 using Brarevio.Framework;
 using Brarevio.UI;
-using DalriVia.View;
 using Steamworks;
 using TMPro;
 using UnityEngine;
