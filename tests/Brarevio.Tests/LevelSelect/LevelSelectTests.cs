@@ -156,6 +156,8 @@ namespace Brarevio.Tests.LevelSelect
         [Fact]
         public void TheExtraDialogOpensAndCloses()
         {
+            // The extra dialog's button shows only once the last challenge level is cleared.
+            ClearChallengeLevels(LevelRank.B, LevelRank.B, LevelRank.B);
             var view = OpenLevelSelect();
             var dialog = view.transform.Find("ExtraDialog");
             var body = dialog.Find("Body");
