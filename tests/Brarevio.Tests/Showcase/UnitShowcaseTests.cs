@@ -18,10 +18,10 @@ namespace Brarevio.Tests.Showcase
             var name = showcase.unitSelectorView.text;
             Assert.Equal("あおきりたん", name.GetComponent<DalriVia.TextViewModel>().TranslationKey);
 
-            Click(showcase.unitSelectorView.transform.Find("Next").GetComponent<Button>());
+            Click(showcase.unitSelectorView.transform.Find("Previous").GetComponent<Button>());
             var shown = showcase.units.Single(u => u.gameObject.activeSelf);
-            Assert.Equal(UnitType.BlueZunko, shown.unitType);
-            Assert.Equal("あおずんこ", name.GetComponent<DalriVia.TextViewModel>().TranslationKey);
+            Assert.Equal(UnitType.GreenItako, shown.unitType);
+            Assert.Equal("みどりいたこ", name.GetComponent<DalriVia.TextViewModel>().TranslationKey);
 
             showcase.attackButton.onClick.Invoke();
             EngineLoop.RunFrame();
@@ -31,7 +31,7 @@ namespace Brarevio.Tests.Showcase
             showcase.rotateToggle.isOn = true;
             EngineLoop.RunFrames(60);
             Assert.True(shown.transform.Find("Body/Eyes/Smile").gameObject.activeSelf);
-            var voice = SoundManager.Instance.GetVoicePlayer(UnitType.BlueZunko).GetSource();
+            var voice = SoundManager.Instance.GetVoicePlayer(UnitType.GreenItako).GetSource();
             Assert.True(voice.isPlaying);
             Assert.StartsWith("Win", voice.clip.name);
             Assert.NotEqual(0f, showcase.unitParent.transform.eulerAngles.y);
