@@ -200,9 +200,10 @@ public class OnGameStateChangedObserver : ILevelUseCase
         command.redo = () =>
         {
             Debug.Log("Redo: WaveToFail");
+            // Fail comes first, so clearing the enemies below does not end the wave a second time.
+            repository.GameStateVO.gameState.Value = GameState.Fail;
             RefreshEnemies();
             repository.ProjectilesVO.DeregisterAll();
-            repository.GameStateVO.gameState.Value = GameState.Fail;
         };
         command.undo = () =>
         {

@@ -1,0 +1,121 @@
+using System.Collections.Generic;
+using System.Linq;
+using Brarevio.Framework;
+using LapinerTools.Steam.UI;
+using Steamworks;
+using UniRx;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Brarevio.Tests.Play
+{
+    /// <summary>Endless and practice levels, loaded and played as a challenge level is.</summary>
+    public class EndlessAndPracticeTests : Game
+    {
+        const string Board = "Endless 1";
+        ILevelRepository repository;
+        LevelView view;
+
+        void StartLevel(GameMode mode)
+        {
+            SingletonMonoBehaviour<PrefabHolder>.Instance.Instantiate<CommonController>(MyPrefabType.CommonController).Initialize();
+            // Level select brings up the leaderboard overlay before any level is played.
+            MySingletonSteamLeaderboardController.Instance.Initialize();
+            var gameModeVO = GameModeVOCreator.Create(mode, 0);
+            new SceneLoaderByLevelData().LoadScene(new LevelDataFileLoader().LoadFromResources(gameModeVO.GetLevelDataDirectory()), gameModeVO);
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelView>() != null, 100));
+            EngineLoop.RunFrames(3);
+            view = Object.FindObjectOfType<LevelView>();
+            repository = SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelRepository;
+            Click(view.levelStartView.levelStartDialog.GetComponentInChildren<GraphicViewModel>());
+            Assert.Equal(GameState.Unit, repository.GameStateVO.gameState.Value);
+        }
+
+        void Place(int x, int z)
+        {
+            var terrain = Object.FindObjectsOfType<EditableTerrainView>()
+                .First(t => t.transform.position == new Vector3(x, 0, z) && t.GetComponent<Unit>() == null);
+            terrain.hitbox.SendMessage("OnMouseEnter");
+            terrain.hitbox.SendMessage("OnMouseDown");
+            terrain.hitbox.SendMessage("OnMouseExit");
+            EngineLoop.RunFrame();
+        }
+
+        /// <summary>Starts wave after wave until the run fails, then lets the upload and download come back.</summary>
+        void PlayEndlessUntilFail()
+        {
+            Click(view.speedUpButton);
+            while (repository.GameStateVO.gameState.Value == GameState.Unit && repository.LevelDataVO.waveNumber.Value < 10)
+            {
+                Click(view.waveStartButton);
+                EngineLoop.RunUntil(() => repository.GameStateVO.gameState.Value != GameState.Wave, 3000);
+            }
+            Assert.Equal(GameState.Fail, repository.GameStateVO.gameState.Value);
+            EngineLoop.RunFrames(3);
+        }
+
+        /// <summary>The user's rank as the game's leaderboard panel shows it.</summary>
+        static int ShownRank()
+        {
+            Assert.Equal(Board, SteamLeaderboardsUI.Instance.LeaderboardName);
+            return SteamLeaderboardsUI.Instance.Entries.Single(e => e.IsCurrentUserScore).GlobalRank;
+        }
+
+        [Fact]
+        public void AFailedEndlessRunUploadsItsWaveAndOpensTheBoard()
+        {
+            StartLevel(GameMode.Endless);
+            Place(0, 1);
+            PlayEndlessUntilFail();
+            // The unit holds the first waves; the enemy's growing health beats it at the fifth.
+            Assert.Equal(4, repository.LevelDataVO.waveNumber.Value);
+            var entry = Assert.Single(SteamStandIn.DownloadLeaderboard(Board));
+            Assert.Equal(4, entry.Score);
+            Assert.Equal(1, SteamStandIn.GetUserLeaderboardRank(Board));
+
+            var board = MySingletonSteamLeaderboardController.Instance;
+            var canvas = board.GetComponent<Canvas>();
+            Assert.True(canvas.enabled);
+            Assert.Equal(1, ShownRank());
+            Click(board.transform.Find("Background").GetComponent<Image>());
+            Assert.False(canvas.enabled);
+            Assert.True(view.bottomRankingButtonParent.activeSelf);
+            Click(view.bottomRankingButton);
+            Assert.True(canvas.enabled);
+        }
+
+        [Fact]
+        public void ABetterRunRaisesTheRankOnTheBoard()
+        {
+            SteamStandIn.SetLeaderboardScore(Board, 7, "Other", 2);
+            StartLevel(GameMode.Endless);
+            PlayEndlessUntilFail();
+            Assert.Equal(2, ShownRank());
+
+            EngineLoop.Reset();
+            StartLevel(GameMode.Endless);
+            Place(0, 1);
+            PlayEndlessUntilFail();
+            Assert.Equal(1, ShownRank());
+            Assert.Equal(4, SteamStandIn.DownloadLeaderboard(Board)[0].Score);
+        }
+
+        [Fact]
+        public void AFailedPracticeWaveReturnsToUnitPlacement()
+        {
+            StartLevel(GameMode.Practice);
+            var states = new List<GameState>();
+            repository.GameStateVO.gameState.Subscribe(states.Add);
+            Place(0, 1);
+            Click(view.speedUpButton);
+            Click(view.waveStartButton);
+            Assert.True(EngineLoop.RunUntil(() => repository.GameStateVO.gameState.Value != GameState.Wave, 3000));
+            Assert.Contains(GameState.Fail, states);
+            Assert.Equal(GameState.Unit, repository.GameStateVO.gameState.Value);
+            Assert.Equal(2, repository.LevelDataVO.GoalVO.health.Value);
+            Assert.Single(repository.UnitsVO.GetReactiveCollection());
+            Assert.Contains(Object.FindObjectsOfType<Text>(), t => t.text == "Practice!!");
+        }
+    }
+}
