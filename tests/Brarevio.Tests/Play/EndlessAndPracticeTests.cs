@@ -105,14 +105,18 @@ namespace Brarevio.Tests.Play
         public void AFailedPracticeWaveReturnsToUnitPlacement()
         {
             StartLevel(GameMode.Practice);
-            var states = new List<GameState>();
-            repository.GameStateVO.gameState.Subscribe(states.Add);
             Place(0, 1);
             Click(view.speedUpButton);
             Click(view.waveStartButton);
             Assert.True(EngineLoop.RunUntil(() => repository.GameStateVO.gameState.Value != GameState.Wave, 3000));
+            var states = new List<GameState>();
+            repository.GameStateVO.gameState.Subscribe(states.Add);
+            // The second wave is too strong for one unit.
+            Click(view.waveStartButton);
+            Assert.True(EngineLoop.RunUntil(() => repository.GameStateVO.gameState.Value != GameState.Wave, 3000));
             Assert.Contains(GameState.Fail, states);
             Assert.Equal(GameState.Unit, repository.GameStateVO.gameState.Value);
+            Assert.Equal(1, repository.LevelDataVO.waveNumber.Value);
             Assert.Equal(2, repository.LevelDataVO.GoalVO.health.Value);
             Assert.Single(repository.UnitsVO.GetReactiveCollection());
             Assert.Contains(Object.FindObjectsOfType<Text>(), t => t.text == "Practice!!");
