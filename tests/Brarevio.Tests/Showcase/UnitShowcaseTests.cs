@@ -13,7 +13,7 @@ namespace Brarevio.Tests.Showcase
             StartGame();
             new SceneLoaderByLevelData().LoadScene(new LevelData { gameMode = GameMode.LevelSelect }, null);
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelSelectController>() != null, 300));
-            var showcase = Object.Instantiate(Resources.Load<GameObject>("Prefab/LevelSelect/UnitIntroductionView")).GetComponent<UnitIntroductionView>();
+            var showcase = Object.FindObjectOfType<UnitIntroductionView>();
             EngineLoop.RunFrames(3);
             var name = showcase.unitSelectorView.text;
             Assert.Equal("あおきりたん", name.GetComponent<DalriVia.TextViewModel>().TranslationKey);
