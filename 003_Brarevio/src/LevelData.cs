@@ -164,12 +164,14 @@ public class LevelData
     }
 
     /// <summary>
-    /// A level is valid only with at least one checkpoint and when its mode is not Endless.
+    /// A level is valid only with at least one checkpoint and when its mode is neither Endless nor
+    /// None, the mode a missing level file comes back with.
     /// </summary>
     public bool IsValid()
     {
         return 0 < checkpoints.Count 
-            && gameMode != GameMode.Endless;
+            && gameMode != GameMode.Endless
+            && gameMode != GameMode.None;
     }
 
     /// <summary>

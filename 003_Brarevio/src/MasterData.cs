@@ -13,13 +13,13 @@ public class MasterData
   {
     get;
     private set;
-  }
+  } = System.Enum.GetValues(typeof(LevelEditMode)).Cast<LevelEditMode>().ToDictionary(m => m, m => m.ToString());
 
   public static Dictionary<EnemyType, string> EnemyNames
   {
     get;
     private set;
-  }
+  } = System.Enum.GetValues(typeof(EnemyType)).Cast<EnemyType>().ToDictionary(t => t, t => t.ToString());
 
   public static Dictionary<UnitType, string> UnitNames
   {

@@ -18,10 +18,12 @@ public class SceneLoaderByLevelData
     /// </summary>
     public void LoadScene(LevelData levelData, GameModeVO gameModeVO, float delay = 0, LevelEditTransferer levelEditTransferer = null)
     {
+        // A transferer names the mode it hands the level over to (the editor, or an editor test-play).
+        var gameMode = levelEditTransferer != null ? levelEditTransferer.GetGameMode() : levelData.gameMode;
         Observable.Timer(TimeSpan.FromSeconds(delay))
             .Subscribe(_ => new SceneLoadObserver().LoadSceneAsyncAsObservable(
-                GetSceneName(levelData.gameMode),
-                () => InitializeController(levelData, gameModeVO, levelEditTransferer)));
+                GetSceneName(gameMode),
+                () => InitializeController(gameMode, levelData, gameModeVO, levelEditTransferer)));
     }
 
     private static string GetSceneName(GameMode gameMode)
@@ -37,9 +39,9 @@ public class SceneLoaderByLevelData
         }
     }
 
-    private static void InitializeController(LevelData levelData, GameModeVO gameModeVO, LevelEditTransferer levelEditTransferer)
+    private static void InitializeController(GameMode gameMode, LevelData levelData, GameModeVO gameModeVO, LevelEditTransferer levelEditTransferer)
     {
-        switch (levelData.gameMode)
+        switch (gameMode)
         {
             case GameMode.Title:
                 new GameObject("TitleController").AddComponent<TitleController>().Initialize();

@@ -116,9 +116,6 @@ namespace Brarevio.LevelEdit
             OnCheckpointVOsChangedReplaceEnemyIconsVOObserver                      .Observe(Repository.LevelDataVO.CheckpointVOs.GetReactiveCollection(), Repository.EnemyIconsVO);
             OnCheckpointVOsChangedReplaceGoalViewsObserver                         .Observe(Repository.LevelDataVO.CheckpointVOs.GetReactiveCollection(), Repository.LevelDataVO.GoalVO);
             OnCheckpointsAddedObservePositionObserver                              .Observe(Repository.checkpoints);
-            // Keeps the transferer's wave number in step with the editor so a return from a test
-            // run can restore the same wave.
-            OnWaveNumberChangedSetTransferWaveNumberObserverUseCase                .Initialize(Repository.LevelDataVO, levelEditTransferer);
             OnWaveNumberChangedUpdateSelectingEnemyObserver                        .Observe(Repository.LevelDataVO, Repository.editingEnemyInformation);
 
             //アップロードダイアログの表示非表示
@@ -161,10 +158,14 @@ namespace Brarevio.LevelEdit
             // Force-notify so observers refresh even when the restored wave number matches the
             // current value.
             if (levelEditTransferer != null) Repository.LevelDataVO.waveNumber.SetValueAndForceNotify(levelEditTransferer.GetWaveNumber());
+            // Keeps the transferer's wave number in step with the editor so a return from a test
+            // run can restore the same wave. Wired only after the restore, since subscribing hands
+            // the current wave to the transferer at once.
+            OnWaveNumberChangedSetTransferWaveNumberObserverUseCase.Initialize(Repository.LevelDataVO, levelEditTransferer);
 
             //変数初期化
-            Repository.editingEnemyInformation.SetValueAndForceNotify(Repository.LevelDataVO.OriginalWaves[0].EnemyInformationVOs[0]);
-            // Expects wave 0 to hold at least one enemy; if it holds none, this indexing throws.
+            // Expects the current wave to hold at least one enemy; if it holds none, this indexing throws.
+            Repository.editingEnemyInformation.SetValueAndForceNotify(Repository.LevelDataVO.GetCurrentOriginalWave().EnemyInformationVOs[0]);
             Repository.LevelDataVO.currentBiomeType.Value = BiomeType.None;
         }
 

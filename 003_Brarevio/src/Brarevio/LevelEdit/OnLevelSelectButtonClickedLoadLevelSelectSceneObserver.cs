@@ -7,7 +7,6 @@ namespace Brarevio.LevelEdit
     {
         internal static void Observe(DeprecatedGraphicViewModel levelSelectButton)
         {
-            // This fires on PointerUp rather than on Clicked.
             levelSelectButton.GetFlagOrInitialize(GraphicViewState.MouseClicked)
                 .Where(b => b)
                 .Subscribe(_ =>

@@ -7,7 +7,7 @@ namespace Brarevio.LevelEdit
     {
         internal static void Observe(DeprecatedGraphicViewModel resetButton, LevelDataVO levelDataVO)
         {
-            // Fires only when the PointerExit flag turns true, so every press discards the current
+            // Fires on every left click, so every press discards the current
             // edit state.
             resetButton
                 .GetFlagOrInitialize(GraphicViewState.MouseClicked)

@@ -7,7 +7,7 @@ namespace Brarevio.LevelEdit
     {
         internal static void Obseve(DeprecatedGraphicViewModel saveButton, LevelDataVO levelDataVO)
         {
-            // Triggered when the PointerExit flag becomes true; the subscription lives as long as
+            // Triggered on every left click; the subscription lives as long as
             // the button.
             saveButton
                 .GetFlagOrInitialize(GraphicViewState.MouseClicked)

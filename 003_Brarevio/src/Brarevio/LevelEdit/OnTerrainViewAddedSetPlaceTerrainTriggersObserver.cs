@@ -6,7 +6,7 @@ using UnityEngine;
 namespace Brarevio.LevelEdit
 {
 	/// <summary>
-	/// Wires Route-mode clicks on each terrain view, placing a terrain in brush mode and removing
+	/// Wires Terrain-mode clicks on each terrain view, placing a terrain in brush mode and removing
 	/// this view in eraser mode.
 	/// </summary>
 	internal class OnTerrainViewAddedSetPlaceTerrainTriggersObserver
@@ -29,7 +29,7 @@ namespace Brarevio.LevelEdit
 
 					view.hitbox
 						.OnMouseDownAsObservable()
-						.Where(_ => selectingMode.Value == LevelEditMode.Route && !cursorVO.isEraser.Value)
+						.Where(_ => selectingMode.Value == LevelEditMode.Terrain && !cursorVO.isEraser.Value)
 						.Subscribe(_ =>
 						{
 							var pos = MyUtility.GetOveredPosition(view.hitbox);
@@ -45,7 +45,7 @@ namespace Brarevio.LevelEdit
 
 					view.hitbox
 						.OnMouseDownAsObservable()
-						.Where(_ => selectingMode.Value == LevelEditMode.Route && cursorVO.isEraser.Value)
+						.Where(_ => selectingMode.Value == LevelEditMode.Terrain && cursorVO.isEraser.Value)
 						.Where(_ => 1 < terrains.Count)
 						.Subscribe(_ =>
 						{

@@ -1,0 +1,129 @@
+using System.IO;
+using System.Linq;
+using Brarevio.LevelEdit;
+using DalriVia.View;
+using UnityEngine;
+using Xunit;
+
+namespace Brarevio.Tests.LevelEdit
+{
+    /// <summary>The level editor driven through its own buttons and the mouse triggers on its terrain.</summary>
+    public class LevelEditorTests : Game
+    {
+        ILevelEditRepository repository;
+        LevelEditorView view;
+        LevelEditController controller;
+
+        /// <summary>Opens the editor as the level select's start button does: the editor level from Resources.</summary>
+        void OpenEditor()
+        {
+            StartGame();
+            var gameModeVO = GameModeVOCreator.Create(GameMode.LevelEditor);
+            new SceneLoaderByLevelData().LoadScene(new LevelDataFileLoader().LoadFromResources(gameModeVO.GetLevelDataDirectory()), gameModeVO, 0.5f);
+            WaitForEditor();
+        }
+
+        /// <summary>Waits for an editor other than the one open now (a scene load replaces it).</summary>
+        void WaitForEditor()
+        {
+            var before = controller;
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelEditController>() is var c && c != null && c != before, 300));
+            EngineLoop.RunFrames(40);
+            controller = Object.FindObjectOfType<LevelEditController>();
+            view = Object.FindObjectOfType<LevelEditorView>();
+            repository = SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelEditRepository;
+        }
+
+        string Level() => JsonUtility.ToJson(LevelData.FromLevelDataVO(repository.LevelDataVO));
+
+        /// <summary>Points the mouse at the top of the terrain at (x, y, z), hovers it and presses on it.</summary>
+        void ClickTerrain(int x, int y, int z)
+        {
+            var terrain = repository.terrainsViews.First(kvp => kvp.Key.position == new Vector3(x, y, z)).Value;
+            Input.mousePosition = Camera.main.WorldToScreenPoint(new Vector3(x, y + 0.5f, z));
+            terrain.hitbox.SendMessage("OnMouseEnter");
+            terrain.hitbox.SendMessage("OnMouseOver");
+            terrain.hitbox.SendMessage("OnMouseDown");
+            terrain.hitbox.SendMessage("OnMouseExit");
+            EngineLoop.RunFrames(40);
+        }
+
+        [Fact]
+        public void ABuiltLevelIsSavedAndLoadedAgain()
+        {
+            OpenEditor();
+            ClickTerrain(1, 0, 1);
+            Assert.Equal(10, repository.LevelDataVO.TerrainVOs.GetReactiveCollection().Count);
+            Click(view.modeButtons[LevelEditMode.Route]);
+            Assert.Equal("Route", view.modeText.text);
+            ClickTerrain(1, 0, -1);
+            Assert.Equal(new Vector3(1, 1, -1), repository.LevelDataVO.CheckpointVOs.GetCheckpoints().Last());
+            Click(view.wavePlusButton);
+            Click(view.resourceDials[ResourceType.Blue].dials[0].plusButton);
+            Click(view.unitButtons[UnitType.RedKiritan]);
+            var built = Level();
+            Click(view.saveButton);
+            Assert.True(File.Exists(MySteamUtil.GetDirectory(DataDirectory.Local) + "/LevelData.txt"));
+
+            Click(view.wavePlusButton);
+            Click(view.loadButton);
+            WaitForEditor();
+            Assert.Equal(built, Level());
+        }
+
+        [Fact]
+        public void TheEditedLevelIsTestPlayedAndEditedAgain()
+        {
+            OpenEditor();
+            Click(view.wavePlusButton);
+            var edited = Level();
+            Click(view.startButton);
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelView>() != null, 300));
+            EngineLoop.RunFrames(40);
+            var level = SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelRepository;
+            Assert.Equal(GameMode.LevelEditChallenge, level.GameModeVO.GetGameMode());
+            Assert.Equal(1, level.LevelDataVO.waveNumber.Value);
+
+            Click(Object.FindObjectOfType<LevelView>().toEditButton);
+            WaitForEditor();
+            Assert.Equal(1, repository.LevelDataVO.waveNumber.Value);
+            Assert.Equal(edited.Replace("\"gameMode\":3", "\"gameMode\":6"), Level());
+            Click(view.enemyAddButton);
+            Assert.Equal(2, repository.LevelDataVO.OriginalWaves[1].EnemyInformationVOs.Count);
+        }
+
+        [Fact]
+        public void AnEnemyAddedToWave2ShowsInWave2Only()
+        {
+            OpenEditor();
+            Click(view.wavePlusButton);
+            Click(view.enemyAddButton);
+            Assert.Equal(new[] { 1, 2 }, repository.LevelDataVO.OriginalWaves.Select(w => w.EnemyInformationVOs.Count));
+            Assert.Equal(2, repository.EnemyIconsVO.icons.Count);
+            Click(view.waveMinusButton);
+            Assert.Single(repository.EnemyIconsVO.icons);
+        }
+
+        [Fact]
+        public void ResetGivesTheDefaultLevel()
+        {
+            OpenEditor();
+            ClickTerrain(1, 0, 1);
+            Click(view.wavePlusButton);
+            Click(view.resetButton);
+            WaitForEditor();
+            Assert.Equal(JsonUtility.ToJson(new LevelData { gameMode = GameMode.LevelEditor, biomeType = BiomeType.None }), Level());
+        }
+
+        [Fact]
+        public void LoadingWithoutASavedLevelKeepsTheEditor()
+        {
+            OpenEditor();
+            Click(view.loadButton);
+            EngineLoop.RunFrames(100);
+            Assert.Same(controller, Object.FindObjectOfType<LevelEditController>());
+            Click(view.wavePlusButton);
+            Assert.Equal(2, repository.LevelDataVO.OriginalWaves.Count);
+        }
+    }
+}
