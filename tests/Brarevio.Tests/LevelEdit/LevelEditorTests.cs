@@ -3,6 +3,7 @@ using System.Linq;
 using Brarevio.LevelEdit;
 using DalriVia.View;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Brarevio.Tests.LevelEdit
@@ -34,6 +35,13 @@ namespace Brarevio.Tests.LevelEdit
             repository = SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelEditRepository;
         }
 
+        /// <summary>Clicks the button and moves the pointer off it again, as the player does on the way to the next one.</summary>
+        static void Press(DeprecatedGraphicViewModel button)
+        {
+            Click(button);
+            ExecuteEvents.Execute(button.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerExitHandler);
+        }
+
         string Level() => JsonUtility.ToJson(LevelData.FromLevelDataVO(repository.LevelDataVO));
 
         /// <summary>Points the mouse at the top of the terrain at (x, y, z), hovers it and presses on it.</summary>
@@ -54,19 +62,19 @@ namespace Brarevio.Tests.LevelEdit
             OpenEditor();
             ClickTerrain(1, 0, 1);
             Assert.Equal(10, repository.LevelDataVO.TerrainVOs.GetReactiveCollection().Count);
-            Click(view.modeButtons[LevelEditMode.Route]);
+            Press(view.modeButtons[LevelEditMode.Route]);
             Assert.Equal("Route", view.modeText.text);
             ClickTerrain(1, 0, -1);
             Assert.Equal(new Vector3(1, 1, -1), repository.LevelDataVO.CheckpointVOs.GetCheckpoints().Last());
-            Click(view.wavePlusButton);
-            Click(view.resourceDials[ResourceType.Blue].dials[0].plusButton);
-            Click(view.unitButtons[UnitType.RedKiritan]);
+            Press(view.wavePlusButton);
+            Press(view.resourceDials[ResourceType.Blue].dials[0].plusButton);
+            Press(view.unitButtons[UnitType.RedKiritan]);
             var built = Level();
-            Click(view.saveButton);
+            Press(view.saveButton);
             Assert.True(File.Exists(MySteamUtil.GetDirectory(DataDirectory.Local) + "/LevelData.txt"));
 
-            Click(view.wavePlusButton);
-            Click(view.loadButton);
+            Press(view.wavePlusButton);
+            Press(view.loadButton);
             WaitForEditor();
             Assert.Equal(built, Level());
         }
@@ -75,9 +83,9 @@ namespace Brarevio.Tests.LevelEdit
         public void TheEditedLevelIsTestPlayedAndEditedAgain()
         {
             OpenEditor();
-            Click(view.wavePlusButton);
+            Press(view.wavePlusButton);
             var edited = Level();
-            Click(view.startButton);
+            Press(view.startButton);
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelView>() != null, 300));
             EngineLoop.RunFrames(40);
             var level = SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelRepository;
@@ -88,7 +96,7 @@ namespace Brarevio.Tests.LevelEdit
             WaitForEditor();
             Assert.Equal(1, repository.LevelDataVO.waveNumber.Value);
             Assert.Equal(edited.Replace("\"gameMode\":3", "\"gameMode\":6"), Level());
-            Click(view.enemyAddButton);
+            Press(view.enemyAddButton);
             Assert.Equal(2, repository.LevelDataVO.OriginalWaves[1].EnemyInformationVOs.Count);
         }
 
@@ -96,11 +104,11 @@ namespace Brarevio.Tests.LevelEdit
         public void AnEnemyAddedToWave2ShowsInWave2Only()
         {
             OpenEditor();
-            Click(view.wavePlusButton);
-            Click(view.enemyAddButton);
+            Press(view.wavePlusButton);
+            Press(view.enemyAddButton);
             Assert.Equal(new[] { 1, 2 }, repository.LevelDataVO.OriginalWaves.Select(w => w.EnemyInformationVOs.Count));
             Assert.Equal(2, repository.EnemyIconsVO.icons.Count);
-            Click(view.waveMinusButton);
+            Press(view.waveMinusButton);
             Assert.Single(repository.EnemyIconsVO.icons);
         }
 
@@ -109,8 +117,8 @@ namespace Brarevio.Tests.LevelEdit
         {
             OpenEditor();
             ClickTerrain(1, 0, 1);
-            Click(view.wavePlusButton);
-            Click(view.resetButton);
+            Press(view.wavePlusButton);
+            Press(view.resetButton);
             WaitForEditor();
             Assert.Equal(JsonUtility.ToJson(new LevelData { gameMode = GameMode.LevelEditor, biomeType = BiomeType.None }), Level());
         }
@@ -119,10 +127,10 @@ namespace Brarevio.Tests.LevelEdit
         public void LoadingWithoutASavedLevelKeepsTheEditor()
         {
             OpenEditor();
-            Click(view.loadButton);
+            Press(view.loadButton);
             EngineLoop.RunFrames(100);
             Assert.Same(controller, Object.FindObjectOfType<LevelEditController>());
-            Click(view.wavePlusButton);
+            Press(view.wavePlusButton);
             Assert.Equal(2, repository.LevelDataVO.OriginalWaves.Count);
         }
     }

@@ -28,7 +28,7 @@ namespace Brarevio.LevelEdit
                        .Where(a => 0 < a.Index)
                        .Subscribe(a => {
                         // Assumes that at least one checkpoint is left after the removal.
-                        goalView.transform.position = checkpointVOs.Last().position;
+                        goalView.transform.position = Vector3.up*0.5f + checkpointVOs.Last().position;
                        }).AddTo(observerGameObject);
             // When fewer than two checkpoints are left there is no separate goal point, so the
             // goal is hidden.
