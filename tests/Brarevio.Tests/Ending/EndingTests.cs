@@ -7,20 +7,15 @@ using Xunit;
 
 namespace Brarevio.Tests.Ending
 {
-    public class EndingTests : Game
+    public class EndingTests : PlayedLevel
     {
         [Fact]
         public void ClearingTheLastLevelReachesTheEndingAndAKeyReturnsToTheTitle()
         {
             StartGame();
             var last = SingletonMonoBehaviour<RepositoryHolder>.Instance.gameDataManager.MaxChallengeLevel;
-            var gameModeVO = GameModeVOCreator.Create(GameMode.Challenge, last);
-            new SceneLoaderByLevelData().LoadScene(new LevelDataFileLoader().LoadFromResources(gameModeVO.GetLevelDataDirectory()), gameModeVO);
-            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelView>() != null, 100));
-            EngineLoop.RunFrames(3);
-            var view = Object.FindObjectOfType<LevelView>();
-            var state = SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelRepository.GameStateVO.gameState;
-            Click(view.levelStartView.levelStartDialog.GetComponentInChildren<GraphicViewModel>());
+            StartLevel(GameMode.Challenge, last);
+            var state = repository.GameStateVO.gameState;
             Place(0, 1);
             Assert.False(Object.FindObjectOfType<CommonController>().IsClearedChallenge());
             Click(view.speedUpButton);
@@ -47,16 +42,6 @@ namespace Brarevio.Tests.Ending
             Input.SetKey(KeyCode.Space, false);
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<TitleController>() != null, 300));
             Assert.Equal(SceneLoaderByLevelData.TitleScene, SceneManager.GetActiveScene().name);
-        }
-
-        static void Place(int x, int z)
-        {
-            var terrain = Object.FindObjectsOfType<EditableTerrainView>()
-                .First(t => t.transform.position == new Vector3(x, 0, z) && t.GetComponent<Unit>() == null);
-            terrain.hitbox.SendMessage("OnMouseEnter");
-            terrain.hitbox.SendMessage("OnMouseDown");
-            terrain.hitbox.SendMessage("OnMouseExit");
-            EngineLoop.RunFrame();
         }
     }
 }

@@ -7,33 +7,12 @@ using Xunit;
 namespace Brarevio.Tests.Play
 {
     /// <summary>A challenge level played through its own view: start dialog, terrain clicks and the wave and undo buttons.</summary>
-    public class ChallengeLevelTests : Game
+    public class ChallengeLevelTests : PlayedLevel
     {
-        ILevelRepository repository;
-        LevelView view;
-
-        /// <summary>Loads the level as start-up does (common controller first), and closes the level start dialog.</summary>
         void StartLevel(int level)
         {
-            SingletonMonoBehaviour<PrefabHolder>.Instance.Instantiate<CommonController>(MyPrefabType.CommonController).Initialize();
-            var gameModeVO = GameModeVOCreator.Create(GameMode.Challenge, level);
-            new SceneLoaderByLevelData().LoadScene(new LevelDataFileLoader().LoadFromResources(gameModeVO.GetLevelDataDirectory()), gameModeVO);
-            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelView>() != null, 100));
-            EngineLoop.RunFrames(3);
-            view = Object.FindObjectOfType<LevelView>();
-            repository = SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelRepository;
-            Click(view.levelStartView.levelStartDialog.GetComponentInChildren<GraphicViewModel>());
-            Assert.Equal(GameState.Unit, repository.GameStateVO.gameState.Value);
-        }
-
-        void Place(int x, int z)
-        {
-            var terrain = Object.FindObjectsOfType<EditableTerrainView>()
-                .First(t => t.transform.position == new Vector3(x, 0, z) && t.GetComponent<Unit>() == null);
-            terrain.hitbox.SendMessage("OnMouseEnter");
-            terrain.hitbox.SendMessage("OnMouseDown");
-            terrain.hitbox.SendMessage("OnMouseExit");
-            EngineLoop.RunFrame();
+            StartCommonController();
+            StartLevel(GameMode.Challenge, level);
         }
 
         void PlayWaves()

@@ -11,35 +11,15 @@ using Xunit;
 namespace Brarevio.Tests.Play
 {
     /// <summary>Endless and practice levels, loaded and played as a challenge level is.</summary>
-    public class EndlessAndPracticeTests : Game
+    public class EndlessAndPracticeTests : PlayedLevel
     {
         const string Board = "Endless 1";
-        ILevelRepository repository;
-        LevelView view;
-
         void StartLevel(GameMode mode)
         {
-            SingletonMonoBehaviour<PrefabHolder>.Instance.Instantiate<CommonController>(MyPrefabType.CommonController).Initialize();
+            StartCommonController();
             // Level select brings up the leaderboard overlay before any level is played.
             MySingletonSteamLeaderboardController.Instance.Initialize();
-            var gameModeVO = GameModeVOCreator.Create(mode, 0);
-            new SceneLoaderByLevelData().LoadScene(new LevelDataFileLoader().LoadFromResources(gameModeVO.GetLevelDataDirectory()), gameModeVO);
-            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelView>() != null, 100));
-            EngineLoop.RunFrames(3);
-            view = Object.FindObjectOfType<LevelView>();
-            repository = SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelRepository;
-            Click(view.levelStartView.levelStartDialog.GetComponentInChildren<GraphicViewModel>());
-            Assert.Equal(GameState.Unit, repository.GameStateVO.gameState.Value);
-        }
-
-        void Place(int x, int z)
-        {
-            var terrain = Object.FindObjectsOfType<EditableTerrainView>()
-                .First(t => t.transform.position == new Vector3(x, 0, z) && t.GetComponent<Unit>() == null);
-            terrain.hitbox.SendMessage("OnMouseEnter");
-            terrain.hitbox.SendMessage("OnMouseDown");
-            terrain.hitbox.SendMessage("OnMouseExit");
-            EngineLoop.RunFrame();
+            StartLevel(mode, 0);
         }
 
         /// <summary>Starts wave after wave until the run fails, then lets the upload and download come back.</summary>
