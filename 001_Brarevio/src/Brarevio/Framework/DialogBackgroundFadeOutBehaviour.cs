@@ -1,28 +1,12 @@
-using DG.Tweening;
-using UnityEngine;
-using UnityEngine.UI;
-
 namespace Brarevio.Framework
 {
     /// <summary>
     /// Fades the parent's background graphic out, as quickly as the dialog closes.
     /// </summary>
-    public class DialogBackgroundFadeOutBehaviour : ITransformExecutable
+    public class DialogBackgroundFadeOutBehaviour : AbstractBackgroundFadeBehaviour
     {
-        private Graphic background;
+        protected override float Alpha => 0f;
 
-        public ITransformExecutable Initialize(Transform parent)
-        {
-            background = parent.GetComponent<Graphic>();
-
-            return this;
-        }
-
-        public void Execute()
-        {
-            if (background == null) return;
-            background.DOKill();
-            background.DOFade(0f, 0.35f);
-        }
+        protected override float Duration => 0.35f;
     }
 }

@@ -1,27 +1,10 @@
-using System.Collections.Generic;
-using System.Linq;
-using UnityEngine;
-using UnityEngine.UI;
-
 namespace Brarevio.Framework
 {
     /// <summary>
     /// Stops every graphic under the parent from taking raycasts.
     /// </summary>
-    public class RaycastOffBehaviour : ITransformExecutable
+    public class RaycastOffBehaviour : AbstractRaycastBehaviour
     {
-        private List<Graphic> graphics;
-
-        public ITransformExecutable Initialize(Transform parent)
-        {
-            graphics = parent.GetComponentsInChildren<Graphic>(true).ToList();
-
-            return this;
-        }
-
-        public void Execute()
-        {
-            graphics.ForEach(g => g.raycastTarget = false);
-        }
+        protected override bool IsRaycastTarget => false;
     }
 }
