@@ -5,15 +5,20 @@ using DalriVia.View;
 using MelroBex.LocalWorkshop;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using Brarevio.UI;
+using LapinerTools.Steam.UI;
+using Steamworks;
 using Xunit;
 
 namespace Brarevio.Tests.Workshop
 {
+    /// <summary>The local workshop and the upload dialog in the editor, and the workshop browser in level select, over the Steam stand-in.</summary>
     public class WorkshopTests : Game
     {
         LevelEditorView view;
         LocalWorkshopDataController local;
 
+        /// <summary>Opens the editor as the level select's start button does.</summary>
         void OpenEditor()
         {
             StartGame();
@@ -24,6 +29,7 @@ namespace Brarevio.Tests.Workshop
             view = Object.FindObjectOfType<LevelEditorView>();
         }
 
+        /// <summary>Clicks the button and moves the pointer off it again.</summary>
         static void Press(DeprecatedGraphicViewModel button)
         {
             Click(button);
@@ -47,13 +53,30 @@ namespace Brarevio.Tests.Workshop
 
         static string LocalDir(string name) => MySteamUtil.GetDirectory(DataDirectory.Local) + "/" + name;
 
+        /// <summary>Saves the open level as a local item under the name.</summary>
+        void Save(string name)
+        {
+            local.nameInputView.text = name;
+            Press(Field<DeprecatedGraphicViewModel>(local, "saveButton"));
+            EngineLoop.RunFrames(10);
+        }
+
+        /// <summary>Goes back to level select and opens the workshop browser with its button.</summary>
+        SteamWorkshopUIBrowse OpenBrowser()
+        {
+            Press(view.levelSelectButton);
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelSelectController>() != null
+                && SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelSelectRepository.state.Value == KFLevelSelectState.Progress, 600));
+            Click(Object.FindObjectOfType<KFLevelSelectView>().subButtons[LevelSelectSubButtonType.LevelEditWorkshop].hitbox);
+            Press(Object.FindObjectOfType<OnClickedReloadWorkshopItemsComponent>().GetComponent<DeprecatedGraphicViewModel>());
+            return SteamWorkshopUIBrowse.Instance;
+        }
+
         [Fact]
         public void AnItemIsSavedListedAndDeleted()
         {
             OpenDialog();
-            local.nameInputView.text = "Hill";
-            Press(Field<DeprecatedGraphicViewModel>(local, "saveButton"));
-            EngineLoop.RunFrames(10);
+            Save("Hill");
             Assert.True(File.Exists(LocalDir("Hill") + "/LevelData.txt"));
             Assert.True(File.Exists(LocalDir("Hill") + "/icon.png"));
 
@@ -66,6 +89,72 @@ namespace Brarevio.Tests.Workshop
             var delete = Dialog("Hill\nをしょうきょしますか？");
             Click(delete.buttomParent.GetChild(0).GetComponent<Brarevio.Framework.GraphicViewModel>());
             Assert.False(Directory.Exists(LocalDir("Hill")));
+        }
+
+        [Fact]
+        public void AnUploadedItemIsFoundInTheBrowserAndPlayed()
+        {
+            OpenDialog();
+            Press(view.wavePlusButton);
+            Save("Hill");
+            Press(Field<DeprecatedGraphicViewModel>(local, "uploadButton"));
+            Click(Dialog("Steamにアップロードしますか？").buttomParent.GetChild(0).GetComponent<Brarevio.Framework.GraphicViewModel>());
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectsOfType<Brarevio.Example.DialogView>()
+                .Any(d => d.dialogViewModel.IsShown.Value && d.texts[0].Text.text == "アップロードしゅうりょう"), 100));
+
+            var item = OpenBrowser().Items.Single(i => i.Name == "Hill");
+            SteamWorkshopUIBrowse.Instance.OnItemPlayButtonClick(item);
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelView>() != null, 300));
+            EngineLoop.RunFrames(40);
+            var level = SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelRepository;
+            Assert.Equal("003_Level", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            Assert.Equal(GameMode.LevelEditChallenge, level.GameModeVO.GetGameMode());
+            Assert.Equal(2, level.LevelDataVO.OriginalWaves.Count);
+        }
+
+        [Fact]
+        public void TheEditorsUploadDialogUploadsTheLevelWithItsTags()
+        {
+            OpenEditor();
+            Press(view.wavePlusButton);
+            Press(view.showUploadDialogButtons[0]);
+            Press(view.screenshotButton);
+            Press(view.uploadButton);
+            EngineLoop.RunFrames(5);
+            var item = SteamStandIn.ListWorkshopItems().Single();
+            Assert.Equal(new[] { "Levels", Application.version }, item.Tags);
+            Assert.True(File.Exists(item.IconPath));
+            Assert.Equal(2, JsonUtility.FromJson<LevelData>(File.ReadAllText(item.ContentFolder + "/LevelData.txt")).enemyWaveNumber.Distinct().Count());
+        }
+
+        [Fact]
+        public void AnItemWithErrorsIsRefusedAtUpload()
+        {
+            OpenDialog();
+            local.nameInputView.text = "Hill";
+            Press(Field<DeprecatedGraphicViewModel>(local, "uploadButton"));
+            Assert.NotNull(Dialog("ステージを セーブしてください\nスクリーンショットを さつえいしてください"));
+            EngineLoop.RunFrames(5);
+            Assert.DoesNotContain(Object.FindObjectsOfType<Brarevio.Example.DialogView>(), d => d.dialogViewModel.IsShown.Value && d.texts[0].Text.text == "Steamにアップロードしますか？");
+            Assert.Empty(SteamStandIn.ListWorkshopItems());
+        }
+
+        [Fact]
+        public void AnItemWithInvalidDataIsRefusedAtPlay()
+        {
+            var content = Path.Combine(dataFolder, "broken");
+            Directory.CreateDirectory(content);
+            File.WriteAllText(content + "/LevelData.txt", JsonUtility.ToJson(new LevelData { gameMode = GameMode.LevelEditor, checkpoints = new System.Collections.Generic.List<Vector3>() }));
+            SteamStandIn.CreateWorkshopItem("Broken", "", null, content, null);
+            OpenEditor();
+
+            var item = OpenBrowser().Items.Single();
+            var cancel = SingletonMonoBehaviour<SoundManager>.Instance.GetComponentsInChildren<AudioSource>().Single(a => a.clip != null && a.clip.name == "Cancel");
+            Assert.False(cancel.isPlaying);
+            SteamWorkshopUIBrowse.Instance.OnItemPlayButtonClick(item);
+            Assert.True(cancel.isPlaying);
+            EngineLoop.RunFrames(100);
+            Assert.Equal("002_LevelSelect", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
         }
     }
 }
