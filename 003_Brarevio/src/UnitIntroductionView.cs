@@ -174,10 +174,10 @@ public class UnitIntroductionView : SerializedMonoBehaviour {
             }).AddTo(this);
         }
 
-        // Applies the skin a frame later, after the units have been enabled.
+        // Applies the skin a frame later to every unit, the hidden ones included.
         Observable.NextFrame().Subscribe(_ => {
             units.ForEach(u => {
-                u.GetComponentInChildren<UnitBaseView>().SetDLC1UnitBaseActive(isDLC1SkinActive);
+                u.GetComponentInChildren<UnitBaseView>(true).SetDLC1UnitBaseActive(isDLC1SkinActive);
             });
         });
     }
