@@ -78,30 +78,6 @@ namespace DG.Tweening
             s.AppendTween(t);
             return s;
         }
-
-        public static Sequence Join(this Sequence s, Tween t)
-        {
-            s.JoinTween(t);
-            return s;
-        }
-
-        public static Sequence Insert(this Sequence s, float atPosition, Tween t)
-        {
-            s.AddTween(atPosition, t);
-            return s;
-        }
-
-        public static Sequence AppendInterval(this Sequence s, float interval)
-        {
-            s.AddInterval(interval);
-            return s;
-        }
-
-        public static Sequence AppendCallback(this Sequence s, TweenCallback callback)
-        {
-            s.AddCallback(callback);
-            return s;
-        }
     }
 
     public static class TweenExtensions
@@ -118,12 +94,6 @@ namespace DG.Tweening
         {
             if (t.active && !t.isSequenced) t.isPlaying = true;
             return t;
-        }
-
-        /// <summary>Rewinds the tween to its start values and plays it again, delay included.</summary>
-        public static void Restart(this Tween t)
-        {
-            if (t != null && !t.isSequenced) t.DoRestart();
         }
     }
 }

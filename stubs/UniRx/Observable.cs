@@ -23,10 +23,6 @@ namespace UniRx
         public static IObservable<T> TakeUntilDestroy<T>(this IObservable<T> source, GameObject target) =>
             Rx.TakeUntil(source, DestroyedSignal(target));
 
-        /// <summary>Completes when the component's GameObject is destroyed (at once if it already is).</summary>
-        public static IObservable<T> TakeUntilDestroy<T>(this IObservable<T> source, Component target) =>
-            Rx.TakeUntil(source, DestroyedSignal(target == null ? null : target.gameObject));
-
         /// <summary>Awaiting an observable waits for it to complete and gives its last value.</summary>
         public static ObservableAwaiter<T> GetAwaiter<T>(this IObservable<T> source) => new ObservableAwaiter<T>(source);
 

@@ -6,20 +6,8 @@ namespace UniRx
 {
     public static class ObservableExtensions
     {
-        public static IDisposable Subscribe<T>(this IObservable<T> source) =>
-            source.Subscribe(new ActionObserver<T>(null, null, null));
-
         public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext) =>
             source.Subscribe(new ActionObserver<T>(onNext, null, null));
-
-        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError) =>
-            source.Subscribe(new ActionObserver<T>(onNext, onError, null));
-
-        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action onCompleted) =>
-            source.Subscribe(new ActionObserver<T>(onNext, null, onCompleted));
-
-        public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError, Action onCompleted) =>
-            source.Subscribe(new ActionObserver<T>(onNext, onError, onCompleted));
 
         /// <summary>An observer from actions; without an error action the error is thrown, as in UniRx.</summary>
         sealed class ActionObserver<T> : IObserver<T>

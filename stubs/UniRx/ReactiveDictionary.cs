@@ -113,8 +113,6 @@ namespace UniRx
 
         public bool TryGetValue(TKey key, out TValue value) => inner.TryGetValue(key, out value);
 
-        public Dictionary<TKey, TValue>.Enumerator GetEnumerator() => inner.GetEnumerator();
-
         IEnumerator<KeyValuePair<TKey, TValue>> IEnumerable<KeyValuePair<TKey, TValue>>.GetEnumerator() => inner.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => inner.GetEnumerator();

@@ -12,8 +12,6 @@ namespace UniRx
         Exception error;
         bool disposed;
 
-        public bool HasObservers => observers.Count > 0 && !stopped && !disposed;
-
         public void OnNext(T value)
         {
             if (stopped || disposed) return;

@@ -14,10 +14,6 @@ namespace UniRx
         public static IObservable<float> OnValueChangedAsObservable(this Slider slider) =>
             Rx.Defer(() => Rx.StartWith(slider.onValueChanged.AsObservable(), slider.value));
 
-        /// <summary>The current state at once, then each change.</summary>
-        public static IObservable<bool> OnValueChangedAsObservable(this Toggle toggle) =>
-            Rx.Defer(() => Rx.StartWith(toggle.onValueChanged.AsObservable(), toggle.isOn));
-
         /// <summary>The current text at once, then each change.</summary>
         public static IObservable<string> OnValueChangedAsObservable(this InputField inputField) =>
             Rx.Defer(() => Rx.StartWith(inputField.onValueChanged.AsObservable(), inputField.text));

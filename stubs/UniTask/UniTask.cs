@@ -26,10 +26,6 @@ namespace UniRx.Async
 
         internal UniTask(Promise<Nothing> promise) => this.promise = promise;
 
-        public static UniTask CompletedTask => default;
-
-        public bool IsCompleted => promise == null || promise.IsCompleted;
-
         public Awaiter GetAwaiter() => new Awaiter(promise);
 
         // The Update timings run after the MonoBehaviours' Update, PreLateUpdate after LateUpdate, PostLateUpdate at the end.
@@ -38,30 +34,16 @@ namespace UniRx.Async
             : timing == PlayerLoopTiming.PostLateUpdate ? FramePhase.EndOfFrame
             : FramePhase.Update;
 
-        public static UniTask<T> FromResult<T>(T value) => new UniTask<T>(Promise<T>.FromResult(value));
-
         /// <summary>Completes once the predicate holds, checked once a frame.</summary>
         public static UniTask WaitUntil(Func<bool> predicate, PlayerLoopTiming timing = PlayerLoopTiming.Update) =>
             new UniTask(Waits.WaitUntil(predicate, Phase(timing)));
-
-        /// <summary>Completes once the predicate no longer holds, checked once a frame.</summary>
-        public static UniTask WaitWhile(Func<bool> predicate, PlayerLoopTiming timing = PlayerLoopTiming.Update) =>
-            new UniTask(Waits.WaitWhile(predicate, Phase(timing)));
 
         /// <summary>Completes after <paramref name="delayFrameCount"/> frames.</summary>
         public static UniTask DelayFrame(int delayFrameCount, PlayerLoopTiming delayTiming = PlayerLoopTiming.Update) =>
             new UniTask(Waits.DelayFrame(delayFrameCount, Phase(delayTiming)));
 
-        /// <summary>Completes after the given milliseconds of game time (unscaled time with <paramref name="ignoreTimeScale"/>).</summary>
-        public static UniTask Delay(int millisecondsDelay, bool ignoreTimeScale = false, PlayerLoopTiming delayTiming = PlayerLoopTiming.Update) =>
-            Delay(TimeSpan.FromMilliseconds(millisecondsDelay), ignoreTimeScale, delayTiming);
-
         public static UniTask Delay(TimeSpan delayTimeSpan, bool ignoreTimeScale = false, PlayerLoopTiming delayTiming = PlayerLoopTiming.Update) =>
             new UniTask(Waits.Delay(delayTimeSpan, ignoreTimeScale, Phase(delayTiming)));
-
-        /// <summary>Completes on the next frame.</summary>
-        public static UniTask Yield(PlayerLoopTiming timing = PlayerLoopTiming.Update) =>
-            new UniTask(Waits.DelayFrame(1, Phase(timing)));
 
         public readonly struct Awaiter : ICriticalNotifyCompletion
         {
@@ -90,8 +72,6 @@ namespace UniRx.Async
         readonly Promise<T> promise;
 
         internal UniTask(Promise<T> promise) => this.promise = promise;
-
-        public bool IsCompleted => promise == null || promise.IsCompleted;
 
         public Awaiter GetAwaiter() => new Awaiter(promise);
 

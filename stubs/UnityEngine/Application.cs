@@ -30,18 +30,10 @@ namespace UnityEngine
 
         public static string persistentDataPath => Folder("persistent");
         public static string dataPath => Folder("data");
-        public static string streamingAssetsPath => Path.Combine(dataPath, "StreamingAssets");
         public static string temporaryCachePath => Folder("cache");
 
         public static string version => "1.0.0";
-        public static string productName => "Brarevio";
-        public static string companyName => "";
-        public static bool isPlaying => true;
-        public static bool isEditor => false;
-        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-        public static SystemLanguage systemLanguage => SystemLanguage.English;
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
 
         /// <summary>Set by Quit when no wantsToQuit handler refused; the host stops its frames on it.</summary>
         public static bool HasQuit { get; private set; }
@@ -62,8 +54,6 @@ namespace UnityEngine
             HasQuit = true;
             Debug.Log("Application.Quit");
         }
-
-        public static void OpenURL(string url) => Debug.Log("Application.OpenURL " + url);
 
         internal static void ResetQuit()
         {
@@ -109,8 +99,6 @@ namespace UnityEngine
         public static int height { get; private set; } = 1080;
         public static bool fullScreen { get; set; } = true;
         public static FullScreenMode fullScreenMode { get; set; } = FullScreenMode.FullScreenWindow;
-        public static float dpi => 96f;
-        public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
 
         public static void SetResolution(int w, int h, bool fullscreen)
         {
@@ -120,14 +108,6 @@ namespace UnityEngine
         }
 
         public static void SetResolution(int w, int h, bool fullscreen, int preferredRefreshRate) => SetResolution(w, h, fullscreen);
-
-        public static void SetResolution(int w, int h, FullScreenMode mode)
-        {
-            width = w;
-            height = h;
-            fullScreenMode = mode;
-            fullScreen = mode != FullScreenMode.Windowed;
-        }
     }
 
     public static class QualitySettings
@@ -158,9 +138,6 @@ namespace UnityEngine
 
     public static class Cursor
     {
-        public static bool visible { get; set; } = true;
-        public static CursorLockMode lockState { get; set; }
-
         /// <summary>Stand-in only: the texture last set by SetCursor.</summary>
         public static Texture2D CurrentTexture { get; private set; }
 
@@ -192,32 +169,12 @@ namespace UnityEngine
         }
 
         public static void SetString(string key, string value) => Set(key, value);
-        public static void SetInt(string key, int value) => Set(key, value);
-        public static void SetFloat(string key, float value) => Set(key, value);
 
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) =>
             Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : defaultValue;
 
-        public static int GetInt(string key, int defaultValue = 0) =>
-            Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetInt32() : defaultValue;
-
-        public static float GetFloat(string key, float defaultValue = 0f) =>
-            Values.TryGetValue(key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetSingle() : defaultValue;
-
         public static bool HasKey(string key) => Values.ContainsKey(key);
-
-        public static void DeleteKey(string key)
-        {
-            Values.Remove(key);
-            Save();
-        }
-
-        public static void DeleteAll()
-        {
-            Values.Clear();
-            Save();
-        }
 
         public static void Save() => File.WriteAllText(FilePath, JsonSerializer.Serialize(Values));
 

@@ -61,7 +61,6 @@ namespace UnityEngine
 
     public partial class AnimationClip : Object
     {
-        public float length { get; internal set; } = 1f;
     }
 
     public partial class RuntimeAnimatorController : Object
@@ -75,7 +74,5 @@ namespace UnityEngine
         public TextAsset(string text) => this.text = text;
 
         public string text { get; }
-
-        public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(text);
     }
 }

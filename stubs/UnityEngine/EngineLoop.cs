@@ -29,7 +29,6 @@ namespace UnityEngine
             public readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
             public object waitingOn;
             public float waitUntil;
-            public bool realtime;
             public bool isInvoke;
             public bool done;
         }

@@ -55,10 +55,6 @@ namespace UnityEngine
 
         public string tag { get; set; } = "Untagged";
 
-        public bool isStatic { get; set; }
-
-        public Scene scene => SceneManager.SceneOf(this);
-
         public bool CompareTag(string value) => tag == value;
 
         public bool activeSelf => activeSelfValue;
@@ -215,14 +211,7 @@ namespace UnityEngine
                 t.gameObject.SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
         }
 
-        public static GameObject Find(string name) => AllLive().FirstOrDefault(g => g.activeInHierarchy && g.name == name);
-
         public static GameObject FindWithTag(string tag) => AllLive().FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
-
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-
-        public static GameObject[] FindGameObjectsWithTag(string tag) =>
-            AllLive().Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
     }
 
     public enum SendMessageOptions

@@ -14,18 +14,15 @@ namespace UnityEngine
         public static Vector3 mousePosition { get; set; }
 
         public static bool anyKey => held.Count > 0;
-        public static bool anyKeyDown => down.Count > 0;
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => up.Contains(key);
 
         public static bool GetMouseButton(int button) => held.Contains(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => down.Contains(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonUp(int button) => up.Contains(KeyCode.Mouse0 + button);
 
         public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out var v) ? v : 0f;
-        public static float GetAxisRaw(string axisName) => GetAxis(axisName);
 
         /// <summary>Stand-in only: presses (true) or releases (false) a key for the coming frame.</summary>
         public static void SetKey(KeyCode key, bool pressed)
@@ -36,9 +33,6 @@ namespace UnityEngine
 
         /// <summary>Stand-in only: presses or releases a mouse button (0 left, 1 right, 2 middle).</summary>
         public static void SetMouseButton(int button, bool pressed) => SetKey(KeyCode.Mouse0 + button, pressed);
-
-        /// <summary>Stand-in only: sets an axis value such as "Mouse ScrollWheel".</summary>
-        public static void SetAxis(string axisName, float value) => axes[axisName] = value;
 
         /// <summary>The down and up edges last one frame.</summary>
         internal static void EndFrame()

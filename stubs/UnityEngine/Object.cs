@@ -22,8 +22,6 @@ namespace UnityEngine
             }
         }
 
-        public HideFlags hideFlags { get; set; }
-
         public int GetInstanceID() => instanceId;
 
         public override string ToString() => (name ?? "") + " (" + GetType().FullName + ")";
@@ -53,8 +51,6 @@ namespace UnityEngine
             EngineLoop.ScheduleDestroy(obj, t);
         }
 
-        public static void DestroyImmediate(Object obj) => DestroyImmediate(obj, false);
-
         public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
         {
             if (!IsAlive(obj)) return;
@@ -72,8 +68,6 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object => (T) Instantiate((Object) original);
 
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => Instantiate(original, parent, false);
-
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
         {
             var copy = (T) Instantiate((Object) original, parent, worldPositionStays);
@@ -83,16 +77,11 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
             (T) Instantiate((Object) original, position, rotation);
 
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object =>
-            (T) Instantiate((Object) original, position, rotation, parent);
-
         public static Object Instantiate(Object original)
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             return ObjectCloner.Clone(original, null, true);
         }
-
-        public static Object Instantiate(Object original, Transform parent) => Instantiate(original, parent, false);
 
         public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
         {

@@ -13,15 +13,6 @@ namespace UnityEngine.SceneManagement
         internal string sceneName;
 
         public string name => sceneName;
-        public int buildIndex => SceneManager.IndexOf(sceneName);
-        public bool isLoaded => handle != 0;
-        public bool IsValid() => handle != 0;
-
-        public GameObject[] GetRootGameObjects()
-        {
-            var h = handle;
-            return GameObject.AllLive().Where(g => g.transform.parent == null && g.sceneHandle == h && !g.dontDestroyOnLoad).ToArray();
-        }
 
         public static bool operator ==(Scene a, Scene b) => a.handle == b.handle;
         public static bool operator !=(Scene a, Scene b) => a.handle != b.handle;
@@ -67,15 +58,11 @@ namespace UnityEngine.SceneManagement
         internal static Scene SceneOf(GameObject go) =>
             go.dontDestroyOnLoad ? new Scene { handle = -1, sceneName = "DontDestroyOnLoad" } : active.handle == go.sceneHandle ? active : new Scene { handle = go.sceneHandle };
 
-        public static int sceneCount => 1;
-
         public static Scene GetActiveScene() => active;
 
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
 
         public static void LoadScene(string sceneName, LoadSceneMode mode) => pending.Add((sceneName, null));
-
-        public static void LoadScene(int sceneBuildIndex) => LoadScene(buildOrder[sceneBuildIndex]);
 
         public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
 
@@ -127,9 +114,7 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; private set; }
-        public float progress => isDone ? 1f : 0.9f;
         public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
 
         public event Action<AsyncOperation> completed;
 

@@ -21,20 +21,12 @@ namespace UnityEngine
 
         int mask;
 
-        public int value
-        {
-            get => mask;
-            set => mask = value;
-        }
-
         public static implicit operator int(LayerMask mask) => mask.mask;
 
         public static implicit operator LayerMask(int intVal) => new LayerMask { mask = intVal };
 
         /// <summary>The layer number of a name, or -1 if no layer has it.</summary>
         public static int NameToLayer(string layerName) => Array.IndexOf(names, layerName);
-
-        public static string LayerToName(int layer) => layer >= 0 && layer < 32 ? names[layer] ?? "" : "";
 
         /// <summary>The mask with the bits of the named layers set; unknown names add nothing.</summary>
         public static int GetMask(params string[] layerNames)

@@ -12,8 +12,6 @@ namespace UnityEngine
 
         public void SetFloat(string name, float value) => floats[name] = value;
 
-        public float GetFloat(string name) => floats.TryGetValue(name, out var v) ? v : 0f;
-
         /// <summary>"_Color" is the main colour, the same value as <see cref="color"/>.</summary>
         public void SetColor(string name, Color value)
         {

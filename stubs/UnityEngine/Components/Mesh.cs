@@ -32,19 +32,6 @@ namespace UnityEngine
             set => uvList = value == null ? new Vector2[0] : (Vector2[]) value.Clone();
         }
 
-        public int vertexCount => vertexList.Length;
-
-        /// <summary>All sub-meshes' triangles one after another; setting it leaves one sub-mesh.</summary>
-        public int[] triangles
-        {
-            get => subMeshes.SelectMany(s => s).ToArray();
-            set
-            {
-                subMeshes = new List<int[]> { CheckedTriangles(value) };
-                RecalculateBounds();
-            }
-        }
-
         public int subMeshCount
         {
             get => subMeshes.Count;
@@ -56,12 +43,6 @@ namespace UnityEngine
             }
         }
 
-        public Bounds bounds
-        {
-            get => boundsValue;
-            set => boundsValue = value;
-        }
-
         public void SetTriangles(int[] triangles, int submesh)
         {
             if (submesh < 0 || submesh >= subMeshes.Count) throw new ArgumentOutOfRangeException(nameof(submesh));
@@ -70,8 +51,6 @@ namespace UnityEngine
         }
 
         public void SetTriangles(List<int> triangles, int submesh) => SetTriangles(triangles?.ToArray(), submesh);
-
-        public int[] GetTriangles(int submesh) => (int[]) subMeshes[submesh].Clone();
 
         int[] CheckedTriangles(int[] value)
         {

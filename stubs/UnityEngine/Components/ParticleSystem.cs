@@ -33,15 +33,6 @@ namespace UnityEngine
             foreach (var ps in Tree()) ps.playing = false;
         }
 
-        public bool isPlaying
-        {
-            get
-            {
-                if (!playing || gameObject == null || !gameObject.activeInHierarchy) return false;
-                return loop || Time.time < startedAt + duration + startLifetime;
-            }
-        }
-
         ParticleSystem[] Tree() => gameObject.GetComponentsInChildren<ParticleSystem>(true);
 
         public struct MainModule

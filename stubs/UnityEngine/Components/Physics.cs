@@ -11,7 +11,6 @@ namespace UnityEngine
     {
         public const int IgnoreRaycastLayer = 1 << 2;
         public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-        public const int AllLayers = ~0;
 
         static bool hooked;
         /// <summary>The pairs touching at the last step, keyed by instance ids (lower id first).</summary>
@@ -173,7 +172,6 @@ namespace UnityEngine
         public Vector3 point { get; }
         public Vector3 normal { get; }
         public float distance { get; }
-        public Transform transform => collider == null ? null : collider.transform;
     }
 
     /// <summary>What OnCollisionEnter receives: the other collider.</summary>
@@ -182,7 +180,5 @@ namespace UnityEngine
         internal Collision(Collider other) => collider = other;
 
         public Collider collider { get; }
-        public GameObject gameObject => collider == null ? null : collider.gameObject;
-        public Transform transform => collider == null ? null : collider.transform;
     }
 }

@@ -7,8 +7,6 @@ namespace UnityEngine
         /// <summary>The copy this renderer made for <see cref="material"/>, so it is made only once.</summary>
         Material ownInstance;
 
-        [field: SerializeField] public bool enabled { get; set; } = true;
-
         [field: SerializeField] public Material[] sharedMaterials { get; set; } = new Material[0];
 
         /// <summary>The first material; setting it replaces the first one (or makes the list if there is none).</summary>

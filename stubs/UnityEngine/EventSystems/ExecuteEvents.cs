@@ -19,9 +19,6 @@ namespace UnityEngine.EventSystems
             return result;
         }
 
-        public static EventFunction<IPointerEnterHandler> pointerEnterHandler { get; } =
-            (h, d) => h.OnPointerEnter(ValidateEventData<PointerEventData>(d));
-
         public static EventFunction<IPointerExitHandler> pointerExitHandler { get; } =
             (h, d) => h.OnPointerExit(ValidateEventData<PointerEventData>(d));
 
@@ -33,18 +30,6 @@ namespace UnityEngine.EventSystems
 
         public static EventFunction<IPointerClickHandler> pointerClickHandler { get; } =
             (h, d) => h.OnPointerClick(ValidateEventData<PointerEventData>(d));
-
-        public static EventFunction<IBeginDragHandler> beginDragHandler { get; } =
-            (h, d) => h.OnBeginDrag(ValidateEventData<PointerEventData>(d));
-
-        public static EventFunction<IDragHandler> dragHandler { get; } =
-            (h, d) => h.OnDrag(ValidateEventData<PointerEventData>(d));
-
-        public static EventFunction<IEndDragHandler> endDragHandler { get; } =
-            (h, d) => h.OnEndDrag(ValidateEventData<PointerEventData>(d));
-
-        public static EventFunction<IScrollHandler> scrollHandler { get; } =
-            (h, d) => h.OnScroll(ValidateEventData<PointerEventData>(d));
 
         static List<T> HandlersOn<T>(GameObject target) where T : IEventSystemHandler
         {
@@ -75,16 +60,6 @@ namespace UnityEngine.EventSystems
                 }
             }
             return handlers.Count > 0;
-        }
-
-        /// <summary>Sends the event to the first object, from root upwards through its parents, that handles it.</summary>
-        public static GameObject ExecuteHierarchy<T>(GameObject root, BaseEventData eventData, EventFunction<T> callbackFunction) where T : IEventSystemHandler
-        {
-            for (var t = root == null ? null : root.transform; t != null; t = t.parent)
-            {
-                if (Execute(t.gameObject, eventData, callbackFunction)) return t.gameObject;
-            }
-            return null;
         }
     }
 }

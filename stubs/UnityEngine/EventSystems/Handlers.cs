@@ -18,7 +18,6 @@ namespace UnityEngine.EventSystems
     public class AbstractEventData
     {
         public bool used { get; private set; }
-        public virtual void Use() => used = true;
         public virtual void Reset() => used = false;
     }
 
@@ -27,7 +26,6 @@ namespace UnityEngine.EventSystems
         public BaseEventData(EventSystem eventSystem) => currentEventSystem = eventSystem;
 
         public EventSystem currentEventSystem { get; }
-        public GameObject selectedObject { get; set; }
     }
 
     public class PointerEventData : BaseEventData
@@ -41,19 +39,7 @@ namespace UnityEngine.EventSystems
 
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
 
-        public int pointerId { get; set; } = -1;
-        public Vector2 position { get; set; }
-        public Vector2 delta { get; set; }
-        public Vector2 pressPosition { get; set; }
-        public Vector2 scrollDelta { get; set; }
         public InputButton button { get; set; }
-        public int clickCount { get; set; } = 1;
-        public float clickTime { get; set; }
-        public bool dragging { get; set; }
-        public GameObject pointerEnter { get; set; }
-        public GameObject pointerPress { get; set; }
-        public GameObject pointerDrag { get; set; }
-        public GameObject rawPointerPress { get; set; }
     }
 }
 

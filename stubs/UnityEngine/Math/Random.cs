@@ -46,19 +46,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>A point inside or on the sphere of radius 1.</summary>
-        public static Vector3 insideUnitSphere
-        {
-            get
-            {
-                while (true)
-                {
-                    Vector3 p = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f));
-                    if (p.sqrMagnitude <= 1f) return p;
-                }
-            }
-        }
-
         /// <summary>A point on the surface of the sphere of radius 1.</summary>
         public static Vector3 onUnitSphere
         {
@@ -73,19 +60,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>A point inside or on the circle of radius 1.</summary>
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                while (true)
-                {
-                    Vector2 p = new Vector2(Range(-1f, 1f), Range(-1f, 1f));
-                    if (p.sqrMagnitude <= 1f) return p;
-                }
-            }
-        }
-
         /// <summary>A uniformly distributed random rotation.</summary>
         public static Quaternion rotation
         {
@@ -96,10 +70,7 @@ namespace UnityEngine
                 return new Quaternion(a * (float)Math.Sin(u2), a * (float)Math.Cos(u2), b * (float)Math.Sin(u3), b * (float)Math.Cos(u3));
             }
         }
-        public static Quaternion rotationUniform => rotation;
 
-        /// <summary>A colour with hue, saturation and value each picked in 0..1.</summary>
-        public static Color ColorHSV() => ColorHSV(0f, 1f, 0f, 1f, 0f, 1f, 1f, 1f);
         public static Color ColorHSV(float hueMin, float hueMax, float saturationMin, float saturationMax, float valueMin, float valueMax, float alphaMin, float alphaMax)
         {
             Color c = Color.HSVToRGB(Mathf.Lerp(hueMin, hueMax, value), Mathf.Lerp(saturationMin, saturationMax, value), Mathf.Lerp(valueMin, valueMax, value), true);

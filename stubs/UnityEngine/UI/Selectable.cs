@@ -8,12 +8,6 @@ namespace UnityEngine.UI
     {
         [SerializeField] private bool m_Interactable = true;
 
-        public bool interactable
-        {
-            get => m_Interactable;
-            set => m_Interactable = value;
-        }
-
         /// <summary>
         /// Whether the control can be used: its own flag, and every CanvasGroup above it up to (and including) the
         /// first one that ignores its parent groups.

@@ -34,12 +34,6 @@ namespace UnityEngine.UI
 
         public void SetIsOnWithoutNotify(bool value) => Set(value, false);
 
-        public ToggleGroup group
-        {
-            get => m_Group;
-            set => SetToggleGroup(value, true);
-        }
-
         protected override void OnEnable()
         {
             base.OnEnable();
