@@ -41,16 +41,6 @@ namespace DG.Tweening
             AddTween(duration, tween);
         }
 
-        internal void JoinTween(Tween tween) => AddTween(lastAppendAt, tween);
-
-        internal void AddInterval(float interval)
-        {
-            lastAppendAt = duration;
-            duration += interval;
-        }
-
-        internal void AddCallback(TweenCallback callback) => items.Add(new Item { at = duration, callback = callback });
-
         internal override void OnStartup()
         {
         }

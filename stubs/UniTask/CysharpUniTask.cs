@@ -39,9 +39,6 @@ namespace Cysharp.Threading.Tasks
             : timing >= PlayerLoopTiming.PostLateUpdate ? FramePhase.EndOfFrame
             : FramePhase.Update;
 
-        public static UniTask Delay(TimeSpan delayTimeSpan, bool ignoreTimeScale = false, PlayerLoopTiming delayTiming = PlayerLoopTiming.Update) =>
-            new UniTask(Waits.Delay(delayTimeSpan, ignoreTimeScale, Phase(delayTiming)));
-
         public readonly struct Awaiter : ICriticalNotifyCompletion
         {
             readonly Promise<Nothing> promise;

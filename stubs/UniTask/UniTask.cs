@@ -42,9 +42,6 @@ namespace UniRx.Async
         public static UniTask DelayFrame(int delayFrameCount, PlayerLoopTiming delayTiming = PlayerLoopTiming.Update) =>
             new UniTask(Waits.DelayFrame(delayFrameCount, Phase(delayTiming)));
 
-        public static UniTask Delay(TimeSpan delayTimeSpan, bool ignoreTimeScale = false, PlayerLoopTiming delayTiming = PlayerLoopTiming.Update) =>
-            new UniTask(Waits.Delay(delayTimeSpan, ignoreTimeScale, Phase(delayTiming)));
-
         public readonly struct Awaiter : ICriticalNotifyCompletion
         {
             readonly Promise<Nothing> promise;

@@ -173,8 +173,6 @@ namespace UniRx.Async.Internal
 
         public static Promise<Nothing> WaitUntil(Func<bool> predicate, FramePhase phase) => Poll(phase, predicate);
 
-        public static Promise<Nothing> WaitWhile(Func<bool> predicate, FramePhase phase) => Poll(phase, () => !predicate());
-
         /// <summary>Completes on the <paramref name="frames"/>-th frame after this one (at least the next one).</summary>
         public static Promise<Nothing> DelayFrame(int frames, FramePhase phase)
         {

@@ -88,9 +88,6 @@ namespace UnityEngine
 
     public struct Resolution
     {
-        public int width;
-        public int height;
-        public int refreshRate;
     }
 
     public static class Screen

@@ -61,12 +61,6 @@ namespace UnityEngine
             return EngineLoop.StartCoroutine(this, routine);
         }
 
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            var routine = (IEnumerator) EngineLoop.InvokeByName(this, methodName, value);
-            return StartCoroutine(routine);
-        }
-
         IEnumerator InvokeLater(string methodName, float time, float repeatRate)
         {
             yield return new WaitForSeconds(time);

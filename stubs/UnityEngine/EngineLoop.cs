@@ -352,18 +352,6 @@ namespace UnityEngine
             return r.handle;
         }
 
-        internal static void StopCoroutine(MonoBehaviour owner, Coroutine handle) =>
-            routines.Where(r => r.owner == owner && r.handle == handle).ToList().ForEach(Finish);
-
-        internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine) =>
-            routines.Where(r => r.owner == owner && r.stack.Contains(routine)).ToList().ForEach(Finish);
-
-        internal static void StopAllCoroutines(MonoBehaviour owner) =>
-            routines.Where(r => r.owner == owner && !r.isInvoke).ToList().ForEach(Finish);
-
-        internal static void StopInvokes(MonoBehaviour owner) =>
-            routines.Where(r => r.owner == owner && r.isInvoke).ToList().ForEach(Finish);
-
         static void Finish(Routine r)
         {
             r.done = true;

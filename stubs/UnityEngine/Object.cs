@@ -51,12 +51,6 @@ namespace UnityEngine
             EngineLoop.ScheduleDestroy(obj, t);
         }
 
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-        {
-            if (!IsAlive(obj)) return;
-            EngineLoop.DestroyNow(obj);
-        }
-
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
@@ -67,12 +61,6 @@ namespace UnityEngine
         internal virtual void OnDestroyedByEngine() { }
 
         public static T Instantiate<T>(T original) where T : Object => (T) Instantiate((Object) original);
-
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            var copy = (T) Instantiate((Object) original, parent, worldPositionStays);
-            return copy;
-        }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
             (T) Instantiate((Object) original, position, rotation);
@@ -92,18 +80,6 @@ namespace UnityEngine
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             var copy = Instantiate(original);
-            var t = (copy as GameObject)?.transform ?? (copy as Component)?.transform;
-            if (t != null)
-            {
-                t.position = position;
-                t.rotation = rotation;
-            }
-            return copy;
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-        {
-            var copy = Instantiate(original, parent, true);
             var t = (copy as GameObject)?.transform ?? (copy as Component)?.transform;
             if (t != null)
             {

@@ -55,9 +55,6 @@ namespace UnityEngine.SceneManagement
             return i;
         }
 
-        internal static Scene SceneOf(GameObject go) =>
-            go.dontDestroyOnLoad ? new Scene { handle = -1, sceneName = "DontDestroyOnLoad" } : active.handle == go.sceneHandle ? active : new Scene { handle = go.sceneHandle };
-
         public static Scene GetActiveScene() => active;
 
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);

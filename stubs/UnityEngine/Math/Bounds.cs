@@ -49,13 +49,6 @@ namespace UnityEngine
 
         public void Encapsulate(Vector3 point) => SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point));
 
-        /// <summary>The point of the box nearest to <paramref name="point"/> (the point itself if inside).</summary>
-        public Vector3 ClosestPoint(Vector3 point)
-        {
-            Vector3 lo = min, hi = max;
-            return new Vector3(Mathf.Clamp(point.x, lo.x, hi.x), Mathf.Clamp(point.y, lo.y, hi.y), Mathf.Clamp(point.z, lo.z, hi.z));
-        }
-
         /// <summary>
         /// Slab test. On a hit, <paramref name="distance"/> is how far along the ray it enters the box
         /// (0 when the ray starts inside).

@@ -41,8 +41,6 @@ namespace UnityEngine
         // Unity rounds half to even.
         public static float Round(float f) => (float)Math.Round(f);
         public static int RoundToInt(float f) => (int)Math.Round(f);
-        public static int FloorToInt(float f) => (int)Math.Floor(f);
-        public static int CeilToInt(float f) => (int)Math.Ceiling(f);
 
         /// <summary>1 for zero and positive numbers, -1 for negative ones.</summary>
         public static float Sign(float f) => f >= 0f ? 1f : -1f;
@@ -63,18 +61,6 @@ namespace UnityEngine
 
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 
-        public static float MoveTowards(float current, float target, float maxDelta)
-        {
-            if (Math.Abs(target - current) <= maxDelta) return target;
-            return current + Sign(target - current) * maxDelta;
-        }
-        public static float DeltaAngle(float current, float target)
-        {
-            float d = Repeat(target - current, 360f);
-            if (d > 180f) d -= 360f;
-            return d;
-        }
-
         public static float Repeat(float t, float length)
         {
             return Clamp(t - (float)Math.Floor(t / length) * length, 0f, length);
@@ -84,14 +70,6 @@ namespace UnityEngine
         {
             float scale = Math.Max(Math.Abs(a), Math.Abs(b));
             return Math.Abs(b - a) < Math.Max(1e-6f * scale, Epsilon * 8f);
-        }
-
-        public static int NextPowerOfTwo(int value)
-        {
-            if (value <= 0) return 0;
-            int p = 1;
-            while (p < value && p > 0) p <<= 1;
-            return p;
         }
     }
 }

@@ -180,40 +180,6 @@ namespace UnityEngine
             return Normalize(new Quaternion(c.x, c.y, c.z, 1f + d));
         }
 
-        /// <summary>Angle in degrees between two rotations.</summary>
-        public static float Angle(Quaternion a, Quaternion b)
-        {
-            float d = Math.Min(Math.Abs(Dot(a, b)), 1f);
-            return d > 1f - kEpsilon ? 0f : (float)Math.Acos(d) * 2f * Mathf.Rad2Deg;
-        }
-
-        public static Quaternion SlerpUnclamped(Quaternion a, Quaternion b, float t)
-        {
-            double d = Dot(a, b);
-            if (d < 0) { b = new Quaternion(-b.x, -b.y, -b.z, -b.w); d = -d; }
-            double wa, wb;
-            if (d > 0.9995)
-            {
-                wa = 1 - t; wb = t;
-            }
-            else
-            {
-                double theta = Math.Acos(Math.Min(1.0, d));
-                double s = Math.Sin(theta);
-                wa = Math.Sin((1 - t) * theta) / s;
-                wb = Math.Sin(t * theta) / s;
-            }
-            return Normalize(new Quaternion(
-                (float)(a.x * wa + b.x * wb), (float)(a.y * wa + b.y * wb),
-                (float)(a.z * wa + b.z * wb), (float)(a.w * wa + b.w * wb)));
-        }
-        public static Quaternion LerpUnclamped(Quaternion a, Quaternion b, float t)
-        {
-            if (Dot(a, b) < 0f) b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-            return Normalize(new Quaternion(
-                a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
-        }
-
         /// <summary>Combined rotation: <paramref name="rhs"/> first, then <paramref name="lhs"/>.</summary>
         public static Quaternion operator *(Quaternion lhs, Quaternion rhs)
         {

@@ -48,10 +48,6 @@ namespace UnityEngine
             set => m_Height = value - m_YMin;
         }
 
-        /// <summary>Inside test; the max edges are excluded.</summary>
-        public bool Contains(Vector2 point) =>
-            point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-
         public static bool operator ==(Rect a, Rect b) =>
             a.m_XMin == b.m_XMin && a.m_YMin == b.m_YMin && a.m_Width == b.m_Width && a.m_Height == b.m_Height;
         public static bool operator !=(Rect a, Rect b) => !(a == b);
