@@ -179,23 +179,5 @@ namespace UniRx.Async.Internal
             var target = Time.frameCount + Math.Max(1, frames);
             return Poll(phase, () => Time.frameCount >= target);
         }
-
-        /// <summary>Completes once the game time (or the unscaled time) summed over the following frames reaches the delay.</summary>
-        public static Promise<Nothing> Delay(TimeSpan delay, bool ignoreTimeScale, FramePhase phase)
-        {
-            var startFrame = Time.frameCount;
-            var lastFrame = startFrame;
-            var elapsed = 0.0;
-            return Poll(phase, () =>
-            {
-                if (Time.frameCount <= startFrame) return false;
-                if (Time.frameCount != lastFrame)
-                {
-                    lastFrame = Time.frameCount;
-                    elapsed += ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
-                }
-                return elapsed + 1e-5 >= delay.TotalSeconds;
-            });
-        }
     }
 }

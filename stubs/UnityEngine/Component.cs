@@ -55,12 +55,6 @@ namespace UnityEngine
 
     public partial class MonoBehaviour : Behaviour
     {
-        public Coroutine StartCoroutine(IEnumerator routine)
-        {
-            if (routine == null) throw new ArgumentNullException(nameof(routine));
-            return EngineLoop.StartCoroutine(this, routine);
-        }
-
         IEnumerator InvokeLater(string methodName, float time, float repeatRate)
         {
             yield return new WaitForSeconds(time);

@@ -71,12 +71,6 @@ namespace UnityEngine
             return ObjectCloner.Clone(original, null, true);
         }
 
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-        {
-            if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
-            return ObjectCloner.Clone(original, parent, instantiateInWorldSpace);
-        }
-
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             var copy = Instantiate(original);

@@ -42,9 +42,6 @@ namespace UnityEngine
         public static float Round(float f) => (float)Math.Round(f);
         public static int RoundToInt(float f) => (int)Math.Round(f);
 
-        /// <summary>1 for zero and positive numbers, -1 for negative ones.</summary>
-        public static float Sign(float f) => f >= 0f ? 1f : -1f;
-
         public static float Clamp(float value, float min, float max)
         {
             if (value < min) return min;
@@ -58,13 +55,6 @@ namespace UnityEngine
             return value;
         }
         public static float Clamp01(float value) => value < 0f ? 0f : (value > 1f ? 1f : value);
-
-        public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
-
-        public static float Repeat(float t, float length)
-        {
-            return Clamp(t - (float)Math.Floor(t / length) * length, 0f, length);
-        }
 
         public static bool Approximately(float a, float b)
         {

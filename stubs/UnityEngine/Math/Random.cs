@@ -25,9 +25,6 @@ namespace UnityEngine
             lock (s_Lock) return s_Rng.Next(0, steps + 1) / (float)steps;
         }
 
-        /// <summary>A float in [0, 1], both ends included.</summary>
-        public static float value => Next01();
-
         /// <summary>A float in [minInclusive, maxInclusive].</summary>
         public static float Range(float minInclusive, float maxInclusive)
         {

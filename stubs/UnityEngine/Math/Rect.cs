@@ -26,17 +26,6 @@ namespace UnityEngine
             m_XMin = source.m_XMin; m_YMin = source.m_YMin; m_Width = source.m_Width; m_Height = source.m_Height;
         }
 
-        /// <summary>Setting a min edge keeps the opposite edge where it was.</summary>
-        public float xMin
-        {
-            get => Math.Min(m_XMin, m_XMin + m_Width);
-            set { float old = xMax; m_XMin = value; m_Width = old - m_XMin; }
-        }
-        public float yMin
-        {
-            get => Math.Min(m_YMin, m_YMin + m_Height);
-            set { float old = yMax; m_YMin = value; m_Height = old - m_YMin; }
-        }
         public float xMax
         {
             get => Math.Max(m_XMin, m_XMin + m_Width);
