@@ -1,6 +1,5 @@
 // Replacement for DOTween's tween manager and the DOTween static class (DG.Tweening), written for this project.
 // The tweens are stepped once per frame from the engine stand-in's EngineLoop.Updating.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -1,7 +1,6 @@
 // Replacement for Dummiesman's OBJ importer (Dummiesman.OBJLoader), written for this project. It reads the OBJ file for
 // real and builds a GameObject with one child per object or group, each with a MeshFilter (one sub-mesh per material)
 // and a MeshRenderer. As the original does, x is mirrored and the faces' winding reversed for Unity's left-handed axes.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

@@ -2,7 +2,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using Cysharp.Threading.Tasks.CompilerServices;
-using UniRx;
 using UniRx.Async.Internal;
 
 namespace Cysharp.Threading.Tasks
@@ -32,12 +31,6 @@ namespace Cysharp.Threading.Tasks
         readonly Promise<Nothing> promise;
 
         internal UniTask(Promise<Nothing> promise) => this.promise = promise;
-
-        // The Update timings run after the MonoBehaviours' Update, PreLateUpdate after LateUpdate, PostLateUpdate at the end.
-        static FramePhase Phase(PlayerLoopTiming timing) =>
-            timing == PlayerLoopTiming.PreLateUpdate || timing == PlayerLoopTiming.LastPreLateUpdate ? FramePhase.LateUpdate
-            : timing >= PlayerLoopTiming.PostLateUpdate ? FramePhase.EndOfFrame
-            : FramePhase.Update;
 
         public readonly struct Awaiter : ICriticalNotifyCompletion
         {

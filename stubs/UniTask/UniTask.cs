@@ -2,7 +2,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using UniRx.Async.CompilerServices;
-using UniRx;
 using UniRx.Async.Internal;
 
 namespace UniRx.Async

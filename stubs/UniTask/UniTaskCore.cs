@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
-using UniRx;
 using UnityEngine;
 
 namespace UniRx.Async.Internal

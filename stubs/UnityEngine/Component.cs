@@ -1,7 +1,5 @@
 // Stand-in for Unity's Component, Behaviour, MonoBehaviour and ScriptableObject, written for this project.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -53,19 +51,7 @@ namespace UnityEngine
         public bool isActiveAndEnabled => enabledValue && gameObject != null && gameObject.activeInHierarchy && !isDestroyed;
     }
 
-    public partial class MonoBehaviour : Behaviour
-    {
-        IEnumerator InvokeLater(string methodName, float time, float repeatRate)
-        {
-            yield return new WaitForSeconds(time);
-            while (true)
-            {
-                EngineLoop.InvokeByName(this, methodName, null);
-                if (repeatRate < 0) yield break;
-                yield return new WaitForSeconds(repeatRate);
-            }
-        }
-    }
+    public partial class MonoBehaviour : Behaviour { }
 
     public partial class ScriptableObject : Object
     {

@@ -328,13 +328,6 @@ namespace UnityEngine
             return true;
         }
 
-        internal static object InvokeByName(MonoBehaviour target, string name, object arg)
-        {
-            var m = FindMethod(target.GetType(), name);
-            if (m == null) throw new MissingMethodException(target.GetType().Name, name);
-            return m.Invoke(target, m.GetParameters().Length == 0 ? null : new[] { arg });
-        }
-
         // ---- coroutines -----------------------------------------------------------------------------------------
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, bool isInvoke = false)

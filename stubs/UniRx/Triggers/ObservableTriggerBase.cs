@@ -1,5 +1,4 @@
 // Replacement for UniRx.Triggers (the base of the trigger components), written for this project.
-using System;
 using UnityEngine;
 
 namespace UniRx.Triggers

@@ -1,7 +1,6 @@
 // Stand-in for Unity's UnityEngine.EventSystems.ExecuteEvents, written for this project.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine.EventSystems
 {
