@@ -6,24 +6,6 @@ using UniRx.Async.Internal;
 
 namespace Cysharp.Threading.Tasks
 {
-    public enum PlayerLoopTiming
-    {
-        Initialization = 0,
-        LastInitialization = 1,
-        EarlyUpdate = 2,
-        LastEarlyUpdate = 3,
-        FixedUpdate = 4,
-        LastFixedUpdate = 5,
-        PreUpdate = 6,
-        LastPreUpdate = 7,
-        Update = 8,
-        LastUpdate = 9,
-        PreLateUpdate = 10,
-        LastPreLateUpdate = 11,
-        PostLateUpdate = 12,
-        LastPostLateUpdate = 13
-    }
-
     /// <summary>An awaitable that runs on the frame loop; usable as an async method's return type.</summary>
     [AsyncMethodBuilder(typeof(AsyncUniTaskMethodBuilder))]
     public readonly struct UniTask

@@ -8,10 +8,7 @@ namespace UniRx.Async
 {
     public enum PlayerLoopTiming
     {
-        Initialization = 0,
-        EarlyUpdate = 1,
         FixedUpdate = 2,
-        PreUpdate = 3,
         Update = 4,
         PreLateUpdate = 5,
         PostLateUpdate = 6

@@ -65,25 +65,10 @@ namespace UnityEngine
         static Application() => EngineLoop.Resetting += ResetQuit;
     }
 
-    public enum RuntimePlatform
-    {
-        WindowsPlayer = 2,
-        WindowsEditor = 7,
-        LinuxPlayer = 13
-    }
-
-    public enum SystemLanguage
-    {
-        English = 10,
-        Japanese = 22
-    }
-
     public enum FullScreenMode
     {
-        ExclusiveFullScreen = 0,
         FullScreenWindow = 1,
-        MaximizedWindow = 2,
-        Windowed = 3
+        MaximizedWindow = 2
     }
 
     public struct Resolution
@@ -122,15 +107,7 @@ namespace UnityEngine
 
     public enum CursorMode
     {
-        Auto = 0,
         ForceSoftware = 1
-    }
-
-    public enum CursorLockMode
-    {
-        None = 0,
-        Locked = 1,
-        Confined = 2
     }
 
     public static class Cursor
