@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
-using UniRx;
 using UnityEngine;
 
 namespace UniRx.Async.Internal
@@ -173,31 +172,11 @@ namespace UniRx.Async.Internal
 
         public static Promise<Nothing> WaitUntil(Func<bool> predicate, FramePhase phase) => Poll(phase, predicate);
 
-        public static Promise<Nothing> WaitWhile(Func<bool> predicate, FramePhase phase) => Poll(phase, () => !predicate());
-
         /// <summary>Completes on the <paramref name="frames"/>-th frame after this one (at least the next one).</summary>
         public static Promise<Nothing> DelayFrame(int frames, FramePhase phase)
         {
             var target = Time.frameCount + Math.Max(1, frames);
             return Poll(phase, () => Time.frameCount >= target);
-        }
-
-        /// <summary>Completes once the game time (or the unscaled time) summed over the following frames reaches the delay.</summary>
-        public static Promise<Nothing> Delay(TimeSpan delay, bool ignoreTimeScale, FramePhase phase)
-        {
-            var startFrame = Time.frameCount;
-            var lastFrame = startFrame;
-            var elapsed = 0.0;
-            return Poll(phase, () =>
-            {
-                if (Time.frameCount <= startFrame) return false;
-                if (Time.frameCount != lastFrame)
-                {
-                    lastFrame = Time.frameCount;
-                    elapsed += ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
-                }
-                return elapsed + 1e-5 >= delay.TotalSeconds;
-            });
         }
     }
 }

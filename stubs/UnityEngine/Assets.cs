@@ -12,8 +12,7 @@ namespace UnityEngine
     public enum FilterMode
     {
         Point = 0,
-        Bilinear = 1,
-        Trilinear = 2
+        Bilinear = 1
     }
 
     public partial class Texture2D : Texture
@@ -61,7 +60,6 @@ namespace UnityEngine
 
     public partial class AnimationClip : Object
     {
-        public float length { get; internal set; } = 1f;
     }
 
     public partial class RuntimeAnimatorController : Object
@@ -75,7 +73,5 @@ namespace UnityEngine
         public TextAsset(string text) => this.text = text;
 
         public string text { get; }
-
-        public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(text);
     }
 }

@@ -29,7 +29,6 @@ namespace UnityEngine
             public readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
             public object waitingOn;
             public float waitUntil;
-            public bool realtime;
             public bool isInvoke;
             public bool done;
         }
@@ -329,13 +328,6 @@ namespace UnityEngine
             return true;
         }
 
-        internal static object InvokeByName(MonoBehaviour target, string name, object arg)
-        {
-            var m = FindMethod(target.GetType(), name);
-            if (m == null) throw new MissingMethodException(target.GetType().Name, name);
-            return m.Invoke(target, m.GetParameters().Length == 0 ? null : new[] { arg });
-        }
-
         // ---- coroutines -----------------------------------------------------------------------------------------
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, bool isInvoke = false)
@@ -352,18 +344,6 @@ namespace UnityEngine
             Advance(r);
             return r.handle;
         }
-
-        internal static void StopCoroutine(MonoBehaviour owner, Coroutine handle) =>
-            routines.Where(r => r.owner == owner && r.handle == handle).ToList().ForEach(Finish);
-
-        internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine) =>
-            routines.Where(r => r.owner == owner && r.stack.Contains(routine)).ToList().ForEach(Finish);
-
-        internal static void StopAllCoroutines(MonoBehaviour owner) =>
-            routines.Where(r => r.owner == owner && !r.isInvoke).ToList().ForEach(Finish);
-
-        internal static void StopInvokes(MonoBehaviour owner) =>
-            routines.Where(r => r.owner == owner && r.isInvoke).ToList().ForEach(Finish);
 
         static void Finish(Routine r)
         {

@@ -20,12 +20,6 @@ namespace UnityEngine.UI
         [SerializeField] private ToggleGroup m_Group;
         [SerializeField] private ToggleEvent m_OnValueChanged = new ToggleEvent();
 
-        public ToggleEvent onValueChanged
-        {
-            get => m_OnValueChanged;
-            set => m_OnValueChanged = value;
-        }
-
         public bool isOn
         {
             get => m_IsOn;
@@ -33,12 +27,6 @@ namespace UnityEngine.UI
         }
 
         public void SetIsOnWithoutNotify(bool value) => Set(value, false);
-
-        public ToggleGroup group
-        {
-            get => m_Group;
-            set => SetToggleGroup(value, true);
-        }
 
         protected override void OnEnable()
         {
