@@ -1,6 +1,5 @@
 // Stand-in for Unity's ParticleSystem, written for this project. No particles are made: the system keeps its main
-// settings and whether it plays (from Play until Stop, or until its duration and the last particle's lifetime have
-// run unless it loops).
+// settings and whether it plays, from Play until Stop.
 
 namespace UnityEngine
 {
@@ -9,10 +8,8 @@ namespace UnityEngine
         // The main module's settings; prefab files set them by these names.
         [SerializeField] float duration = 5f;
         [SerializeField] float startLifetime = 5f;
-        [SerializeField] bool loop = true;
 
         bool playing;
-        float startedAt;
 
         /// <summary>The main module: a view onto this system's settings, so setting through a copy changes the system.</summary>
         public MainModule main => new MainModule(this);
@@ -20,11 +17,7 @@ namespace UnityEngine
         /// <summary>Plays this system and the systems below it.</summary>
         public void Play()
         {
-            foreach (var ps in Tree())
-            {
-                ps.playing = true;
-                ps.startedAt = Time.time;
-            }
+            foreach (var ps in Tree()) ps.playing = true;
         }
 
         /// <summary>Stops this system and the systems below it.</summary>
