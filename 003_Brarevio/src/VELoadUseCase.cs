@@ -1,4 +1,3 @@
-using Cysharp.Threading.Tasks;
 using System.Linq;
 using UniRx;
 using UnityEngine;

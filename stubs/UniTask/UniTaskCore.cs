@@ -1,4 +1,4 @@
-// Replacement for UniTask (the shared core of UniRx.Async and Cysharp.Threading.Tasks), written for this project.
+// Replacement for UniTask v1 (the shared core of UniRx.Async), written for this project.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
