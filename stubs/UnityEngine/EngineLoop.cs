@@ -111,6 +111,8 @@ namespace UnityEngine
             context.Clear();
             Time.ResetClock();
             Input.ResetState();
+            // Each run draws the same random numbers, as a game that seeds its generator does.
+            Random.InitState(0);
             Resetting?.Invoke();
         }
 
