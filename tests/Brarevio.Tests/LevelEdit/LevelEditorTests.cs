@@ -9,39 +9,8 @@ using Xunit;
 namespace Brarevio.Tests.LevelEdit
 {
     /// <summary>The level editor driven through its own buttons and the mouse triggers on its terrain.</summary>
-    public class LevelEditorTests : Game
+    public class LevelEditorTests : EditedLevel
     {
-        ILevelEditRepository repository;
-        LevelEditorView view;
-        LevelEditController controller;
-
-        /// <summary>Opens the editor as the level select's start button does: the editor level from Resources.</summary>
-        void OpenEditor()
-        {
-            StartGame();
-            var gameModeVO = GameModeVOCreator.Create(GameMode.LevelEditor);
-            new SceneLoaderByLevelData().LoadScene(new LevelDataFileLoader().LoadFromResources(gameModeVO.GetLevelDataDirectory()), gameModeVO, 0.5f);
-            WaitForEditor();
-        }
-
-        /// <summary>Waits for an editor other than the one open now (a scene load replaces it).</summary>
-        void WaitForEditor()
-        {
-            var before = controller;
-            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelEditController>() is var c && c != null && c != before, 300));
-            EngineLoop.RunFrames(40);
-            controller = Object.FindObjectOfType<LevelEditController>();
-            view = Object.FindObjectOfType<LevelEditorView>();
-            repository = SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelEditRepository;
-        }
-
-        /// <summary>Clicks the button and moves the pointer off it again, as the player does on the way to the next one.</summary>
-        static void Press(DeprecatedGraphicViewModel button)
-        {
-            Click(button);
-            ExecuteEvents.Execute(button.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerExitHandler);
-        }
-
         string Level() => JsonUtility.ToJson(LevelData.FromLevelDataVO(repository.LevelDataVO));
 
         /// <summary>Points the mouse at the top of the terrain at (x, y, z), hovers it and presses on it.</summary>

@@ -13,28 +13,9 @@ using Xunit;
 namespace Brarevio.Tests.Workshop
 {
     /// <summary>The local workshop and the upload dialog in the editor, and the workshop browser in level select, over the Steam stand-in.</summary>
-    public class WorkshopTests : Game
+    public class WorkshopTests : EditedLevel
     {
-        LevelEditorView view;
         LocalWorkshopDataController local;
-
-        /// <summary>Opens the editor as the level select's start button does.</summary>
-        void OpenEditor()
-        {
-            StartGame();
-            var gameModeVO = GameModeVOCreator.Create(GameMode.LevelEditor);
-            new SceneLoaderByLevelData().LoadScene(new LevelDataFileLoader().LoadFromResources(gameModeVO.GetLevelDataDirectory()), gameModeVO, 0.5f);
-            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelEditController>() != null, 300));
-            EngineLoop.RunFrames(40);
-            view = Object.FindObjectOfType<LevelEditorView>();
-        }
-
-        /// <summary>Clicks the button and moves the pointer off it again.</summary>
-        static void Press(DeprecatedGraphicViewModel button)
-        {
-            Click(button);
-            ExecuteEvents.Execute(button.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerExitHandler);
-        }
 
         /// <summary>Opens the editor's upload dialog, with the local workshop panel in it.</summary>
         void OpenDialog()
