@@ -82,6 +82,7 @@ namespace UnityEngine
             RunPendingStarts();
             foreach (var mb in LiveBehaviours()) Call(mb, "FixedUpdate");
             BeforeUpdate?.Invoke();
+            MouseEvents.Send();
             RunPendingStarts();
             foreach (var mb in LiveBehaviours()) Call(mb, "Update");
             StepRoutines(false);

@@ -177,7 +177,8 @@ namespace UnityEngine
 
     public enum SendMessageOptions
     {
-        RequireReceiver = 0
+        RequireReceiver = 0,
+        DontRequireReceiver = 1
     }
 }
 

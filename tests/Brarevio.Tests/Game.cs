@@ -40,6 +40,17 @@ namespace Brarevio.Tests
             return UnityEngine.Object.FindObjectOfType<TitleController>();
         }
 
+        /// <summary>Moves the pointer over the world point, then presses and releases the left button there, a frame each.</summary>
+        protected static void ClickAt(Vector3 world)
+        {
+            Input.mousePosition = Camera.main.WorldToScreenPoint(world);
+            EngineLoop.RunFrame();
+            Input.SetMouseButton(0, true);
+            EngineLoop.RunFrame();
+            Input.SetMouseButton(0, false);
+            EngineLoop.RunFrame();
+        }
+
         /// <summary>Presses and releases the left button on the object, as the EventSystem would report it.</summary>
         protected static void Click(Component target)
         {

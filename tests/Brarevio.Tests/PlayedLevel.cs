@@ -31,15 +31,7 @@ namespace Brarevio.Tests
             Assert.Equal(GameState.Unit, repository.GameStateVO.gameState.Value);
         }
 
-        /// <summary>Places the selected unit on the free terrain at (x, 0, z): hover, press, leave.</summary>
-        protected static void Place(int x, int z)
-        {
-            var terrain = Object.FindObjectsOfType<EditableTerrainView>()
-                .First(t => t.transform.position == new Vector3(x, 0, z) && t.GetComponent<Unit>() == null);
-            terrain.hitbox.SendMessage("OnMouseEnter");
-            terrain.hitbox.SendMessage("OnMouseDown");
-            terrain.hitbox.SendMessage("OnMouseExit");
-            EngineLoop.RunFrame();
-        }
+        /// <summary>Places the selected unit on the free terrain at (x, 0, z): a click on its top.</summary>
+        protected static void Place(int x, int z) => ClickAt(new Vector3(x, 0.5f, z));
     }
 }

@@ -299,7 +299,9 @@ namespace UnityEngine
                 }
                 else
                 {
-                    var value = Default(current, f.FieldType, host, f.Name, depth);
+                    // Placeholders are for the game's own fields: a field that a stand-in declares stays null, as in Unity.
+                    var standIn = f.DeclaringType.Assembly == typeof(FieldFiller).Assembly;
+                    var value = Default(current, f.FieldType, standIn ? null : host, f.Name, depth);
                     if (!ReferenceEquals(value, current)) f.SetValue(target, value);
                 }
             }
@@ -379,7 +381,10 @@ namespace UnityEngine
                     return dict;
                 }
                 foreach (var p in e.EnumerateObject())
-                    dict[ToKey(p.Name, dictTypes[0])] = Convert(p.Value, dictTypes[1], null, host, fieldName, depth + 1);
+                {
+                    var key = ToKey(p.Name, dictTypes[0], fieldName);
+                    if (key != null) dict[key] = Convert(p.Value, dictTypes[1], null, host, fieldName, depth + 1);
+                }
                 return dict;
             }
             if (type.IsAbstract || type.IsInterface)
@@ -437,7 +442,11 @@ namespace UnityEngine
                 Debug.LogWarning(file + ": reference field " + fieldName + " needs a path string");
                 return null;
             }
-            var path = e.GetString();
+            return Reference(e.GetString(), type, fieldName);
+        }
+
+        object Reference(string path, Type type, string fieldName)
+        {
             var isRes = path.StartsWith("res:", StringComparison.Ordinal);
             if (isRes || ResourceStore.IsArt(type) || typeof(ScriptableObject).IsAssignableFrom(type) || type == typeof(TextAsset))
             {
@@ -550,10 +559,12 @@ namespace UnityEngine
             return idict?.GetGenericArguments();
         }
 
-        static object ToKey(string key, Type type)
+        /// <summary>A dictionary key: a string, an enum's name, a number, or the path of an object, as a reference value takes.</summary>
+        object ToKey(string key, Type type, string fieldName)
         {
             if (type == typeof(string)) return key;
             if (type.IsEnum) return Enum.Parse(type, key.Replace('|', ','), true);
+            if (typeof(Object).IsAssignableFrom(type) || type.IsInterface) return Reference(key, type, fieldName);
             return System.Convert.ChangeType(key, type, System.Globalization.CultureInfo.InvariantCulture);
         }
 

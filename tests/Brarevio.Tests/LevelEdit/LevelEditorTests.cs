@@ -13,15 +13,10 @@ namespace Brarevio.Tests.LevelEdit
     {
         string Level() => JsonUtility.ToJson(LevelData.FromLevelDataVO(repository.LevelDataVO));
 
-        /// <summary>Points the mouse at the top of the terrain at (x, y, z), hovers it and presses on it.</summary>
-        void ClickTerrain(int x, int y, int z)
+        /// <summary>Clicks the top of the terrain at (x, y, z).</summary>
+        static void ClickTerrain(int x, int y, int z)
         {
-            var terrain = repository.terrainsViews.First(kvp => kvp.Key.position == new Vector3(x, y, z)).Value;
-            Input.mousePosition = Camera.main.WorldToScreenPoint(new Vector3(x, y + 0.5f, z));
-            terrain.hitbox.SendMessage("OnMouseEnter");
-            terrain.hitbox.SendMessage("OnMouseOver");
-            terrain.hitbox.SendMessage("OnMouseDown");
-            terrain.hitbox.SendMessage("OnMouseExit");
+            ClickAt(new Vector3(x, y + 0.5f, z));
             EngineLoop.RunFrames(40);
         }
 
@@ -31,6 +26,11 @@ namespace Brarevio.Tests.LevelEdit
             OpenEditor();
             ClickTerrain(1, 0, 1);
             Assert.Equal(10, repository.LevelDataVO.TerrainVOs.GetReactiveCollection().Count);
+            static bool CursorShown() => Object.FindObjectsOfType<Transform>().Any(t => t.name == "TerrainCursor");
+            Assert.True(CursorShown());
+            Input.mousePosition = Vector3.zero;
+            EngineLoop.RunFrame();
+            Assert.False(CursorShown());
             Press(view.modeButtons[LevelEditMode.Route]);
             Assert.Equal("Route", view.modeText.text);
             ClickTerrain(1, 0, -1);

@@ -232,15 +232,13 @@ namespace Brarevio.Tests.LevelSelect
         {
             var view = OpenLevelSelect();
 
-            Repository.unitModels[UnitType.BlueKiritan].SendMessage("OnMouseDown");
-            EngineLoop.RunFrame();
+            ClickAt(Repository.unitModels[UnitType.BlueKiritan].transform.position);
             Assert.True(view.unitInfoDialogView.gameObject.activeSelf);
             Assert.Equal("あおきりたん", view.unitInfoDialogView.unitNameText.text);
             Click(view.subButtons[LevelSelectSubButtonType.InfoBack].hitbox);
             Assert.False(view.unitInfoDialogView.gameObject.activeSelf);
 
-            Repository.enemyModels[EnemyType.Walker].SendMessage("OnMouseDown");
-            EngineLoop.RunFrame();
+            ClickAt(Repository.enemyModels[EnemyType.Walker].transform.position);
             Assert.True(view.enemyInfoDialogView.gameObject.activeSelf);
             Assert.Equal("ウォーカー", view.enemyInfoDialogView.transform.Find("Name").GetComponent<TextMeshProUGUI>().text);
         }

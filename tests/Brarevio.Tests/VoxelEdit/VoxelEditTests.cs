@@ -32,16 +32,7 @@ namespace Brarevio.Tests.VoxelEdit
             Object.FindObjectsOfType<BoxCollider>().FirstOrDefault(c => Vector3.Distance(c.transform.position, grid / 16f) < 0.001f);
 
         /// <summary>Points the mouse at the voxel's face and clicks it.</summary>
-        static void ClickVoxel(Vector3 grid, Vector3 face)
-        {
-            var voxel = Voxel(grid);
-            Input.mousePosition = Camera.main.WorldToScreenPoint(voxel.transform.position + face / 32f);
-            Input.SetMouseButton(0, true);
-            voxel.SendMessage("OnMouseDown");
-            EngineLoop.RunFrame();
-            Input.SetMouseButton(0, false);
-            EngineLoop.RunFrame();
-        }
+        static void ClickVoxel(Vector3 grid, Vector3 face) => ClickAt(Voxel(grid).transform.position + face / 32f);
 
         static VEPartVOSaveData SavedSpine() =>
             JsonUtility.FromJson<VEPartVOSaveData>(File.ReadAllText(MySteamUtil.GetDirectory(DataDirectory.VoxelEdit) + @"\BlueKiritan\Spine.txt"));
