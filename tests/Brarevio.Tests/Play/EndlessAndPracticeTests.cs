@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Brarevio.Framework;
-using LapinerTools.Steam.UI;
 using Steamworks;
 using UniRx;
 using UnityEngine;
@@ -35,12 +34,9 @@ namespace Brarevio.Tests.Play
             EngineLoop.RunFrames(3);
         }
 
-        /// <summary>The user's rank as the game's leaderboard panel shows it.</summary>
-        static int ShownRank()
-        {
-            Assert.Equal(Board, SteamLeaderboardsUI.Instance.LeaderboardName);
-            return SteamLeaderboardsUI.Instance.Entries.Single(e => e.IsCurrentUserScore).GlobalRank;
-        }
+        /// <summary>The user's row as the game's leaderboard overlay shows it.</summary>
+        static string ShownRow() =>
+            MySingletonSteamLeaderboardController.Instance.transform.Find("Leaderboard").GetComponentsInChildren<Text>().Single(t => t.text.EndsWith(" (you)")).text;
 
         [Fact]
         public void AFailedEndlessRunUploadsItsWaveAndOpensTheBoard()
@@ -57,7 +53,7 @@ namespace Brarevio.Tests.Play
             var board = MySingletonSteamLeaderboardController.Instance;
             var canvas = board.GetComponent<Canvas>();
             Assert.True(canvas.enabled);
-            Assert.Equal(1, ShownRank());
+            Assert.Equal("#1 Player 4 (you)", ShownRow());
             Click(board.transform.Find("Background").GetComponent<Image>());
             Assert.False(canvas.enabled);
             Assert.True(view.bottomRankingButtonParent.activeSelf);
@@ -71,13 +67,13 @@ namespace Brarevio.Tests.Play
             SteamStandIn.SetLeaderboardScore(Board, 7, "Other", 2);
             StartLevel(GameMode.Endless);
             PlayEndlessUntilFail();
-            Assert.Equal(2, ShownRank());
+            Assert.Equal("#2 Player 0 (you)", ShownRow());
 
             EngineLoop.Reset();
             StartLevel(GameMode.Endless);
             Place(0, 1);
             PlayEndlessUntilFail();
-            Assert.Equal(1, ShownRank());
+            Assert.Equal("#1 Player 4 (you)", ShownRow());
             Assert.Equal(4, SteamStandIn.DownloadLeaderboard(Board)[0].Score);
         }
 

@@ -5,8 +5,9 @@ using DalriVia.View;
 using MelroBex.LocalWorkshop;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Brarevio.UI;
-using LapinerTools.Steam.UI;
+using LapinerTools.uMyGUI;
 using Steamworks;
 using Xunit;
 
@@ -42,15 +43,16 @@ namespace Brarevio.Tests.Workshop
             EngineLoop.RunFrames(10);
         }
 
-        /// <summary>Goes back to level select and opens the workshop browser with its button.</summary>
-        SteamWorkshopUIBrowse OpenBrowser()
+        /// <summary>Goes back to level select, opens the workshop browser with its button and gives the Play button of the titled entry.</summary>
+        Button OpenBrowser(string title)
         {
             Press(view.levelSelectButton);
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelSelectController>() != null
                 && SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelSelectRepository.state.Value == KFLevelSelectState.Progress, 600));
             Click(Object.FindObjectOfType<KFLevelSelectView>().subButtons[LevelSelectSubButtonType.LevelEditWorkshop].hitbox);
             Press(Object.FindObjectOfType<OnClickedReloadWorkshopItemsComponent>().GetComponent<DeprecatedGraphicViewModel>());
-            return SteamWorkshopUIBrowse.Instance;
+            return Object.FindObjectOfType<MySingletonSteamWorkshopBrowse>().transform.Find("Window/Elements").GetComponentsInChildren<Text>()
+                .Single(t => t.text == title).GetComponentInChildren<Button>();
         }
 
         [Fact]
@@ -83,8 +85,7 @@ namespace Brarevio.Tests.Workshop
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectsOfType<Brarevio.Example.DialogView>()
                 .Any(d => d.dialogViewModel.IsShown.Value && d.texts[0].Text.text == "アップロードしゅうりょう"), 100));
 
-            var item = OpenBrowser().Items.Single(i => i.Name == "Hill");
-            SteamWorkshopUIBrowse.Instance.OnItemPlayButtonClick(item);
+            Click(OpenBrowser("Hill"));
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelView>() != null, 300));
             EngineLoop.RunFrames(40);
             var level = SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelRepository;
@@ -94,7 +95,7 @@ namespace Brarevio.Tests.Workshop
         }
 
         [Fact]
-        public void TheEditorsUploadDialogUploadsTheLevelWithItsTags()
+        public void TheEditorsUploadDialogUploadsTheNamedLevelWithItsTags()
         {
             OpenEditor();
             Press(view.wavePlusButton);
@@ -102,7 +103,16 @@ namespace Brarevio.Tests.Workshop
             Press(view.screenshotButton);
             Press(view.uploadButton);
             EngineLoop.RunFrames(5);
+            Assert.Equal("Please enter a name for the item.", Object.FindObjectOfType<uMyGUI_PopupText>().Text);
+            Assert.Empty(SteamStandIn.ListWorkshopItems());
+
+            var panel = view.uploadDialog.transform.Find("Upload");
+            panel.Find("Name").GetComponent<InputField>().text = "Hill";
+            panel.Find("Description").GetComponent<InputField>().text = "Green";
+            Press(view.uploadButton);
+            EngineLoop.RunFrames(5);
             var item = SteamStandIn.ListWorkshopItems().Single();
+            Assert.Equal(("Hill", "Green"), (item.Name, item.Description));
             Assert.Equal(new[] { "Levels", Application.version }, item.Tags);
             Assert.True(File.Exists(item.IconPath));
             Assert.Equal(2, JsonUtility.FromJson<LevelData>(File.ReadAllText(item.ContentFolder + "/LevelData.txt")).enemyWaveNumber.Distinct().Count());
@@ -129,10 +139,10 @@ namespace Brarevio.Tests.Workshop
             SteamStandIn.CreateWorkshopItem("Broken", "", null, content, null);
             OpenEditor();
 
-            var item = OpenBrowser().Items.Single();
+            var play = OpenBrowser("Broken");
             var cancel = SingletonMonoBehaviour<SoundManager>.Instance.GetComponentsInChildren<AudioSource>().Single(a => a.clip != null && a.clip.name == "Cancel");
             Assert.False(cancel.isPlaying);
-            SteamWorkshopUIBrowse.Instance.OnItemPlayButtonClick(item);
+            Click(play);
             Assert.True(cancel.isPlaying);
             EngineLoop.RunFrames(100);
             Assert.Equal("002_LevelSelect", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);

@@ -1,15 +1,16 @@
 // Replacement for LapinerTools' Steam Workshop/leaderboard UI (SteamLeaderboardsUI, the leaderboard panel), written for this project.
 using System;
-using System.Collections.Generic;
 using LapinerTools.Common;
 using LapinerTools.Steam.Data;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace LapinerTools.Steam.UI
 {
     /// <summary>
-    /// The leaderboard panel. It shows the rows of its last download: Entries, in rank order, of
-    /// the board LeaderboardName. The rows arrive on the frame after the download is asked for.
+    /// The leaderboard panel. It shows the rows of its last download as Text children, in rank
+    /// order: "#rank name score", the user's own row marked. The rows arrive on the frame after
+    /// the download is asked for.
     /// </summary>
     public class SteamLeaderboardsUI : MonoBehaviour
     {
@@ -19,12 +20,6 @@ namespace LapinerTools.Steam.UI
         private static SteamLeaderboardsUI instance;
 
         public static SteamLeaderboardsUI Instance => SceneSingleton.FindOrCreate(ref instance);
-
-        /// <summary>The board the shown rows come from (null before the first download).</summary>
-        public string LeaderboardName { get; private set; }
-
-        /// <summary>The rows shown, best first.</summary>
-        public List<LeaderboardsScoreEntry> Entries { get; } = new List<LeaderboardsScoreEntry>();
 
         private int downloadRequest;
 
@@ -63,11 +58,17 @@ namespace LapinerTools.Steam.UI
             {
                 return;
             }
-            LeaderboardName = args.LeaderboardName;
-            Entries.Clear();
-            Entries.AddRange(args.Scores);
-            Debug.Log("SteamLeaderboardsUI: '" + LeaderboardName + "' shows " + Entries.Count + " rows"
-                      + (Entries.Count == 0 ? "" : " (ranks " + Entries[0].GlobalRank + ".." + Entries[Entries.Count - 1].GlobalRank + ")"));
+            foreach (Transform row in transform)
+            {
+                Destroy(row.gameObject);
+            }
+            foreach (LeaderboardsScoreEntry entry in args.Scores)
+            {
+                var row = new GameObject("Row", typeof(Text));
+                row.transform.SetParent(transform, false);
+                row.GetComponent<Text>().text = "#" + entry.GlobalRank + " " + entry.UserName + " " + entry.Score + (entry.IsCurrentUserScore ? " (you)" : "");
+            }
+            Debug.Log("SteamLeaderboardsUI: '" + args.LeaderboardName + "' shows " + args.Scores.Count + " rows");
         }
     }
 }

@@ -6,13 +6,14 @@ using LapinerTools.Common;
 using LapinerTools.Steam.Data;
 using Steamworks;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace LapinerTools.Steam.UI
 {
     /// <summary>
     /// The item browser. It lists the published items one page at a time (Items), each with the
-    /// folder its content is installed in, and raises OnPlayButtonClick when an item's play
-    /// button is pressed. The first page is loaded on Start.
+    /// folder its content is installed in, and builds an entry per item under itemsParent: its
+    /// title, and a Play button that raises OnPlayButtonClick. The first page is loaded on Start.
     /// </summary>
     public class SteamWorkshopUIBrowse : MonoBehaviour
     {
@@ -22,6 +23,9 @@ namespace LapinerTools.Steam.UI
         private static SteamWorkshopUIBrowse instance;
 
         public static SteamWorkshopUIBrowse Instance => SceneSingleton.FindOrCreate(ref instance);
+
+        /// <summary>Where the entries go; whoever reloads clears the old ones first.</summary>
+        [SerializeField] private Transform itemsParent;
 
         /// <summary>Raised with the item whose play button was pressed.</summary>
         public event Action<WorkshopItemEventArgs> OnPlayButtonClick;
@@ -43,6 +47,16 @@ namespace LapinerTools.Steam.UI
             Items.AddRange(stored.Skip((page - 1) * ItemsPerPage).Take(ItemsPerPage).Select(WorkshopItem.FromStandIn));
             Page = page;
             PagesTotal = Math.Max(1, (stored.Count + ItemsPerPage - 1) / ItemsPerPage);
+            foreach (WorkshopItem item in Items)
+            {
+                var entry = new GameObject(item.Name, typeof(Text));
+                entry.transform.SetParent(itemsParent, false);
+                entry.GetComponent<Text>().text = item.Name;
+                var play = new GameObject("Play", typeof(Text), typeof(Button));
+                play.transform.SetParent(entry.transform, false);
+                play.GetComponent<Text>().text = "Play";
+                play.GetComponent<Button>().onClick.AddListener(() => OnItemPlayButtonClick(item));
+            }
             Debug.Log("SteamWorkshopUIBrowse: page " + Page + "/" + PagesTotal + " lists " + Items.Count + " items");
         }
 

@@ -6,13 +6,14 @@ using LapinerTools.Common;
 using LapinerTools.Steam.Data;
 using LapinerTools.uMyGUI;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace LapinerTools.Steam.UI
 {
     /// <summary>
     /// The upload panel. It holds the item being edited (ItemData: its name and description are
-    /// what the player typed in), takes a screenshot as its preview image, and publishes it
-    /// through SteamWorkshopMain, telling the player the outcome in a text popup.
+    /// what the player typed into its two fields), takes a screenshot as its preview image, and
+    /// publishes it through SteamWorkshopMain, telling the player the outcome in a text popup.
     /// </summary>
     public class SteamWorkshopUIUpload : MonoBehaviour
     {
@@ -23,6 +24,9 @@ namespace LapinerTools.Steam.UI
             get => SceneSingleton.FindOrCreate(ref instance);
             set => instance = value;
         }
+
+        [SerializeField] private InputField nameInput;
+        [SerializeField] private InputField descriptionInput;
 
         /// <summary>The item the panel edits and uploads.</summary>
         public WorkshopItemUpdate ItemData { get; private set; } = new WorkshopItemUpdate();
@@ -46,10 +50,15 @@ namespace LapinerTools.Steam.UI
             Debug.Log("SteamWorkshopUIUpload: screenshot saved to " + path);
         }
 
-        /// <summary>Publishes ItemData; a popup tells the outcome when the upload has finished.</summary>
+        /// <summary>Publishes ItemData; a popup tells the outcome when the upload has finished, or at once that a name is missing.</summary>
         public void OnUploadButtonClick()
         {
             WorkshopItemUpdate item = ItemData;
+            if (string.IsNullOrEmpty(item.Name))
+            {
+                ((uMyGUI_PopupText)uMyGUI_PopupManager.Instance.ShowPopup("text")).SetText("Error", "Please enter a name for the item.");
+                return;
+            }
             SteamWorkshopMain.Instance.Upload(item, args =>
             {
                 var popup = (uMyGUI_PopupText)uMyGUI_PopupManager.Instance.ShowPopup("text");
@@ -70,6 +79,8 @@ namespace LapinerTools.Steam.UI
             {
                 instance = this;
             }
+            nameInput.onValueChanged.AddListener(text => ItemData.Name = text);
+            descriptionInput.onValueChanged.AddListener(text => ItemData.Description = text);
         }
 
         /// <summary>A valid all-black RGB PNG of the given size.</summary>
