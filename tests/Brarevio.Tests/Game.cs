@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Reflection;
+using MelroBex.View;
+using Steamworks;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -18,6 +20,8 @@ namespace Brarevio.Tests
             Environment.SetEnvironmentVariable("BRAREVIO_DATA", dataFolder);
             PlayerPrefs.ReloadFromDisk();
             EngineLoop.Reset();
+            // A DLC that an earlier test set as installed stays unpaid for this one.
+            SteamStandIn.ResetInMemoryState();
             // A scene load that an earlier test left unfinished would make SceneLoadObserver drop every later load.
             typeof(SceneLoadObserver).GetField("isLoading", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         }
@@ -29,13 +33,21 @@ namespace Brarevio.Tests
         }
 
         /// <summary>
-        /// Starts the game as the host does (an object with SceneInitializer) and runs frames until the title is up.
+        /// Creates the first scene's objects as the host does: the loading view, then an object with SceneInitializer.
         /// SceneInitializer starts once per process, so its private static flag is cleared first.
         /// </summary>
-        protected static TitleController StartGame()
+        protected static NowLoadingView OpenFirstScene()
         {
             typeof(SceneInitializer).GetProperty("IsInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            var view = UnityEngine.Object.Instantiate(Resources.Load<NowLoadingView>("Prefab/Title/NowLoadingView"));
             new GameObject(nameof(SceneInitializer)).AddComponent<SceneInitializer>();
+            return view;
+        }
+
+        /// <summary>Starts the game as the host does and runs frames until the title is up.</summary>
+        protected static TitleController StartGame()
+        {
+            OpenFirstScene();
             EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<TitleController>() != null);
             return UnityEngine.Object.FindObjectOfType<TitleController>();
         }

@@ -176,12 +176,21 @@ namespace Brarevio.Tests.LevelSelect
             Assert.Equal(Vector3.one, body.localScale);
             Assert.Equal(1f, background.color.a);
             Assert.True(background.raycastTarget);
+            var extraLevel = levels.GetChild(1).GetComponent<Image>();
+            Assert.True(extraLevel.raycastTarget);
 
             Click(dialog.Find("Body/Close"));
             Assert.False(background.raycastTarget);
             EngineLoop.RunFrames(30);
             Assert.Equal(Vector3.zero, body.localScale);
             Assert.Equal(0f, background.color.a);
+
+            // Opened again, a cloned level button starts its extra level.
+            Click(view.openExtraDialogButton);
+            EngineLoop.RunFrames(40);
+            Click(extraLevel);
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelView>() != null, 300));
+            Assert.IsType<LevelEditChallengeModeVO>(SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelRepository.GameModeVO);
         }
 
         [Fact]

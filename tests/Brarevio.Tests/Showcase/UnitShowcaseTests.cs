@@ -10,10 +10,8 @@ namespace Brarevio.Tests.Showcase
         [Fact]
         public void TheShowcaseShowsItsSelectorTogglesAndRotationOnceSteamIsReady()
         {
-            StartGame();
-            new SceneLoaderByLevelData().LoadScene(new LevelData { gameMode = GameMode.LevelSelect }, null);
-            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<LevelSelectController>() != null, 300));
-            var showcase = Object.FindObjectOfType<UnitIntroductionView>();
+            // The showcase is a scene of its own: the host creates its object, as it does with the argument "showcase".
+            var showcase = Object.Instantiate(Resources.Load<UnitIntroductionView>("Prefab/UnitIntroductionView"));
             EngineLoop.RunFrames(3);
             var name = showcase.unitSelectorView.text;
             Assert.Equal("あおきりたん", name.GetComponent<DalriVia.TextViewModel>().TranslationKey);
@@ -22,6 +20,7 @@ namespace Brarevio.Tests.Showcase
             var shown = showcase.units.Single(u => u.gameObject.activeSelf);
             Assert.Equal(UnitType.GreenItako, shown.unitType);
             Assert.Equal("みどりいたこ", name.GetComponent<DalriVia.TextViewModel>().TranslationKey);
+            Assert.Equal("みどりいたこ", showcase.GetComponentInChildren<UnitInfoDialogView>().unitNameText.GetComponent<DalriVia.TextViewModel>().TranslationKey);
 
             showcase.attackButton.onClick.Invoke();
             EngineLoop.RunFrame();

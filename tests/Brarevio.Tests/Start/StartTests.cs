@@ -1,3 +1,5 @@
+using Steamworks;
+using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -18,6 +20,24 @@ namespace Brarevio.Tests.Start
             var settings = SingletonMonoBehaviour<OutGameSettingsVO>.Instance;
             Assert.Equal(GraphicsQualityMode.Low, settings.graphicsQualityModeReactiveProperty.Value);
             Assert.Equal(-12f, settings.bgmVolume.Value);
+        }
+
+        [Fact]
+        public void AnOwnerOfTheSkinPackChoosesItBeforeTheTitle()
+        {
+            SteamStandIn.SetDlcInstalled(OutGameSettingsVO.dlcSkinPack1Id.m_AppId, true);
+            var view = OpenFirstScene();
+            EngineLoop.RunFrames(30);
+
+            Assert.StartsWith("Now Loading", view.transform.Find("Text").GetComponent<TextMeshProUGUI>().text);
+            Assert.Equal(Vector3.one, view.transform.Find("Dialog/Body").localScale);
+            Click(view.skin1Button);
+            Assert.Equal("ON", view.skin1Text.text);
+            Assert.Null(Object.FindObjectOfType<TitleController>());
+
+            Click(view.okButton);
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<TitleController>() != null, 300));
+            Assert.True(SingletonMonoBehaviour<OutGameSettingsVO>.Instance.IsDLCSkinPack1Enabled);
         }
 
         [Fact]

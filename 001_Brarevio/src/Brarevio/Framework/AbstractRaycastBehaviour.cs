@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,18 +11,21 @@ namespace Brarevio.Framework
     {
         protected abstract bool IsRaycastTarget { get; }
 
-        private List<Graphic> graphics;
+        private Transform parent;
 
         public ITransformExecutable Initialize(Transform parent)
         {
-            graphics = parent.GetComponentsInChildren<Graphic>(true).ToList();
+            this.parent = parent;
 
             return this;
         }
 
+        /// <summary>
+        /// The graphics are gathered here, so children added after Initialize (cloned buttons) are set too.
+        /// </summary>
         public void Execute()
         {
-            graphics.ForEach(g => g.raycastTarget = IsRaycastTarget);
+            parent.GetComponentsInChildren<Graphic>(true).ToList().ForEach(g => g.raycastTarget = IsRaycastTarget);
         }
     }
 }
