@@ -22,18 +22,23 @@ namespace Brarevio.Tests.Showcase
             Assert.Equal("みどりいたこ", name.GetComponent<DalriVia.TextViewModel>().TranslationKey);
             Assert.Equal("みどりいたこ", showcase.GetComponentInChildren<UnitInfoDialogView>().unitNameText.GetComponent<DalriVia.TextViewModel>().TranslationKey);
 
-            showcase.attackButton.onClick.Invoke();
-            EngineLoop.RunFrame();
+            Click(showcase.attackButton);
             Assert.True(shown.GetComponentInChildren<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Attack"));
-            showcase.eyesToggles[EyeAnimationType.Smile].isOn = true;
-            showcase.voiceToggles[VoiceType.Win].isOn = true;
-            showcase.rotateToggle.isOn = true;
-            EngineLoop.RunFrames(60);
+            Click(showcase.rotateToggle);
+            Click(showcase.eyesToggles[EyeAnimationType.Smile]);
+            Click(showcase.voiceToggles[VoiceType.Win]);
+            EngineLoop.RunFrames(30);
             Assert.True(shown.transform.Find("Body/Eyes/Smile").gameObject.activeSelf);
             var voice = SoundManager.Instance.GetVoicePlayer(UnitType.GreenItako).GetSource();
             Assert.True(voice.isPlaying);
             Assert.StartsWith("Win", voice.clip.name);
             Assert.NotEqual(0f, showcase.unitParent.transform.eulerAngles.y);
+
+            // A second click switches the rotation off again.
+            Click(showcase.rotateToggle);
+            var stopped = showcase.unitParent.transform.eulerAngles.y;
+            EngineLoop.RunFrames(30);
+            Assert.Equal(stopped, showcase.unitParent.transform.eulerAngles.y);
         }
     }
 }
