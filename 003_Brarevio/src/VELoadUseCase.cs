@@ -12,7 +12,7 @@ public class VELoadUseCase
 {
     public void Initialize(VEView view, VEPartVOs partVOs, VEUnitVO unitVO)
     {
-        // These subscriptions are not tied to the view, so they stay alive after it is destroyed.
+        // These subscriptions are tied to the view, so they end when it is destroyed.
         Observable.EveryUpdate()
         .Where(_ => Input.GetKeyDown(KeyCode.Alpha2))
         .Subscribe(_ =>
@@ -24,7 +24,7 @@ public class VELoadUseCase
                 // A part with no bundled data is emptied rather than left as is.
                 new VEPartVOIOManager().LoadBuiltIn(unitVO.unitTypeSelector.GetValue(), vo);
             });
-        });
+        }).AddTo(view);
 
         Observable.EveryUpdate()
         .Where(_ => Input.GetKeyDown(KeyCode.Alpha3))
@@ -37,6 +37,6 @@ public class VELoadUseCase
                 // A part with no data found in either place keeps its current voxels.
                 new VEPartVOIOManager().LoadSteamLocalOrBuiltIn(unitVO.unitTypeSelector.GetValue(), vo);
             });
-        });
+        }).AddTo(view);
     }
 }

@@ -34,6 +34,6 @@ public class VESaveUseCase
 
             // Forced notify so listeners recreate the unit even if the flag was already true.
             unitVO.isRecreate.SetValueAndForceNotify(true);
-        });
+        }).AddTo(view);
     }
 }

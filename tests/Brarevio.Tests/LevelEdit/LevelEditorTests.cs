@@ -24,6 +24,7 @@ namespace Brarevio.Tests.LevelEdit
         public void ABuiltLevelIsSavedAndLoadedAgain()
         {
             OpenEditor();
+            Assert.False(view.wavePlusButton.gameObject.activeInHierarchy);
             ClickTerrain(1, 0, 1);
             Assert.Equal(10, repository.LevelDataVO.TerrainVOs.GetReactiveCollection().Count);
             static bool CursorShown() => Object.FindObjectsOfType<Transform>().Any(t => t.name == "TerrainCursor");
@@ -35,14 +36,17 @@ namespace Brarevio.Tests.LevelEdit
             Assert.Equal("Route", view.modeText.text);
             ClickTerrain(1, 0, -1);
             Assert.Equal(new Vector3(1, 1, -1), repository.LevelDataVO.CheckpointVOs.GetCheckpoints().Last());
+            Press(view.modeButtons[LevelEditMode.Enemy]);
             Press(view.wavePlusButton);
             Press(view.resourceDials[ResourceType.Blue].dials[0].plusButton);
+            Press(view.modeButtons[LevelEditMode.Unit]);
             Press(view.unitButtons[UnitType.RedKiritan]);
+            Assert.Contains(UnitType.RedKiritan, repository.LevelDataVO.AvailableUnits.UnitTypes);
             var built = Level();
             Press(view.saveButton);
             Assert.True(File.Exists(MySteamUtil.GetDirectory(DataDirectory.Local) + "/LevelData.txt"));
 
-            Press(view.wavePlusButton);
+            Press(view.unitButtons[UnitType.RedKiritan]);
             Press(view.loadButton);
             WaitForEditor();
             Assert.Equal(built, Level());
@@ -52,6 +56,7 @@ namespace Brarevio.Tests.LevelEdit
         public void TheEditedLevelIsTestPlayedAndEditedAgain()
         {
             OpenEditor();
+            Press(view.modeButtons[LevelEditMode.Enemy]);
             Press(view.wavePlusButton);
             var edited = Level();
             Press(view.startButton);
@@ -65,6 +70,7 @@ namespace Brarevio.Tests.LevelEdit
             WaitForEditor();
             Assert.Equal(1, repository.LevelDataVO.waveNumber.Value);
             Assert.Equal(edited.Replace("\"gameMode\":3", "\"gameMode\":6"), Level());
+            Press(view.modeButtons[LevelEditMode.Enemy]);
             Press(view.enemyAddButton);
             Assert.Equal(2, repository.LevelDataVO.OriginalWaves[1].EnemyInformationVOs.Count);
         }
@@ -73,6 +79,7 @@ namespace Brarevio.Tests.LevelEdit
         public void AnEnemyAddedToWave2ShowsInWave2Only()
         {
             OpenEditor();
+            Press(view.modeButtons[LevelEditMode.Enemy]);
             Press(view.wavePlusButton);
             Press(view.enemyAddButton);
             Assert.Equal(new[] { 1, 2 }, repository.LevelDataVO.OriginalWaves.Select(w => w.EnemyInformationVOs.Count));
@@ -86,6 +93,7 @@ namespace Brarevio.Tests.LevelEdit
         {
             OpenEditor();
             ClickTerrain(1, 0, 1);
+            Press(view.modeButtons[LevelEditMode.Enemy]);
             Press(view.wavePlusButton);
             Press(view.resetButton);
             WaitForEditor();
@@ -99,6 +107,7 @@ namespace Brarevio.Tests.LevelEdit
             Press(view.loadButton);
             EngineLoop.RunFrames(100);
             Assert.Same(controller, Object.FindObjectOfType<LevelEditController>());
+            Press(view.modeButtons[LevelEditMode.Enemy]);
             Press(view.wavePlusButton);
             Assert.Equal(2, repository.LevelDataVO.OriginalWaves.Count);
         }

@@ -34,8 +34,9 @@ namespace Brarevio.Tests.VoxelEdit
         /// <summary>Points the mouse at the voxel's face and clicks it.</summary>
         static void ClickVoxel(Vector3 grid, Vector3 face) => ClickAt(Voxel(grid).transform.position + face / 32f);
 
-        static VEPartVOSaveData SavedSpine() =>
-            JsonUtility.FromJson<VEPartVOSaveData>(File.ReadAllText(MySteamUtil.GetDirectory(DataDirectory.VoxelEdit) + @"\BlueKiritan\Spine.txt"));
+        static string SpineFile => MySteamUtil.GetDirectory(DataDirectory.VoxelEdit) + @"\BlueKiritan\Spine.txt";
+
+        static VEPartVOSaveData SavedSpine() => JsonUtility.FromJson<VEPartVOSaveData>(File.ReadAllText(SpineFile));
 
         [Fact]
         public void AVoxelAddedToAPartIsSavedAndLoadedBack()
@@ -111,6 +112,8 @@ namespace Brarevio.Tests.VoxelEdit
             StartEditor();
             Press(KeyCode.Escape);
             Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().name == SceneLoaderByLevelData.LevelSelectScene, 120));
+            Press(KeyCode.Alpha1);
+            Assert.False(File.Exists(SpineFile));
         }
     }
 }

@@ -78,6 +78,7 @@ namespace Brarevio.Tests.Workshop
         public void AnUploadedItemIsFoundInTheBrowserAndPlayed()
         {
             OpenDialog();
+            Press(view.modeButtons[LevelEditMode.Enemy]);
             Press(view.wavePlusButton);
             Save("Hill");
             Press(Field<DeprecatedGraphicViewModel>(local, "uploadButton"));
@@ -98,6 +99,7 @@ namespace Brarevio.Tests.Workshop
         public void TheEditorsUploadDialogUploadsTheNamedLevelWithItsTags()
         {
             OpenEditor();
+            Press(view.modeButtons[LevelEditMode.Enemy]);
             Press(view.wavePlusButton);
             Press(view.showUploadDialogButtons[0]);
             Press(view.screenshotButton);
