@@ -42,7 +42,12 @@ public class MasterData
   {
     get;
     private set;
-  }
+  } = new Dictionary<GameMode, string>
+  {
+    { GameMode.Challenge, "チャレンジ" },
+    { GameMode.Endless, "エンドレス" },
+    { GameMode.Practice, "プラクティス" },
+  };
 
   /// <summary>
   /// Enemy and unit-add terrain types, listed as not saved. The list is public and mutable.

@@ -1,6 +1,7 @@
 using System;
 using UniRx;
 using Brarevio.Framework;
+using DG.Tweening;
 using TMPro;
 using UnityEngine;
 
@@ -15,10 +16,13 @@ internal class OnGameStateClearedUpdateResultViewObserver
             .Subscribe(s => {
                 if(s == GameState.Clear)
                 {
-                    // The result view appears 2 seconds after Clear. A second Clear starts a new
-                    // timer without disposing the previous one.
+                    // The result view appears 2 seconds after Clear and the rank fades in with it.
+                    // A second Clear starts a new timer without disposing the previous one.
                     disposable = Observable.Timer(TimeSpan.FromSeconds(2))
-                        .Subscribe(_ => resultView.IsShown.Value = true);
+                        .Subscribe(_ => {
+                            resultView.IsShown.Value = true;
+                            rankText.DOFade(1f, 0.5f);
+                        });
                 }
                 else
                 {
@@ -36,7 +40,7 @@ internal class OnGameStateClearedUpdateResultViewObserver
                 rankText.text = goalVO.GetRank().ToString();
                 
                 var rankColor = SingletonMonoBehaviour<MyUtility>.Instance.GetRankColor(goalVO.GetRank());
-                // Alpha is set to 0, so the rank text starts fully transparent.
+                // Alpha is set to 0, so the rank text stays transparent until the result view shows.
                 rankColor.a = 0f;
                 rankText.color = rankColor;
 

@@ -12,9 +12,9 @@ internal class OnUnlockUnitAndEnemyDataUpdateAchievementObserver
     /// </summary>
     internal static void Observe(MySteamUserStatVO statVO)
     {
-        // A first clear of a level with no entry yet is an add, taken here as a change from NotYet.
+        // Only replacements fire here, so entries added to ranks (as the Steam load does) never
+        // trigger unlocks on this path.
         statVO.ranks.ObserveReplace()
-            .Merge(statVO.ranks.ObserveAdd().Select(a => new DictionaryReplaceEvent<int, LevelRank>(a.Key, LevelRank.NotYet, a.Value)))
             .Where(r =>
                 r.NewValue > LevelRank.NotYet &&
                 r.OldValue == LevelRank.NotYet)

@@ -17,8 +17,6 @@ namespace UniRx
 
         public static IObservable<T> Take<T>(this IObservable<T> source, int count) => Rx.Take(source, count);
 
-        public static IObservable<T> Merge<T>(this IObservable<T> first, params IObservable<T>[] seconds) => Rx.Merge(System.Linq.Enumerable.Concat(new[] { first }, seconds));
-
         /// <summary>Completes when the GameObject is destroyed (at once if it already is).</summary>
         public static IObservable<T> TakeUntilDestroy<T>(this IObservable<T> source, GameObject target) =>
             Rx.TakeUntil(source, DestroyedSignal(target));

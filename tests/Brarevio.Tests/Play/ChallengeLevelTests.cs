@@ -26,13 +26,16 @@ namespace Brarevio.Tests.Play
         }
 
         [Fact]
-        public void PlacedUnitsClearTheLevel()
+        public void PlacedUnitsClearTheLevelAndOfferTheNext()
         {
             StartLevel(1);
+            Assert.False(view.bottomNextLevelButton.gameObject.activeInHierarchy);
             Place(0, 1);
             PlayWaves();
             Assert.Equal(GameState.Clear, repository.GameStateVO.gameState.Value);
             Assert.Equal(3, repository.LevelDataVO.GoalVO.health.Value);
+            Click(view.bottomNextLevelButton);
+            Assert.True(EngineLoop.RunUntil(() => repository.GameModeVO.currentLevel == 2, 300));
         }
 
         [Fact]
@@ -43,6 +46,10 @@ namespace Brarevio.Tests.Play
             PlayWaves();
             Assert.True(SteamUserStats.GetStat("rank1", out int rank));
             Assert.Equal((int) LevelRank.B, rank);
+            Assert.True(EngineLoop.RunUntil(() => view.resultView.IsShown.Value, 300));
+            EngineLoop.RunFrames(150);
+            Assert.Equal("B", view.resultRankText.text);
+            Assert.Equal(1f, view.resultRankText.color.a);
         }
 
         [Fact]
@@ -53,6 +60,17 @@ namespace Brarevio.Tests.Play
             Assert.Equal(GameState.Fail, repository.GameStateVO.gameState.Value);
             Assert.Equal(0, repository.LevelDataVO.GoalVO.health.Value);
             Assert.False(SteamUserStats.GetStat("rank1", out int rank) && rank > 0);
+            Assert.False(view.bottomNextLevelButton.gameObject.activeInHierarchy);
+        }
+
+        [Fact]
+        public void TheStartDialogNamesTheLevelAndGoesOnOk()
+        {
+            StartLevel(1);
+            var start = view.levelStartView;
+            Assert.Equal(new[] { "チャレンジ", "2", "ふたりめの なかま" }, new[] { start.gameModeText, start.levelNumberText, start.titleText }.Select(t => t.Text.text));
+            EngineLoop.RunFrames(60);
+            Assert.Equal(0f, start.levelStartDialog.transform.localScale.y);
         }
 
         [Fact]

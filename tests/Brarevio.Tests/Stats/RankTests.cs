@@ -45,17 +45,5 @@ namespace Brarevio.Tests.Stats
             SteamUserStats.RequestCurrentStats();
             Assert.True(SteamStandIn.IsAchievementUnlocked("achievement_unit" + (int) UnitType.BlueZunko));
         }
-
-        [Fact]
-        public void AFirstClearThatAddsTheRankUnlocksTheLevelsUnitAchievement()
-        {
-            StartGame();
-            // Steam stats that could not be read leave a level without a rank, so its clear adds one.
-            SingletonMonoBehaviour<RepositoryHolder>.Instance.CommonRepository.MySteamUserStat.ranks.Remove(2);
-
-            Object.FindObjectOfType<CommonController>().OverwriteCurrentRankSafely(2, LevelRank.D);
-
-            Assert.True(SteamStandIn.IsAchievementUnlocked("achievement_unit" + (int) UnitType.RedKiritan));
-        }
     }
 }
