@@ -13,7 +13,6 @@ namespace UnityEngine
             var camera = Camera.main;
             GameObject hit = null;
             if (camera != null && Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out var info)) hit = info.collider.gameObject;
-            if (lastHit != null && lastHit.isDestroyed) lastHit = null;
             if (hit != null && Input.GetMouseButtonDown(0)) Message(hit, "OnMouseDown");
             if (hit != lastHit)
             {
@@ -21,12 +20,9 @@ namespace UnityEngine
                 if (hit != null) Message(hit, "OnMouseEnter");
                 lastHit = hit;
             }
-            if (hit != null && !hit.isDestroyed) Message(hit, "OnMouseOver");
+            if (hit != null) Message(hit, "OnMouseOver");
         }
 
-        static void Message(GameObject target, string name)
-        {
-            if (!target.isDestroyed) target.SendMessage(name, null, SendMessageOptions.DontRequireReceiver);
-        }
+        static void Message(GameObject target, string name) => target.SendMessage(name, null, SendMessageOptions.DontRequireReceiver);
     }
 }
