@@ -56,6 +56,8 @@ namespace Brarevio
 						  // Four in five grass cells are skipped.
 						  if (UnityEngine.Random.Range(0, 5) != 0) return;
 						  var plant = UnityEngine.GameObject.Instantiate(SingletonMonoBehaviour<ScriptableObjectHolder>.Instance.terrainsSO.infos[EditableTerrainType.Plant].prefab, vo.position + Vector3.up * 0.5f, Quaternion.identity);
+						  // Colliders are removed so the decoration does not take the clicks meant for its grass tile.
+						  plant.GetComponentsInChildren<Collider>().ToList().ForEach(c => UnityEngine.Object.Destroy(c));
 						  var dialog = plant.gameObject.AddComponent<DalriVia.View.DeprecatedShowableViewModel>();
 						  var jump = plant.gameObject.AddComponent<DalriVia.View.OnDialogShowAndHideTweenJumpBehaviour>();
 						  jump.model = dialog;

@@ -30,7 +30,10 @@ namespace Brarevio.Tests.Play
         {
             StartLevel(1);
             Assert.False(view.bottomNextLevelButton.gameObject.activeInHierarchy);
-            Place(0, 1);
+            // The runs repeat from one seed: a decorative plant grows on the grass at (1, 0, -1).
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectsOfType<EditableTerrainView>().Any(t => t.name == "Plant(Clone)" && t.transform.position == new Vector3(1f, 0.5f, -1f)), 300));
+            Place(1, -1);
+            Assert.Single(repository.UnitsVO.GetReactiveCollection());
             PlayWaves();
             Assert.Equal(GameState.Clear, repository.GameStateVO.gameState.Value);
             Assert.Equal(3, repository.LevelDataVO.GoalVO.health.Value);
