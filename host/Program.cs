@@ -15,6 +15,17 @@ namespace Brarevio.Host
             var frameLimit = limitArg != null ? int.Parse(limitArg.Substring("--frames=".Length)) : 600;
 
             EngineLoop.Reset();
+            OpenFirstScene(args);
+            for (var frame = 0; frame < frameLimit && !Application.HasQuit; frame++)
+            {
+                EngineLoop.RunFrame();
+            }
+            return 0;
+        }
+
+        /// <summary>Creates the first scene's objects that the arguments choose.</summary>
+        public static void OpenFirstScene(string[] args)
+        {
             if (args.Contains("voxel"))
             {
                 new GameObject(nameof(TemporarySceneInitializerForVoxelEdit)).AddComponent<TemporarySceneInitializerForVoxelEdit>();
@@ -28,11 +39,6 @@ namespace Brarevio.Host
                 Object.Instantiate(Resources.Load<NowLoadingView>("Prefab/Title/NowLoadingView"));
                 new GameObject(nameof(SceneInitializer)).AddComponent<SceneInitializer>();
             }
-            for (var frame = 0; frame < frameLimit && !Application.HasQuit; frame++)
-            {
-                EngineLoop.RunFrame();
-            }
-            return 0;
         }
     }
 }

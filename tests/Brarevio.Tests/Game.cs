@@ -33,15 +33,14 @@ namespace Brarevio.Tests
         }
 
         /// <summary>
-        /// Creates the first scene's objects as the host does: the loading view, then an object with SceneInitializer.
+        /// Creates the first scene's objects through the host: the loading view, then an object with SceneInitializer.
         /// SceneInitializer starts once per process, so its private static flag is cleared first.
         /// </summary>
         protected static NowLoadingView OpenFirstScene()
         {
             typeof(SceneInitializer).GetProperty("IsInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            var view = UnityEngine.Object.Instantiate(Resources.Load<NowLoadingView>("Prefab/Title/NowLoadingView"));
-            new GameObject(nameof(SceneInitializer)).AddComponent<SceneInitializer>();
-            return view;
+            Host.Program.OpenFirstScene(new string[0]);
+            return UnityEngine.Object.FindObjectOfType<NowLoadingView>();
         }
 
         /// <summary>Starts the game as the host does and runs frames until the title is up.</summary>

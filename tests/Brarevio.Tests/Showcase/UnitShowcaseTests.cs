@@ -10,9 +10,10 @@ namespace Brarevio.Tests.Showcase
         [Fact]
         public void TheShowcaseShowsItsSelectorTogglesAndRotationOnceSteamIsReady()
         {
-            // The showcase is a scene of its own: the host creates its object, as it does with the argument "showcase".
-            var showcase = Object.Instantiate(Resources.Load<UnitIntroductionView>("Prefab/UnitIntroductionView"));
+            // The showcase is a scene of its own, which the host opens with the argument "showcase".
+            Host.Program.OpenFirstScene(new[] { "showcase" });
             EngineLoop.RunFrames(3);
+            var showcase = Object.FindObjectOfType<UnitIntroductionView>();
             var name = showcase.unitSelectorView.text;
             Assert.Equal("あおきりたん", name.GetComponent<DalriVia.TextViewModel>().TranslationKey);
 

@@ -13,7 +13,7 @@ namespace Brarevio.Tests.VoxelEdit
 
         static VEView StartEditor()
         {
-            new GameObject("TemporarySceneInitializerForVoxelEdit").AddComponent<TemporarySceneInitializerForVoxelEdit>();
+            Host.Program.OpenFirstScene(new[] { "voxel" });
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectOfType<VEView>() != null, 60));
             EngineLoop.RunFrame();
             return Object.FindObjectOfType<VEView>();
