@@ -16,7 +16,7 @@ public abstract class AbstractReactiveStack<T>
         if(0 < GetReactiveCollection().Count)
         {
             var t = GetReactiveCollection()[GetReactiveCollection().Count - 1];
-            GetReactiveCollection().Remove(t);
+            GetReactiveCollection().RemoveAt(GetReactiveCollection().Count - 1);
             return t;
         }
 

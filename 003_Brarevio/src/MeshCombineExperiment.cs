@@ -20,8 +20,9 @@ public class MeshCombineExperiment : MonoBehaviour
         for ( int i = 0; i < meshFilters.Length; i++)
         {
             combine[i].mesh = meshFilters[i].sharedMesh;
-            // The world matrix bakes each child's placement into the combined vertices.
-            combine[i].transform = meshFilters[i].transform.localToWorldMatrix;
+            // Each child's placement relative to this object is baked into the combined vertices,
+            // since this object's own transform places the combined mesh.
+            combine[i].transform = transform.worldToLocalMatrix * meshFilters[i].transform.localToWorldMatrix;
             meshFilters[i].gameObject.SetActive( false );
         }
         transform.GetComponent<MeshFilter>().mesh = new Mesh();

@@ -111,9 +111,9 @@ public class SceneInitializer : MonoBehaviour
         var isSkinPack1Installed = SteamApps.BIsDlcInstalled(OutGameSettingsVO.dlcSkinPack1Id);
         // This defaults to selected, so the wait below ends at once unless the dialog is shown.
         isDLCSelected = true;
-        // The dialog appears only to non-developers who own the skin pack, and never in Ending
-        // mode.
-        if (!isDeveloper && isSkinPack1Installed && this.gameMode != GameMode.Ending)
+        // The dialog appears only to non-developers who own the skin pack, never in Ending mode,
+        // and only when the scene has a loading view to show it in.
+        if (!isDeveloper && isSkinPack1Installed && this.gameMode != GameMode.Ending && view != null)
         {
             isDLCSelected = false;
             view.togglable.ToggleSubject.OnNext(true);

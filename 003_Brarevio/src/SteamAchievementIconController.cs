@@ -37,6 +37,7 @@ public class SteamAchievementIconController : MonoBehaviour
 					tex.Apply();
 
 					var bytes = tex.EncodeToPNG();
+					Destroy(tex);
 					File.WriteAllBytes(Application.dataPath + "/../" + count++ + ".png", bytes);
 				})
 				

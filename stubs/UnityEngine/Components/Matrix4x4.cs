@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Matrix4x4 (maths) and Transform.localToWorldMatrix, written for this project.
+// Stand-in for Unity's UnityEngine.Matrix4x4 (maths) and Transform.localToWorldMatrix/worldToLocalMatrix, written for this project.
 // Only what mesh combining needs: TRS, multiplication and transforming points and directions.
 using System;
 
@@ -82,6 +82,19 @@ namespace UnityEngine
             {
                 var local = Matrix4x4.TRS(localPosition, localRotation, localScale);
                 return parent == null ? local : parent.localToWorldMatrix * local;
+            }
+        }
+
+        /// <summary>World space to local space, through every parent: the inverse of localToWorldMatrix.</summary>
+        public Matrix4x4 worldToLocalMatrix
+        {
+            get
+            {
+                var s = localScale;
+                var local = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1f / s.x, 1f / s.y, 1f / s.z))
+                    * Matrix4x4.TRS(Vector3.zero, Quaternion.Inverse(localRotation), Vector3.one)
+                    * Matrix4x4.TRS(-localPosition, Quaternion.identity, Vector3.one);
+                return parent == null ? local : local * parent.worldToLocalMatrix;
             }
         }
     }
