@@ -66,7 +66,7 @@ public static class MyObjImporter
 		else
 		{
 			// Destroy old one so we don't clog up the memory
-			Object.Destroy(objRenderer.material);
+			Object.Destroy(objRenderer.sharedMaterial);
 
 			// Set shared material
 			objRenderer.sharedMaterial = material;

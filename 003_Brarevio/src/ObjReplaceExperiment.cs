@@ -70,6 +70,11 @@ public class ObjReplaceExperiment : MonoBehaviour
                 {
                     file = newFiles[0];
                 }
+                else
+                {
+                    // A part with no mesh file in the folder keeps its own mesh.
+                    return;
+                }
                 var hoge = MyObjImporter.LoadObjFromFile(file, material);
                 var joint = jointDic[kvp.Key];
                 var part = kvp.Value;

@@ -15,7 +15,7 @@ public class UIGenerationExperiment : MonoBehaviour
 
         // Generation order fixes the layout: float slider first, enum slider second, int slider
         // third.
-        generatedUICanvas.Generate(ObservableUIType.FloatSlider);
+        var generatedFloatSlider = (GeneratableSlider)generatedUICanvas.Generate(ObservableUIType.FloatSlider);
         var generatedEnumSlider = generatedUICanvas.Generate<UnitType>();
         var generatedSlider = generatedUICanvas.Generate(ObservableUIType.IntSlider);
 
@@ -32,8 +32,8 @@ public class UIGenerationExperiment : MonoBehaviour
         // directions.
         enumRP.Subscribe(value => enumSlider.value = (int)value);
 
-        generatedSlider.SetLabel("F");
-        var floatSlider = generatedEnumSlider.slider;
+        generatedFloatSlider.SetLabel("F");
+        var floatSlider = generatedFloatSlider.slider;
         floatSlider.value = (int)enumRP.Value;
         floatSlider.minValue = 0;
         floatSlider.maxValue = 10;

@@ -25,7 +25,7 @@ public class UnitIntroductionView : SerializedMonoBehaviour {
     [ButtonAttribute]
     private void SetDLC1SkinActive(bool isActive) {
         units.ForEach(u => {
-            u.GetComponentInChildren<UnitBaseView>().SetDLC1UnitBaseActive(isActive);
+            u.GetComponentInChildren<UnitBaseView>(true).SetDLC1UnitBaseActive(isActive);
         });
     }
 

@@ -35,7 +35,6 @@ public class VEColorPalettesUseCase
                 // The list is rebuilt before the index reset, so listeners of index see the new
                 // unit's entries.
                 paletteVOs.PaletteVOs = new System.Collections.Generic.List<VEPaletteVO>();
-                paletteVOs.index.SetValueAndForceNotify(0);
                 colorPalette.materials.ForEach(m =>
                 {
                     var rgb = m.color;
@@ -57,6 +56,7 @@ public class VEColorPalettesUseCase
                     paletteVOs.PaletteVOs.Add(vo);
 
                 });
+                paletteVOs.index.SetValueAndForceNotify(0);
 
                 // Only the first colorPaletteViews.Count materials get a swatch and bindings.
                 // Views beyond the material count keep their old color.

@@ -7,16 +7,16 @@ public class VESelectPartUseCase
 {
     public void Initialize(VEView view, VEStateVO stateVO, VEPartVOs partVOs)
     {
-        // Part selection always hides other parts, even while the edit type is All, so the last of
-        // the two subscribers to fire decides visibility.
+        // Part selection hides other parts only while the edit type is Part; All shows every part.
         stateVO.partTypeSelector
             .ObserveEveryValueChanged(s => s.Index)
             .Subscribe(_ =>
             {
                 partVOs.PartVOs.ToList().ForEach(p =>
                 {
+                    var isAllMode = stateVO.editTypeSelector.GetValue() == VEEditType.All;
                     var isSelectedPart = p.Value.partType == stateVO.partTypeSelector.GetValue();
-                    p.Value.voxelVOs.ToList().ForEach(v => v.IsShown.SetValueAndForceNotify(isSelectedPart));
+                    p.Value.voxelVOs.ToList().ForEach(v => v.IsShown.SetValueAndForceNotify(isAllMode || isSelectedPart));
                 });
             })
             .AddTo(view);

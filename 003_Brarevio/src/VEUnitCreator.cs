@@ -23,9 +23,13 @@ public class VEUnitCreator
                 // 頂点数が1だけの場合はCombineを回さない
                 if (v.voxelVOs.Count == 1)
                 {
-                    // A single voxel skips combining; the cube sits at the parent origin and gets
-                    // no palette material.
+                    // A single voxel skips combining; the cube sits at its voxel's position with
+                    // its palette material, as a combined voxel does.
                     var m = ShapeGenerator.CreateShape(ShapeType.Cube, PivotLocation.Center);
+                    m.transform.position = v.voxelVOs[0].position;
+                    m.SetMaterial(m.faces, palette.materials[v.voxelVOs[0].colorNumber]);
+                    m.ToMesh(MeshTopology.Triangles);
+                    m.Refresh(RefreshMask.All);
                     m.transform.SetParent(parent.transform);
                     // Only the ProBuilder component is removed; the plain mesh and renderer stay
                     // for display.

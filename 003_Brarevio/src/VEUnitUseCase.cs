@@ -49,7 +49,8 @@ public class VEUnitUseCase
             .Where(i => i != index)
             .Subscribe(i =>
             {
-                unitVO.isDestroy.SetValueAndForceNotify(true);
+                // Only this body goes: the new selection's body already listens to isDestroy.
+                Object.Destroy(unitView.gameObject);
             })
             .AddTo(unitView);
 

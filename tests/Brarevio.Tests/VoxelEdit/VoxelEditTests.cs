@@ -107,6 +107,27 @@ namespace Brarevio.Tests.VoxelEdit
         }
 
         [Fact]
+        public void ChangingThePartInAllModeKeepsEveryPartShown()
+        {
+            var view = StartEditor();
+            Click(view.toPartModeButton.hitbox);
+            Click(view.partPlusButton.hitbox);
+            Assert.Equal("Head", view.partText.texts[0].text);
+            Assert.NotNull(Voxel(Vector3.zero));
+        }
+
+        [Fact]
+        public void ASavedOneVoxelPartIsBuiltAtItsVoxelInItsColour()
+        {
+            StartEditor();
+            Press(KeyCode.Alpha1);
+            var leftArm = UnitHolder.Instance.GetComponentsInChildren<VEUnitView>(true)
+                .Select(u => u.transform.Find("Spine/LeftArm/LeftArm")).Single(t => t != null).GetChild(0);
+            Assert.Equal(new Vector3(-1, 2, 0), leftArm.localPosition);
+            Assert.Equal(PaletteHolder.Instance.GetMaterial(UnitType.BlueKiritan, 1), leftArm.GetComponent<MeshRenderer>().sharedMaterial);
+        }
+
+        [Fact]
         public void EscapeGoesBackToLevelSelect()
         {
             StartEditor();
