@@ -86,8 +86,7 @@ public class ColorPaletteIOManager : MySteamFileIOManager<ColorPaletteSaveData>
     /// </summary>
     private string GetSteamFilePath(ColorPalette palette)
     {
-        // Uses a backslash separator, matching the Windows target.
-        return GetSteamTargetDir() + "\\" + palette.unitType.ToString() + ".txt";
+        return GetSteamTargetDir() + "/" + palette.unitType.ToString() + ".txt";
     }
 
     public void LoadSubscribedItem()

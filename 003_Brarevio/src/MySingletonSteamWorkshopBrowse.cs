@@ -66,9 +66,11 @@ public class MySingletonSteamWorkshopBrowse : SingletonMonoBehaviour<MySingleton
                     SoundManager.Instance.Play(SE.Cancel);
                 }
             }
-            catch
+            catch (System.Exception e)
             {
                 text += "not found!";
+                Debug.LogError(e);
+                ((uMyGUI_PopupText)uMyGUI_PopupManager.Instance.ShowPopup("text")).SetText("Error", p_itemArgs.Item.Name + text);
             }
 
         };

@@ -78,7 +78,7 @@ public abstract class MySteamFileIOManager<T> where T : SavableObject
         }
         // If parentDir is empty, this checks the target directory again, with a trailing
         // separator.
-        DirectoryInfo parentDirInfo = new DirectoryInfo(GetSteamTargetDir() + "\\" + parentDir);
+        DirectoryInfo parentDirInfo = new DirectoryInfo(GetSteamTargetDir() + "/" + parentDir);
         if (!parentDirInfo.Exists)
         {
             parentDirInfo.Create(); // ディレクトリ作成

@@ -32,10 +32,10 @@ public class MySteamUtil
 
     public static void Initialize()
     {
-        // Both calls write into a buffer of at most 100 characters, so longer paths may come back
-        // cut short.
-        SteamUser.GetUserDataFolder(out steamDataFolderPath, 100);
-        SteamApps.GetAppInstallDir(new AppId_t(947430), out steamAppFolderPath, 100);
+        // Both calls write into a buffer of at most 1024 characters, so deep folder paths come
+        // back whole.
+        SteamUser.GetUserDataFolder(out steamDataFolderPath, 1024);
+        SteamApps.GetAppInstallDir(new AppId_t(947430), out steamAppFolderPath, 1024);
     }
 
     private static void CreateIfNotExists(string path)
@@ -52,7 +52,7 @@ public class MySteamUtil
         }
         catch (System.Exception e)
         {
-            Debug.LogError("Directory create failed");
+            Debug.LogError("Directory create failed: " + path + "\n" + e);
         }
     }
 

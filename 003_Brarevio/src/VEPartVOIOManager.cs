@@ -19,8 +19,8 @@ public class VEPartVOIOManager : MySteamFileIOManager<VEPartVOSaveData>
 
     string GetSteamFilePath(UnitType unitType, VEPartType partType)
     {
-        // Local file path uses backslash separators and a .txt extension, unlike the bundled path.
-        return GetSteamTargetDir() + @"\" + $@"{unitType.ToString()}\{partType.ToString()}.txt";
+        // Local file path has a .txt extension, unlike the bundled path.
+        return GetSteamTargetDir() + @"/" + $@"{unitType.ToString()}/{partType.ToString()}.txt";
     }
 
     /// <summary>

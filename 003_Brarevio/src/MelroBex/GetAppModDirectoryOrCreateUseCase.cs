@@ -11,7 +11,7 @@ namespace MelroBex
         public string Execute()
         {
             var appDataDir = Application.persistentDataPath;
-            var appModDir = $@"{appDataDir}\Mod";
+            var appModDir = $@"{appDataDir}/Mod";
 
             if (!Directory.Exists(appModDir))
                 Directory.CreateDirectory(appModDir);

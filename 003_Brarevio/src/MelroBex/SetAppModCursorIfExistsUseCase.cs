@@ -15,7 +15,7 @@ namespace MelroBex
         public void Execute()
         {
             var appModsDir = new GetAppModDirectoryOrCreateUseCase().Execute();
-            var modCursorDir = $@"{appModsDir}\Cursor";
+            var modCursorDir = $@"{appModsDir}/Cursor";
 
             // Creates the folder so users can see where to put a cursor.
             if (!Directory.Exists(modCursorDir))

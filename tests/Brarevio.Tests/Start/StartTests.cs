@@ -23,6 +23,18 @@ namespace Brarevio.Tests.Start
         }
 
         [Fact]
+        public void ACursorInTheModFolderIsUsedFromTheStart()
+        {
+            var cursorFolder = Application.persistentDataPath + "/Mod/Cursor";
+            System.IO.Directory.CreateDirectory(cursorFolder);
+            System.IO.File.WriteAllBytes(cursorFolder + "/Cursor.png", new Texture2D(24, 24).EncodeToPNG());
+
+            Assert.NotNull(StartGame());
+            Assert.NotNull(Cursor.CurrentTexture);
+            Assert.Equal(24, Cursor.CurrentTexture.width);
+        }
+
+        [Fact]
         public void AnOwnerOfTheSkinPackChoosesItBeforeTheTitle()
         {
             SteamStandIn.SetDlcInstalled(OutGameSettingsVO.dlcSkinPack1Id.m_AppId, true);

@@ -34,7 +34,7 @@ namespace Brarevio.Tests.VoxelEdit
         /// <summary>Points the mouse at the voxel's face and clicks it.</summary>
         static void ClickVoxel(Vector3 grid, Vector3 face) => ClickAt(Voxel(grid).transform.position + face / 32f);
 
-        static string SpineFile => MySteamUtil.GetDirectory(DataDirectory.VoxelEdit) + @"\BlueKiritan\Spine.txt";
+        static string SpineFile => MySteamUtil.GetDirectory(DataDirectory.VoxelEdit) + "/BlueKiritan/Spine.txt";
 
         static VEPartVOSaveData SavedSpine() => JsonUtility.FromJson<VEPartVOSaveData>(File.ReadAllText(SpineFile));
 
@@ -66,6 +66,7 @@ namespace Brarevio.Tests.VoxelEdit
             view.saturationSlider.value = 1f;
             view.valueSlider.value = 1f;
             Press(KeyCode.Alpha1);
+            Assert.True(File.Exists(MySteamUtil.GetDirectory(DataDirectory.ColorPalette) + "/BlueKiritan.txt"));
 
             EngineLoop.Reset();
             view = StartEditor();

@@ -72,6 +72,7 @@ namespace Brarevio.Tests.Workshop
             var delete = Dialog("Hill\nをしょうきょしますか？");
             Click(delete.buttomParent.GetChild(0).GetComponent<Brarevio.Framework.GraphicViewModel>());
             Assert.False(Directory.Exists(LocalDir("Hill")));
+            Assert.Empty(Field<Transform>(local, "itemViewsParent").GetComponentsInChildren<WorkshopLevelItemView>());
         }
 
         [Fact]
@@ -93,6 +94,28 @@ namespace Brarevio.Tests.Workshop
             Assert.Equal("003_Level", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
             Assert.Equal(GameMode.LevelEditChallenge, level.GameModeVO.GetGameMode());
             Assert.Equal(2, level.LevelDataVO.OriginalWaves.Count);
+        }
+
+        [Fact]
+        public void AFailedUploadClosesItsProgressAndSaysWhy()
+        {
+            OpenDialog();
+            Save("Hill");
+            Press(Field<DeprecatedGraphicViewModel>(local, "uploadButton"));
+            Click(Dialog("Steamにアップロードしますか？").buttomParent.GetChild(0).GetComponent<Brarevio.Framework.GraphicViewModel>());
+            Assert.True(EngineLoop.RunUntil(() => Object.FindObjectsOfType<Brarevio.Example.DialogView>()
+                .Any(d => d.dialogViewModel.IsShown.Value && d.texts[0].Text.text == "アップロードしゅうりょう"), 100));
+            Click(Dialog("アップロードしゅうりょう").buttomParent.GetChild(0).GetComponent<Brarevio.Framework.GraphicViewModel>());
+
+            // The item is removed on Steam, so updating it from the local level fails.
+            var id = SteamStandIn.ListWorkshopItems().Single().PublishedFileId;
+            SteamStandIn.DeleteWorkshopItem(id);
+            Press(Field<DeprecatedGraphicViewModel>(local, "uploadButton"));
+            Click(Dialog("Steamにアップロードしますか？").buttomParent.GetChild(0).GetComponent<Brarevio.Framework.GraphicViewModel>());
+            EngineLoop.RunFrames(10);
+            Assert.NotNull(Dialog("Upload: there is no workshop item " + id + "."));
+            Assert.DoesNotContain(Object.FindObjectsOfType<Brarevio.Example.DialogView>(), d => d.dialogViewModel.IsShown.Value && d.texts[0].Text.text == "アップロード ちゅう");
+            Assert.DoesNotContain(Object.FindObjectsOfType<Transform>(), t => t.name == "ProgressObserver");
         }
 
         [Fact]
@@ -139,6 +162,10 @@ namespace Brarevio.Tests.Workshop
             Directory.CreateDirectory(content);
             File.WriteAllText(content + "/LevelData.txt", JsonUtility.ToJson(new LevelData { gameMode = GameMode.LevelEditor, checkpoints = new System.Collections.Generic.List<Vector3>() }));
             SteamStandIn.CreateWorkshopItem("Broken", "", null, content, null);
+            var cut = Path.Combine(dataFolder, "cut");
+            Directory.CreateDirectory(cut);
+            File.WriteAllText(cut + "/LevelData.txt", "{\"gameMode\":");
+            SteamStandIn.CreateWorkshopItem("Cut", "", null, cut, null);
             OpenEditor();
 
             var play = OpenBrowser("Broken");
@@ -148,6 +175,11 @@ namespace Brarevio.Tests.Workshop
             Assert.True(cancel.isPlaying);
             EngineLoop.RunFrames(100);
             Assert.Equal("002_LevelSelect", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+
+            // A level file cut short cannot be read: the click says so.
+            Click(Object.FindObjectOfType<MySingletonSteamWorkshopBrowse>().transform.Find("Window/Elements").GetComponentsInChildren<Text>()
+                .Single(t => t.text == "Cut").GetComponentInChildren<Button>());
+            Assert.Equal("Cut\nnot found!", Object.FindObjectOfType<uMyGUI_PopupText>().Text);
         }
     }
 }

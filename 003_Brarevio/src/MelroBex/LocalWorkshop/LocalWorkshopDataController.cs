@@ -80,6 +80,7 @@ namespace MelroBex.LocalWorkshop
             ButtonCreateUseCase.Execute("しょうきょ", () =>
             {
                 DeleteLocalWorkshopItemDirectoryUseCase.Execute(BaseDir, currentName.Value);
+                workshopItems.Keys.Where(k => k.name == currentName.Value).ToList().ForEach(k => workshopItems.Remove(k));
                 deleteDialog.dialogViewModel.IsShown.Value = false;
 
                 okDialog.dialogViewModel.IsShown.Value = true;
@@ -89,7 +90,8 @@ namespace MelroBex.LocalWorkshop
                 .SetParent(deleteDialog.buttomParent.transform);
 
             var uploadProgressDialog = TwoTextDialogCreateUseCase.Execute("Progress");
-            // This dialog only closes itself when the upload reaches 100%, so it has no buttons.
+            // This dialog only closes itself when the upload reaches 100% or fails, so it has no
+            // buttons.
             GameObject.Destroy(uploadProgressDialog.buttomParent.gameObject); //ボタンは要らない
 
             var uploadDialog = DialogCreateUseCase.Execute("Upload");
@@ -99,7 +101,21 @@ namespace MelroBex.LocalWorkshop
                 uploadDialog.dialogViewModel.IsShown.Value = false;
 
                 string dir = BaseDir + "/" + currentName.Value;
-                WorkshopItemUpdate itemUpdate = UploadLocalWorkshopItemUseCase.Execute(dir, currentName.Value, description);
+                // The progress subscription below is tied to this object, and destroying it on
+                // completion or failure stops the per-frame polling.
+                GameObject observer = new GameObject("ProgressObserver");
+                WorkshopItemUpdate itemUpdate = UploadLocalWorkshopItemUseCase.Execute(dir, currentName.Value, description, r =>
+                {
+                    // A failed upload never reaches 100%, so it closes the dialog with Steam's
+                    // message.
+                    if (r.IsError)
+                    {
+                        GameObject.Destroy(observer);
+                        uploadProgressDialog.dialogViewModel.IsShown.Value = false;
+                        okDialog.texts[0].SetTextWithoutAutoLocalization(r.ErrorMessage);
+                        okDialog.dialogViewModel.IsShown.Value = true;
+                    }
+                });
 
                 //スチームにアップロード中のダイアログを表示(進捗付き)
                 uploadProgressDialog.dialogViewModel.IsShown.Value = true;
@@ -108,9 +124,6 @@ namespace MelroBex.LocalWorkshop
                 // Completion is accepted only after a progress of exactly 0 has been seen, so a
                 // leftover value of 1 from an earlier upload cannot close the dialog at once.
                 bool isInitialized = false;
-                // The subscription is tied to this object, and destroying it on completion stops
-                // the per-frame polling.
-                GameObject observer = new GameObject("ProgressObserver");
                 // Polls the progress every frame and reports only when the value changes.
                 SteamWorkshopMain.Instance.ObserveEveryValueChanged(x => x.GetUploadProgress(itemUpdate)).
                             Subscribe(p => {

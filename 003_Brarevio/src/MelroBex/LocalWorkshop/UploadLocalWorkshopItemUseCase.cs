@@ -11,12 +11,14 @@ namespace MelroBex.LocalWorkshop
     {
         /// <summary>
         /// Builds a workshop update for the level folder, starts the upload and returns the update.
-        /// A recorded item id makes it update that item instead of creating a new one.
+        /// A recorded item id makes it update that item instead of creating a new one. onUploaded
+        /// gets the result, a failure included.
         /// </summary>
         public static WorkshopItemUpdate Execute(
             string itemDir,
             string name,
-            string description)
+            string description,
+            System.Action<WorkshopItemUpdateEventArgs> onUploaded)
         {
             // The upload sends the whole of itemDir as content, and icon.png is read from that
             // folder.
@@ -52,10 +54,9 @@ namespace MelroBex.LocalWorkshop
                 }
             }
 
-            // Upload is called with a null callback, so the returned update is the caller's only
-            // handle on the upload.
+            // The returned update lets the caller follow the progress; the callback reports the end.
             SteamWorkshopMain.Instance.IsDebugLogEnabled = true;
-            SteamWorkshopMain.Instance.Upload(update, null);
+            SteamWorkshopMain.Instance.Upload(update, onUploaded);
 
             return update;
         }
