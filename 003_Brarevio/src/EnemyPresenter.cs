@@ -29,7 +29,7 @@ public class EnemyPresenter : MonoBehaviour
     enemyBehaviour = new EnemyBehaviourModel();
     enemyBehaviour.Initialize(health, armor);
     // isOnFire keeps one fire particle per burn. The inner subscription destroys it once
-    // SlipDamageEffect returns to null. Both subscriptions end with enemyView.
+    // SlipDamageEffect returns to null, and then ends. Both subscriptions end with enemyView.
     enemyBehaviour.ObserveEveryValueChanged(b => b.SlipDamageEffect)
       .Where(e => e != null && !enemyBehaviour.isOnFire)
       .Subscribe(e =>
@@ -42,6 +42,7 @@ public class EnemyPresenter : MonoBehaviour
         enemyBehaviour.ObserveEveryValueChanged(b => b.SlipDamageEffect)
           .Where(e2 => e2 == null)
           .Where(e2 => effect != null)
+          .First()
           .Subscribe(e2 =>
           {
             enemyBehaviour.isOnFire = false;

@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// Picks targets by searchType, plays the unit and enemy particles and the attack sound, and
-/// reports whether any target was found.
+/// Picks targets by searchType, launches the projectile at the first target or else plays the
+/// unit and enemy particles, plays the attack sound, and reports whether any target was found.
 /// </summary>
 public class ImmediateAttack : AbstractAttackBehaviour, ILevelView, IView
 {
@@ -45,15 +45,14 @@ public class ImmediateAttack : AbstractAttackBehaviour, ILevelView, IView
                 enemies = enemies.Where(e => e.GetMoveState() == MoveState.Grounding).OrderBy(e => Vector3.Distance(e.transform.position, transform.position)).Take(1).ToList();
                 break;
             case EnemySearchType.NearestFlyingOrNearest:
-                // Sorted by distance before filtering, so the Take(1) below yields the nearest
-                // flying enemy.
+                // Sorted by distance before filtering, so each Take(1) below yields the nearest
+                // flying enemy, or else the nearest enemy.
                 List<EnemyPresenter> enemiesAll = enemies.OrderBy(e => Vector3.Distance(e.transform.position, transform.position)).ToList();
                 List<EnemyPresenter> enemiesFlying = enemiesAll.Where(e => e.GetMoveState() == MoveState.Flying).Take(1).ToList();
                 if( enemiesFlying.Count == 0)
                 {
-                    // With no flying enemy the whole distance-sorted list is kept, so the
-                    // per-enemy effects below run once for every enemy.
-                    enemies = enemiesAll;
+                    // With no flying enemy only the nearest enemy of the sorted list is kept.
+                    enemies = enemiesAll.Take(1).ToList();
                 }
                 else
                 {
@@ -71,6 +70,9 @@ public class ImmediateAttack : AbstractAttackBehaviour, ILevelView, IView
                 vo.type = projectile.GetProjectileType();
                 vo.target = enemies[0].transform;
                 vo.position = transform.position + Vector3.up * 0.75f;
+                // The projectile's hits deal this unit type's attack.
+                vo.shooterUnitVO = new UEUnitVO(unit.unitType);
+                SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelRepository.ProjectilesVO.Push(vo);
             }
             else
             {

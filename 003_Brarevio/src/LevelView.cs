@@ -100,9 +100,8 @@ public class LevelView : SerializedMonoBehaviour, ILevelView, IView {
         SetResultUnitIconColorUseCase.Execute(resultUnitIcons);
         var setText = new SetResultUnitNumbersUseCase();
         setText.SetTexts(resultUnitIcons);
-        // Counts are recomputed only when a unit is added, so removals do not update the result
-        // numbers.
-        DataStore.UnitsVO.GetReactiveCollection().ObserveAdd().Subscribe(_ => {
+        // Counts are recomputed whenever a unit is added or removed.
+        DataStore.UnitsVO.GetReactiveCollection().ObserveCountChanged().Subscribe(_ => {
             setText.Execute(DataStore.UnitsVO.GetReactiveCollection());
         }).AddTo(this);
     }

@@ -126,15 +126,15 @@ public class MyUtility : SingletonMonoBehaviour<MyUtility>{
 			var x = hit.collider.transform.position.x;
 			var z = hit.collider.transform.position.z;
 			ret = hit.collider.transform.root.position;
-			// Exact float equality, so a side counts only when the hit lies exactly on the face
-			// plane; other hits fall through to the top case.
-			if (x - hitX == distance) {
+			// A side counts when the hit lies on its face plane, within float error; other hits
+			// fall through to the top case.
+			if (Mathf.Abs(x - hitX - distance) < 0.001f) {
 				ret += Vector3.left;
-			} else if (x - hitX == -distance) {
+			} else if (Mathf.Abs(x - hitX + distance) < 0.001f) {
 				ret += Vector3.right;
-			} else if (z - hitZ == distance) {
+			} else if (Mathf.Abs(z - hitZ - distance) < 0.001f) {
 				ret += Vector3.back;
-			} else if (z - hitZ == -distance) {
+			} else if (Mathf.Abs(z - hitZ + distance) < 0.001f) {
 				ret += Vector3.forward;
 			} else {
 				ret += (Vector3.up * hit.collider.bounds.size.y);

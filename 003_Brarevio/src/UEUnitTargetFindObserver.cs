@@ -151,8 +151,8 @@ public class UEUnitTargetFindObserver
                     .Take(1)
                     .ToList();
                 break;
-            // If a flying enemy is in range only the nearest flyer is kept; otherwise every enemy
-            // is returned, sorted nearest first.
+            // If a flying enemy is in range only the nearest flyer is kept; otherwise only the
+            // nearest enemy.
             case EnemySearchType.NearestFlyingOrNearest:
 
                 List<EnemyPresenter> nearestEnemies = enemies
@@ -165,7 +165,7 @@ public class UEUnitTargetFindObserver
 
                 if (takenNearestFlying.Count == 0)
                 {
-                    enemies = nearestEnemies;
+                    enemies = nearestEnemies.Take(1).ToList();
                 }
                 else
                 {
@@ -185,14 +185,14 @@ public class UEUnitTargetFindObserver
         ColliderManager foundEnemies = view.foundEnemies;
         Transform playerTargetTransform =  view.enemyFindTransform;
 
-        // If every collider is null the filtered sequence is empty and First throws.
+        // If every collider is null the filtered sequence is empty and no target is returned.
         if (IsAnyEnemyInTrigger(foundEnemies))
         {
             Transform target = foundEnemies.Colliders
                 .Where(c => c != null)
                 .OrderBy(c => Vector3.Distance(playerTargetTransform.position, c.transform.position))
-                .First()
-                .transform;
+                .FirstOrDefault()
+                ?.transform;
 
             return target;
         }

@@ -98,7 +98,7 @@ public class UnitBaseView : MonoBehaviour
         // Starts 5 units above and falls back in 0.5 s.
         transform.localPosition += Vector3.up * 5;
 
-        transform.DOMove(initialPosition, 0.5f)
+        transform.DOLocalMove(initialPosition, 0.5f)
             .SetEase(Ease.Linear)
             .OnComplete(() =>
             {
@@ -133,7 +133,7 @@ public class UnitBaseView : MonoBehaviour
         // Starts 3 units up and falls for 0.75 s, easing in, with smoke on landing.
         transform.localPosition += Vector3.up * 3;
 
-        transform.DOMove(initialPosition, 0.75f)
+        transform.DOLocalMove(initialPosition, 0.75f)
             .SetEase(Ease.InQuad)
             .OnComplete(() =>
             {

@@ -80,10 +80,13 @@ namespace Brarevio.Tests.Play
         public void UndoingAPlacementRefundsItsCost()
         {
             StartLevel(1);
+            var placedNumber = view.resultUnitIcons[UnitType.BlueKiritan].GetComponentInChildren<TMPro.TextMeshProUGUI>();
             Place(0, 1);
             Assert.Equal(0, repository.ResourcesVO.GetCurrentResource(UnitType.BlueKiritan, repository.UnitsVO.GetUnitsResourceTypes()));
+            Assert.Equal("1", placedNumber.text);
             Click(view.undoButton);
             Assert.Empty(repository.UnitsVO.GetReactiveCollection());
+            Assert.Equal("0", placedNumber.text);
             Assert.Equal(1, repository.ResourcesVO.GetCurrentResource(UnitType.BlueKiritan, repository.UnitsVO.GetUnitsResourceTypes()));
         }
 
