@@ -73,7 +73,7 @@ public class LevelConvertFromPrefabToLevelDataUseCase : ILevelUseCase
         WaveResource endlessInitialResource = availableUnit.GetComponent<WaveResource>();
         if(endlessInitialResource != null)
         {
-            WaveResourceVO endlessInitialResourceVO = new WaveResourceVO(endlessInitialResource);
+            waveResourceVO = new WaveResourceVO(endlessInitialResource);
         }
 
         List<EnemyInformationVO> enemyInformationVOs = new List<EnemyInformationVO>();
@@ -93,6 +93,8 @@ public class LevelConvertFromPrefabToLevelDataUseCase : ILevelUseCase
                 enemyID_WaveIndexs.Add(i);
             }
         }
-        
+
+        // The copy of the prefab was only read, so it leaves the scene again.
+        Object.Destroy(structure);
     }
 }

@@ -208,28 +208,31 @@ public class LevelData
     }
 
     /// <summary>
-    /// Starts a new wave whenever the wave number changes, so the lists must be grouped by wave. An
-    /// enemies list of [0,0,1,1] gives two waves, which use resourceVOs[0] and resourceVOs[1].
+    /// Groups the enemies by their wave number, the index of their wave, so the lists must be in
+    /// wave order. An enemies list of [0,0,1,1] gives two waves, which use resourceVOs[0] and
+    /// resourceVOs[1].
     /// </summary>
     public List<WaveVO> ToWaveVOs()
     {
         var waveVOs = new List<WaveVO>();
         var tmpVOs = new List<EnemyInformationVO>();
-        // Throws when enemyWaveNumber is empty.
-        int beforeNum = enemyWaveNumber[0];
         int waveCount = 0;
         for(int i = 0; i < enemies.Count; i ++)
         {
-            if(beforeNum != enemyWaveNumber[i] && 0 < tmpVOs.Count)
+            // Closes every wave before this enemy's wave number, so a wave without enemies stays as
+            // an empty wave and each wave takes the resource of its own index.
+            while(waveCount < enemyWaveNumber[i])
             {
                 waveVOs.Add(new WaveVO(tmpVOs, resourceVOs[waveCount++]));
                 tmpVOs = new List<EnemyInformationVO>();
             }
             tmpVOs.Add(enemies[i]);
-            beforeNum = enemyWaveNumber[i];
         }
-        // The last group is always added, so the result holds at least one wave.
+        // The last group is always added, so the result holds at least one wave; waves without
+        // enemies after it follow with their own resources.
         waveVOs.Add(new WaveVO(tmpVOs, resourceVOs[waveCount++]));
+        while(waveCount < resourceVOs.Count)
+            waveVOs.Add(new WaveVO(new List<EnemyInformationVO>(), resourceVOs[waveCount++]));
         return waveVOs;
     }
 }

@@ -84,10 +84,9 @@ public static class TmpLEStructureMoveRightObserver
     private static Vector3 GetCameraRightDirection(float yAngle)
     {
         var cameraRightDirection = Vector3.zero;
-        // Abs makes -90 act like 90, so negative angles map to the same direction as their
-        // positive value rather than their 360-wrapped value; for example -90 gives back, not
-        // forward.
-        yAngle = Mathf.Abs(yAngle) % 360f;
+        // Wraps the angle into 0-360, so negative angles map to their 360-wrapped value; for
+        // example -90 gives forward, as 270 does.
+        yAngle = (yAngle % 360f + 360f) % 360f;
         if (yAngle < 45f) // 0-45
         {
             cameraRightDirection = Vector3.right;

@@ -89,6 +89,22 @@ namespace Brarevio.Tests.LevelEdit
         }
 
         [Fact]
+        public void SelectingEnemiesBackAndForthLeavesNothingBehind()
+        {
+            OpenEditor();
+            Press(view.modeButtons[LevelEditMode.Enemy]);
+            Press(view.enemyAddButton);
+            EngineLoop.RunFrames(40);
+            static int Objects() => Object.FindObjectsOfType<Transform>().Length;
+            var before = Objects();
+            Press(view.enemyNumberMinusButton);
+            Assert.Same(repository.LevelDataVO.OriginalWaves[0].EnemyInformationVOs[0], repository.editingEnemyInformation.Value);
+            Press(view.enemyNumberPlusButton);
+            EngineLoop.RunFrames(40);
+            Assert.Equal(before, Objects());
+        }
+
+        [Fact]
         public void ResetGivesTheDefaultLevel()
         {
             OpenEditor();

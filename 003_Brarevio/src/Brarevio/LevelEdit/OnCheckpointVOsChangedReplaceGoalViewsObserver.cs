@@ -33,7 +33,7 @@ namespace Brarevio.LevelEdit
             // When fewer than two checkpoints are left there is no separate goal point, so the
             // goal is hidden.
             checkpointVOs.ObserveRemove()
-                       .Where(a => a.Index < 2)
+                       .Where(a => checkpointVOs.Count < 2)
                        .Subscribe(a => {
                         goalView.gameObject.SetActive(false);
                        }).AddTo(observerGameObject);

@@ -11,13 +11,14 @@ namespace Brarevio.LevelEdit
             EnemyIconsVO enemyIconsVO)
         {
             GameObject observer = new GameObject("Observer");
+            SerialDisposable watcher = new SerialDisposable().AddTo(observer);
             editingEnemyInformation
                 .Where(vo => vo != null)
                 .Subscribe(vo =>
                 {
-                    // Every time the editing enemy changes, another type watcher is added and none
-                    // are removed, so earlier enemies keep triggering icon refreshes.
-                    vo.ObserveEveryValueChanged(i => i.type)
+                    // Watches only the enemy being edited: a new selection disposes the watcher of
+                    // the one before.
+                    watcher.Disposable = vo.ObserveEveryValueChanged(i => i.type)
                         .Subscribe(_ =>
                         {
                             // The icons are respawned first so that the spin is applied to the new
@@ -31,7 +32,7 @@ namespace Brarevio.LevelEdit
                             {
                                 MyTweener.Tween(kvp.Value.transform, TweenType.RotateEndless, true);
                             });
-                        }).AddTo(new GameObject("Observer2"));
+                        });
                 }).AddTo(observer);
         }
     }

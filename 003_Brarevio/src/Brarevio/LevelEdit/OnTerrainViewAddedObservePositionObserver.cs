@@ -29,7 +29,10 @@ namespace Brarevio.LevelEdit
 						view.transform.position = p;
 						view.modelParent.transform.position = prevRootPoss;
 						// The root jumps first so the hitbox is already at the new spot, then the
-						// model is put back where it was and tweened over 0.5 seconds.
+						// model is put back where it was and tweened over 0.5 seconds. A move still
+						// running is killed first, so its completion cannot put the model back on
+						// its older spot.
+						view.modelParent.transform.DOKill();
 						var tweener = view.modelParent.transform.DOMove(p, 0.5f);
 						// Puts the model exactly on p at the end, whatever the tween left.
 						tweener.OnComplete(() => { view.modelParent.transform.position = p; });
