@@ -40,10 +40,8 @@ public class AnimationUIView : MonoBehaviour {
 
 	public void SetAsScaleUI(){
 		SetOnPointerDownAnimation(zoomAnimation, leftClickDelegate);
-		// Registering enter twice makes each pointer enter play the zoom twice; exit gets no
-		// animation.
 		SetOnPointerEnterAnimation(zoomAnimation, null);
-		SetOnPointerEnterAnimation(zoomAnimation, null);
+		SetOnPointerExitAnimation(zoomAnimation, null);
 	}
 
 	public void SetOnActiveAnimation(TransformAnimation transformAnimation, bool activeCondition,  DelegateCondition condition = null){

@@ -23,7 +23,7 @@ public class CenterUIAnimation : UIAnimation
         toMove.transform.localPosition = initialPosition;
         // Tweens from the resting position plus from back to the resting position, then snaps
         // there exactly.
-        toMove.transform.DOMove(from, duration).From(true).SetRelative(true).SetDelay(startDelay)
+        toMove.transform.DOLocalMove(from, duration).From(true).SetRelative(true).SetDelay(startDelay)
             .OnComplete(() => toMove.transform.localPosition = initialPosition);
     }
 }

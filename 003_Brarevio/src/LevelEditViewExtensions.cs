@@ -3,15 +3,14 @@ using UnityEngine;
 public static class LevelEditViewExtensions
 {
     /// <summary>
-    /// One cache is shared by every T, so the first type found is returned for later calls; a
-    /// different T then gives null through the as cast.
+    /// Keeps the controller found last; a destroyed one, or one that is not a T, is looked up again.
     /// </summary>
-    private static ICommonRepository controller;
+    private static Component controller;
     public static T GetController<T>(this ILevelEditView view) where T : Component, ICommonRepository
     {
-        if (controller == null)
+        if ((controller as T) == null)
         {
-            controller = (ICommonRepository)GameObject.FindObjectOfType<T>();
+            controller = GameObject.FindObjectOfType<T>();
         }
         return controller as T;
     }

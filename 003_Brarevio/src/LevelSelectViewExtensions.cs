@@ -3,14 +3,14 @@ using UnityEngine;
 public static class LevelSelectViewExtensions
 {
     /// <summary>
-    /// One cache for all T; a later call with another type returns null from the as cast.
+    /// Keeps the controller found last; a destroyed one, or one that is not a T, is looked up again.
     /// </summary>
-    private static ICommonRepository controller;
+    private static Component controller;
     public static T GetController<T>(this ILevelSelectView view) where T : Component, ICommonRepository
     {
-        if (controller == null)
+        if ((controller as T) == null)
         {
-            controller = (ICommonRepository)GameObject.FindObjectOfType<T>();
+            controller = GameObject.FindObjectOfType<T>();
         }
         return controller as T;
     }

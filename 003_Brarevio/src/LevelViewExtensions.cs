@@ -3,14 +3,14 @@ using UnityEngine;
 public static class LevelViewExtensions
 {
     /// <summary>
-    /// Shared cache across all T; a mismatching T yields null.
+    /// Keeps the controller found last; a destroyed one, or one that is not a T, is looked up again.
     /// </summary>
-    private static IController controller;
+    private static Component controller;
     public static T GetController<T>(this ILevelView view) where T : Component, IController
     {
-        if (controller == null)
+        if ((controller as T) == null)
         {
-            controller = (IController)GameObject.FindObjectOfType<T>();
+            controller = GameObject.FindObjectOfType<T>();
         }
         return controller as T;
     }

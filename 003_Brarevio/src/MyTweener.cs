@@ -4,13 +4,14 @@ using UnityEngine;
 public static class MyTweener
 {
   /// <summary>
-  /// With isDoKill false, the new tween stacks on running ones. Unlisted tween types do nothing.
+  /// With isDoKill true, running tweens are completed first, so the new tween starts from the resting
+  /// state; with false, it stacks on them. Unlisted tween types do nothing.
   /// </summary>
   public static void Tween(this Transform transform, TweenType tweenType, bool isDoKill = true)
   {
     if (isDoKill)
     {
-      transform.DOKill();
+      transform.DOKill(true);
     }
 
     switch (tweenType)

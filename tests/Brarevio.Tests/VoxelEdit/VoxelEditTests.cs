@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -104,6 +105,25 @@ namespace Brarevio.Tests.VoxelEdit
             Press(KeyCode.Alpha3);
             Assert.Null(Voxel(Front));
             Assert.NotNull(Voxel(Vector3.zero));
+        }
+
+        [Fact]
+        public void AButtonZoomsWhenClickedAndLeftAndKeepsItsSize()
+        {
+            var button = StartEditor().animationPlayButton;
+            var size = button.transform.localScale;
+
+            // The second click lands while the first click's zoom still runs.
+            Click(button.hitbox);
+            Click(button.hitbox);
+            EngineLoop.RunFrames(30);
+            Assert.Equal(size, button.transform.localScale);
+
+            ExecuteEvents.Execute(button.hitbox.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerExitHandler);
+            EngineLoop.RunFrame();
+            Assert.True(button.transform.localScale.x > size.x);
+            EngineLoop.RunFrames(30);
+            Assert.Equal(size, button.transform.localScale);
         }
 
         [Fact]

@@ -82,8 +82,7 @@ namespace Brarevio.UI
     {
         internal static void Observe(ReactiveProperty<KFLevelSelectState> state, TextMeshProUGUI menuText)
         {
-            // A state missing from this table, such as any value added later, throws at the lookup
-            // below.
+            // Only the states in this table change the text; Start and ExtraChallenge have no name.
             var names = new Dictionary<KFLevelSelectState, string>()
             {
                 {KFLevelSelectState.Progress, "ホーム"},
@@ -95,7 +94,7 @@ namespace Brarevio.UI
 
             };
             state
-                .Where(s => s != KFLevelSelectState.Start)
+                .Where(s => names.ContainsKey(s))
                 .Subscribe(s =>
                 {
                     menuText.text = names[s];
