@@ -42,8 +42,8 @@ public static class MyTweener
 
   private static void TweenCharacterJump(Transform transform)
   {
-    // Always kills, so isDoKill has no effect for this type.
-    transform.DOKill();
+    // Always completes running tweens, so isDoKill has no effect for this type.
+    transform.DOKill(true);
 
     var initialPosition = transform.localPosition;
 
