@@ -4,13 +4,14 @@ using UnityEngine;
 public static class MyTweener
 {
   /// <summary>
-  /// With isDoKill false, the new tween stacks on running ones. Unlisted tween types do nothing.
+  /// With isDoKill true, running tweens are completed first, so the new tween starts from the resting
+  /// state; with false, it stacks on them. Unlisted tween types do nothing.
   /// </summary>
   public static void Tween(this Transform transform, TweenType tweenType, bool isDoKill = true)
   {
     if (isDoKill)
     {
-      transform.DOKill();
+      transform.DOKill(true);
     }
 
     switch (tweenType)
@@ -41,8 +42,8 @@ public static class MyTweener
 
   private static void TweenCharacterJump(Transform transform)
   {
-    // Always kills, so isDoKill has no effect for this type.
-    transform.DOKill();
+    // Always completes running tweens, so isDoKill has no effect for this type.
+    transform.DOKill(true);
 
     var initialPosition = transform.localPosition;
 

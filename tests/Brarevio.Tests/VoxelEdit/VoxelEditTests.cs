@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -126,6 +127,25 @@ namespace Brarevio.Tests.VoxelEdit
                 .Select(u => u.transform.Find("Spine/LeftArm/LeftArm")).Single(t => t != null).GetChild(0);
             Assert.Equal(new Vector3(-1, 2, 0), leftArm.localPosition);
             Assert.Equal(PaletteHolder.Instance.GetMaterial(UnitType.BlueKiritan, 1), leftArm.GetComponent<MeshRenderer>().sharedMaterial);
+        }
+
+        [Fact]
+        public void AButtonZoomsWhenClickedAndLeftAndKeepsItsSize()
+        {
+            var button = StartEditor().animationPlayButton;
+            var size = button.transform.localScale;
+
+            // The second click lands while the first click's zoom still runs.
+            Click(button.hitbox);
+            Click(button.hitbox);
+            EngineLoop.RunFrames(30);
+            Assert.Equal(size, button.transform.localScale);
+
+            ExecuteEvents.Execute(button.hitbox.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerExitHandler);
+            EngineLoop.RunFrame();
+            Assert.True(button.transform.localScale.x > size.x);
+            EngineLoop.RunFrames(30);
+            Assert.Equal(size, button.transform.localScale);
         }
 
         [Fact]
