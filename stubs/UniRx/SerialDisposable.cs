@@ -1,4 +1,4 @@
-// Replacement for UniRx (SerialDisposable), written for this project.
+// Replacement for UniRx (SerialDisposable), written for this project: hands the work on to System.Reactive's.
 using System;
 
 namespace UniRx
@@ -6,26 +6,14 @@ namespace UniRx
     /// <summary>Holds one disposable at a time: setting a new one disposes the one before, and disposing it disposes the current one.</summary>
     public sealed class SerialDisposable : IDisposable
     {
-        IDisposable current;
-        bool disposed;
+        readonly System.Reactive.Disposables.SerialDisposable inner = new System.Reactive.Disposables.SerialDisposable();
 
         public IDisposable Disposable
         {
-            get => current;
-            set
-            {
-                var old = current;
-                current = value;
-                old?.Dispose();
-                if (disposed) value?.Dispose();
-            }
+            get => inner.Disposable;
+            set => inner.Disposable = value;
         }
 
-        public void Dispose()
-        {
-            if (disposed) return;
-            disposed = true;
-            current?.Dispose();
-        }
+        public void Dispose() => inner.Dispose();
     }
 }
