@@ -16,6 +16,9 @@ public class AudioManagerCaller : MonoBehaviour
                 Play(delay);
             })
             .AddTo(this);
+        // The first enable came while the trigger was being added, before the subscription, so
+        // it is played here.
+        Play(delay);
     }
 
     public void Play(float delay)

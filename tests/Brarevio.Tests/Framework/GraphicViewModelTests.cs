@@ -19,6 +19,12 @@ namespace Brarevio.Tests.Framework
             EngineLoop.RunFrames(60);
             Assert.Equal(Vector3.one, button.transform.localScale);
             Assert.False(model.GetFlag(GraphicViewFlag.MouseClicked).Value);
+            Assert.False(model.GetFlag(GraphicViewFlag.MouseSecondClicked).Value);
+
+            // Clicked again without leaving it, the button runs its behaviours again and counts a second click.
+            Click(model);
+            Assert.True(button.transform.localScale.x > 1f);
+            Assert.True(model.GetFlag(GraphicViewFlag.MouseSecondClicked).Value);
         }
     }
 }

@@ -90,26 +90,25 @@ namespace Brarevio.Framework
                 .Where(_ => Input.GetMouseButtonUp(0))
                 .Subscribe(_ =>
                 {
-                    // A second click counts only while MouseClicked is still true, and that flag
-                    // is cleared on the next frame, so the second click must arrive within that
-                    // window.
-                    if (GetFlag(GraphicViewFlag.MouseClicked).Value)
+                    // A click counts as the second one while the first click's flag stands, that
+                    // is until the pointer leaves the graphic.
+                    if (GetFlag(GraphicViewFlag.MouseFirstClicked).Value)
                     {
                         GetFlag(GraphicViewFlag.MouseSecondClicked).Value = true;
                     }
                     else
                     {
                         GetFlag(GraphicViewFlag.MouseFirstClicked).Value = true;
-                        GetFlag(GraphicViewFlag.MouseClicked).Value = true;
-
-                        // This subscription is not tied to the component's lifetime; it runs once
-                        // on the next frame.
-                        Observable
-                            .NextFrame()
-                            .First()
-                            .Subscribe(__ => { GetFlag(GraphicViewFlag.MouseClicked).Value = false; })
-                            ;
                     }
+                    GetFlag(GraphicViewFlag.MouseClicked).Value = true;
+
+                    // This subscription is not tied to the component's lifetime; it runs once
+                    // on the next frame.
+                    Observable
+                        .NextFrame()
+                        .First()
+                        .Subscribe(__ => { GetFlag(GraphicViewFlag.MouseClicked).Value = false; })
+                        ;
                 })
                 .AddTo(this)
                 ;

@@ -24,10 +24,9 @@ namespace Brarevio.Framework
             op.allowSceneActivation = false;
             await s.BeforeSceneLoadingTask;
             op.allowSceneActivation = true;
-            // Clearing the flag before the loaded action lets a new load start right away.
+            await UniTask.WaitUntil(() => op.isDone);
             isLoading = false;
 
-            // May run before the new scene is active, since activation happens later.
             s.OnSceneLoadedAction();
         }
     }

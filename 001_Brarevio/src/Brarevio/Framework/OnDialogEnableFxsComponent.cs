@@ -16,12 +16,12 @@ namespace Brarevio.Framework
         public bool isFromCurrentColor;
 
         /// <summary>
-        /// Any running tween on the transform is completed first so a previous fade cannot finish
+        /// Any running tween on the graphic is completed first so a previous fade cannot finish
         /// later and overwrite this one.
         /// </summary>
         public void Execute()
         {
-            target.transform.DOKill(complete: true);
+            target.DOKill(complete: true);
 
             if (!isFromCurrentColor)
             {
@@ -48,13 +48,13 @@ namespace Brarevio.Framework
 
         public void Execute()
         {
+            // A fade still running on the graphic is completed first, so the colour captured next
+            // is its end colour and not one taken mid-fade.
+            target.DOKill(complete: true);
             // The colour captured before the jump to fromColor becomes the tween's target.
             var currentColor = target.color;
             
             target.color = fromColor;
-            // Tweens are killed on the transform, while DOColor is a tween on the Graphic, so a
-            // fade already running may not be stopped here.
-            target.transform.DOKill(complete: true);
             target.DOColor(currentColor, duration)
                 .SetEase(ease)
                 .SetDelay(delay)

@@ -39,8 +39,8 @@ namespace Brarevio.Framework
             CheckInstance();
         }
         /// <summary>
-        /// Returns true when this object is the kept instance; otherwise only this component is
-        /// destroyed and its GameObject remains.
+        /// Returns true when this object is the kept instance; otherwise this duplicate's GameObject
+        /// is destroyed.
         /// </summary>
         protected bool CheckInstance()
         {
@@ -56,7 +56,7 @@ namespace Brarevio.Framework
                 return true;
             }
 
-            Destroy(this);
+            Destroy(gameObject);
             return false;
         }
     }
