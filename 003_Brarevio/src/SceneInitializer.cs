@@ -113,13 +113,13 @@ public class SceneInitializer : MonoBehaviour
         isDLCSelected = true;
         // The dialog appears only to non-developers who own the skin pack, never in Ending mode,
         // and only when the scene has a loading view to show it in.
-        if (!isDeveloper && isSkinPack1Installed && this.gameMode != GameMode.Ending && view != null)
+        if (!isDeveloper && isSkinPack1Installed && this.gameMode != GameMode.Ending)
         {
-            isDLCSelected = false;
-            view.togglable.ToggleSubject.OnNext(true);
-
             if (view != null)
             {
+                isDLCSelected = false;
+                view.togglable.ToggleSubject.OnNext(true);
+
                 view.okButton.GetFlag(GraphicViewFlag.MouseDowned)
                     .Where(b => b == true)
                     .Subscribe(_ => isDLCSelected = true)
