@@ -51,8 +51,19 @@ namespace Brarevio.Tests.Workshop
                 && SingletonMonoBehaviour<RepositoryHolder>.Instance.LevelSelectRepository.state.Value == KFLevelSelectState.Progress, 600));
             Click(Object.FindObjectOfType<KFLevelSelectView>().subButtons[LevelSelectSubButtonType.LevelEditWorkshop].hitbox);
             Press(Object.FindObjectOfType<OnClickedReloadWorkshopItemsComponent>().GetComponent<DeprecatedGraphicViewModel>());
-            return Object.FindObjectOfType<MySingletonSteamWorkshopBrowse>().transform.Find("Window/Elements").GetComponentsInChildren<Text>()
+            return PlayButton(title);
+        }
+
+        /// <summary>The Play button of the titled entry in the open workshop browser.</summary>
+        static Button PlayButton(string title) =>
+            Object.FindObjectOfType<MySingletonSteamWorkshopBrowse>().transform.Find("Window/Elements").GetComponentsInChildren<Text>()
                 .Single(t => t.text == title).GetComponentInChildren<Button>();
+
+        /// <summary>Presses the local workshop's upload button and confirms the upload in its dialog.</summary>
+        void Upload()
+        {
+            Press(Field<DeprecatedGraphicViewModel>(local, "uploadButton"));
+            Click(Dialog("Steamにアップロードしますか？").buttomParent.GetChild(0).GetComponent<Brarevio.Framework.GraphicViewModel>());
         }
 
         [Fact]
@@ -82,8 +93,7 @@ namespace Brarevio.Tests.Workshop
             Press(view.modeButtons[LevelEditMode.Enemy]);
             Press(view.wavePlusButton);
             Save("Hill");
-            Press(Field<DeprecatedGraphicViewModel>(local, "uploadButton"));
-            Click(Dialog("Steamにアップロードしますか？").buttomParent.GetChild(0).GetComponent<Brarevio.Framework.GraphicViewModel>());
+            Upload();
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectsOfType<Brarevio.Example.DialogView>()
                 .Any(d => d.dialogViewModel.IsShown.Value && d.texts[0].Text.text == "アップロードしゅうりょう"), 100));
 
@@ -101,8 +111,7 @@ namespace Brarevio.Tests.Workshop
         {
             OpenDialog();
             Save("Hill");
-            Press(Field<DeprecatedGraphicViewModel>(local, "uploadButton"));
-            Click(Dialog("Steamにアップロードしますか？").buttomParent.GetChild(0).GetComponent<Brarevio.Framework.GraphicViewModel>());
+            Upload();
             Assert.True(EngineLoop.RunUntil(() => Object.FindObjectsOfType<Brarevio.Example.DialogView>()
                 .Any(d => d.dialogViewModel.IsShown.Value && d.texts[0].Text.text == "アップロードしゅうりょう"), 100));
             Click(Dialog("アップロードしゅうりょう").buttomParent.GetChild(0).GetComponent<Brarevio.Framework.GraphicViewModel>());
@@ -110,8 +119,7 @@ namespace Brarevio.Tests.Workshop
             // The item is removed on Steam, so updating it from the local level fails.
             var id = SteamStandIn.ListWorkshopItems().Single().PublishedFileId;
             SteamStandIn.DeleteWorkshopItem(id);
-            Press(Field<DeprecatedGraphicViewModel>(local, "uploadButton"));
-            Click(Dialog("Steamにアップロードしますか？").buttomParent.GetChild(0).GetComponent<Brarevio.Framework.GraphicViewModel>());
+            Upload();
             EngineLoop.RunFrames(10);
             Assert.NotNull(Dialog("Upload: there is no workshop item " + id + "."));
             Assert.DoesNotContain(Object.FindObjectsOfType<Brarevio.Example.DialogView>(), d => d.dialogViewModel.IsShown.Value && d.texts[0].Text.text == "アップロード ちゅう");
@@ -177,8 +185,7 @@ namespace Brarevio.Tests.Workshop
             Assert.Equal("002_LevelSelect", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 
             // A level file cut short cannot be read: the click says so.
-            Click(Object.FindObjectOfType<MySingletonSteamWorkshopBrowse>().transform.Find("Window/Elements").GetComponentsInChildren<Text>()
-                .Single(t => t.text == "Cut").GetComponentInChildren<Button>());
+            Click(PlayButton("Cut"));
             Assert.Equal("Cut\nnot found!", Object.FindObjectOfType<uMyGUI_PopupText>().Text);
         }
     }
