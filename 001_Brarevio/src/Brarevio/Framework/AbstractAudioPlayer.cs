@@ -32,11 +32,10 @@ namespace Brarevio.Framework
             sources = new Dictionary<T, AudioSource>();
             Enum.GetValues(typeof(T)).Cast<T>().ToList().ForEach(e =>
             {
-                T ee = e;
                 // With no info row, defaults apply: volume 1, no loop, mixer "".
-                var info = AudioInfoSO.GetByEnum(ee) ?? new AudioInfo();
+                var info = AudioInfoSO.GetByEnum(e) ?? new AudioInfo();
                 var source = gameObject.AddComponent<AudioSource>();
-                source.clip = AudioClipsSO.GetByEnum(ee);
+                source.clip = AudioClipsSO.GetByEnum(e);
                 // Takes the first matching group; with no match the output is null and goes
                 // straight to the listener.
                 source.outputAudioMixerGroup = mixer.FindMatchingGroups(info.mixer).FirstOrDefault();
@@ -44,7 +43,7 @@ namespace Brarevio.Framework
                 source.loop = info.isLoop;
                 // Sources play only through Play.
                 source.playOnAwake = false;
-                sources.Add(ee, source);
+                sources.Add(e, source);
             });
         }
 
