@@ -49,14 +49,13 @@ namespace DalriVia.View
                 .Where(b => b)
                 .Subscribe(_ => {
                     float timeScale = ignoreTimeScale ? Time.timeScale : 1.0f;
-                    Vector3 showPosition = initialPosition;
                     // Completing the old tweens first lets their end snaps run before the start
                     // pose below is set.
                     transform.DOKill(true);
                     // Showing always starts from the offset position and slides back to the rest
                     // position.
                     transform.localPosition = initialPosition + showDistance;
-                    transform.DOLocalMove(showPosition, showDuration * timeScale)
+                    transform.DOLocalMove(initialPosition, showDuration * timeScale)
                         .SetDelay(showDelay * timeScale)
                         .SetEase(showEase)
                         .OnComplete(() => transform.localPosition = initialPosition);

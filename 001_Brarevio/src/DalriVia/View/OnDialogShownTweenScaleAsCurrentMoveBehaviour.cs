@@ -51,7 +51,6 @@ namespace DalriVia.View
                 .Subscribe(_ =>
                 {
                     float timeScale = ignoreTimeScale ? Time.timeScale : 1.0f;
-                    Vector3 showPosition = initialPosition;
                     Debug.Log("Show");
                     // Completing the old tweens first lets their end snaps run before the start
                     // pose below is set.
@@ -59,7 +58,7 @@ namespace DalriVia.View
                     // The object moves from the offset to the rest position on show, and back out
                     // on hide, just like the local move component.
                     transform.localPosition = initialPosition + showDistance;
-                    transform.DOLocalMove(showPosition, showDuration * timeScale)
+                    transform.DOLocalMove(initialPosition, showDuration * timeScale)
                         .SetDelay(showDelay * timeScale)
                         .SetEase(showEase)
                         .OnComplete(() => transform.localPosition = initialPosition);
