@@ -32,9 +32,9 @@ namespace Brarevio.Framework
         {
             // Throws if the file is missing.
             BinaryReader rBinary = new BinaryReader(new FileStream(path, FileMode.Open, FileAccess.Read));
-            byte[] reader = rBinary.ReadBytes((int)rBinary.BaseStream.Length);
+            byte[] bytes = rBinary.ReadBytes((int)rBinary.BaseStream.Length);
             rBinary.Close();
-            return reader;
+            return bytes;
         }
     }
 }
