@@ -81,8 +81,7 @@ namespace Brarevio.LevelEdit
             OnEraserButtonsClickedSetCursorVOAsEraserObserver                      .Observe(view.eraserButtons, Repository.CursorVO);
             OnUnitButtonClickedSetUnitTypeObserver                                 .Observe(view.unitButtons, Repository.LevelDataVO.AvailableUnits, Repository.CursorVO);
             OnResetButtonClickedResetObserver                                      .Observe(view.resetButton, Repository.LevelDataVO);
-            // The method on this observer is spelled Obseve, and calls must match that name.
-            OnSaveButtonClickedSaveObserver                                        .Obseve(view.saveButton, Repository.LevelDataVO);
+            OnSaveButtonClickedSaveObserver                                        .Observe(view.saveButton, Repository.LevelDataVO);
             OnLoadButtonClickedLoadObserver                                        .Observe(view.loadButton);
             OnUploadDialogActivatedSaveLevelDataObserver                           .Observe(view.uploadDialog, Repository.LevelDataVO);
             OnLevelSelectButtonClickedLoadLevelSelectSceneObserver                 .Observe(view.levelSelectButton);
@@ -136,13 +135,12 @@ namespace Brarevio.LevelEdit
             //エディット対象の新規反応
             OnEditingEnemyChangedObserveHealthDialsViewObserver     .Observe(Repository.editingEnemyInformation, view.healthDials);
             OnEditingEnemyChangedObserveDelayDialsViewObserver      .Observe(Repository.editingEnemyInformation, view.delayDials);
-            // The method on this observer is named Observer, not Observe.
-            OnEditingEnemyInformationVOChangedUpdateViewObserverObserver.Observer(Repository.editingEnemyInformation,
-                                                                                  Repository.LevelDataVO,
-                                                                                  view.healthDials,
-                                                                                  view.delayDials,
-                                                                                  view.enemyNumberText,
-                                                                                  view.enemyTypeText);
+            OnEditingEnemyInformationVOChangedUpdateViewObserverObserver.Observe(Repository.editingEnemyInformation,
+                                                                                 Repository.LevelDataVO,
+                                                                                 view.healthDials,
+                                                                                 view.delayDials,
+                                                                                 view.enemyNumberText,
+                                                                                 view.enemyTypeText);
 
             //フィールド初期化
             new SubstructureInitializeUseCase().Initialize(view.subStructure);

@@ -8,7 +8,7 @@ namespace Brarevio.LevelEdit
 {
     class OnEditingEnemyInformationVOChangedUpdateViewObserverObserver
     {
-        internal static void Observer(ReactiveProperty<EnemyInformationVO> editingEnemyVO, LevelDataVO levelDataVO,
+        internal static void Observe(ReactiveProperty<EnemyInformationVO> editingEnemyVO, LevelDataVO levelDataVO,
             DialsView healthDials, DialsView delayDials, TextMeshProUGUI enemyNumberText, TextMeshProUGUI enemyTypeText)
         {
             // The second object holds the subscriptions on the current enemy's fields. It is

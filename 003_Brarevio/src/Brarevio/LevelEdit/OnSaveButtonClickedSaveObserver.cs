@@ -5,7 +5,7 @@ namespace Brarevio.LevelEdit
 {
     internal class OnSaveButtonClickedSaveObserver
     {
-        internal static void Obseve(DeprecatedGraphicViewModel saveButton, LevelDataVO levelDataVO)
+        internal static void Observe(DeprecatedGraphicViewModel saveButton, LevelDataVO levelDataVO)
         {
             // Triggered on every left click; the subscription lives as long as
             // the button.
