@@ -39,14 +39,14 @@ namespace MelroBex
             extraLevelDatas
             .Select((value, index) => (value, index))
             .ToList()
-            .ForEach(tupple=>
+            .ForEach(level=>
             {
                 // Each clone's label is its 1-based position, so the third extra level shows "3".
                 var button = GameObject.Instantiate(extraViews[LevelSelectViewType.ExtraDialogOriginalLevelButton]);
                 button.transform.SetParent(extraViews[LevelSelectViewType.ExtraDialogButtonParent]);
                 button.transform.localScale = Vector3.one;
                 var graphicViewModel = button.GetComponentInChildren<GraphicViewModel>(true);
-                button.GetComponentInChildren<TextMeshProUGUI>(true).text = (tupple.index + 1).ToString();
+                button.GetComponentInChildren<TextMeshProUGUI>(true).text = (level.index + 1).ToString();
 
                 // The subscription captures this loop's tuple, so each button opens its own level,
                 // and it is disposed along with the current scene's observer.
@@ -54,7 +54,7 @@ namespace MelroBex
                                 .Subscribe(_=>
                                 {
                                     var sceneLoaderByLevelData    = new SceneLoaderByLevelData();
-                                    sceneLoaderByLevelData.LoadScene(tupple.value, GameModeVOCreator.Create(GameMode.LevelEditChallenge), 0.5f);
+                                    sceneLoaderByLevelData.LoadScene(level.value, GameModeVOCreator.Create(GameMode.LevelEditChallenge), 0.5f);
                                 }).AddTo(CurrentSceneObserver.Observer);
             });
 
