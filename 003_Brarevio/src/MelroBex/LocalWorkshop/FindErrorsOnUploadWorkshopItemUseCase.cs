@@ -12,10 +12,10 @@ namespace MelroBex.LocalWorkshop
         /// </summary>
         internal static List<string> Execute(string itemDir)
         {
-            var errorsMap = new List<string>();
-            errorsMap.Add(FindLevelDataError(itemDir));
-            errorsMap.Add(FindScreenshotError(itemDir));
-            return errorsMap.Where(s=>s!="").ToList();
+            var errors = new List<string>();
+            errors.Add(FindLevelDataError(itemDir));
+            errors.Add(FindScreenshotError(itemDir));
+            return errors.Where(s=>s!="").ToList();
         }
 
         private static string FindLevelDataError(string itemDir)
