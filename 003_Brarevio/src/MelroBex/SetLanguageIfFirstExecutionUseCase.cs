@@ -17,12 +17,12 @@ namespace MelroBex
         {
             // -1 means the stat has not been read. The wait below ends only if GetStat wrote
             // another value.
-            int debugState = -1;
+            int hasLanguageSelected = -1;
             SteamUserStats.RequestCurrentStats();
-            SteamUserStats.GetStat("hasLanguageSelected", out debugState);
+            SteamUserStats.GetStat("hasLanguageSelected", out hasLanguageSelected);
             // Waits as long as the stat stays unread.
-            await UniTask.WaitUntil(() => debugState != -1);
-            if (debugState == 0)
+            await UniTask.WaitUntil(() => hasLanguageSelected != -1);
+            if (hasLanguageSelected == 0)
             {
                 switch (SteamApps.GetCurrentGameLanguage())
                 {
