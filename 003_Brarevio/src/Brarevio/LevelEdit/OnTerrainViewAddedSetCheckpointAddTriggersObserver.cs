@@ -52,8 +52,8 @@ namespace Brarevio.LevelEdit
 								// True only when the x and z distances both exceed 0.2; for
 								// example a gap of 0.3 on x and 0.5 on z counts, but 0.3 on x and
 								// 0.1 on z does not.
-								bool isTooNear = 0.2f < Mathf.Abs(lastPos.x - pos.x) && 0.2f < Mathf.Abs(lastPos.z - pos.z);
-								if(isSamePosition || isTooNear)
+								bool isDiagonal = 0.2f < Mathf.Abs(lastPos.x - pos.x) && 0.2f < Mathf.Abs(lastPos.z - pos.z);
+								if(isSamePosition || isDiagonal)
 								{
 									SingletonMonoBehaviour<SoundManager>.Instance.Play(SE.Cancel);
 									return;
