@@ -25,9 +25,9 @@ namespace Brarevio.LevelEdit
 						.ObserveEveryValueChanged(key => key.position)
 						.Subscribe(p =>
 					{
-						var prevRootPoss = view.transform.position;
+						var prevRootPosition = view.transform.position;
 						view.transform.position = p;
-						view.modelParent.transform.position = prevRootPoss;
+						view.modelParent.transform.position = prevRootPosition;
 						// The root jumps first so the hitbox is already at the new spot, then the
 						// model is put back where it was and tweened over 0.5 seconds. A move still
 						// running is killed first, so its completion cannot put the model back on
