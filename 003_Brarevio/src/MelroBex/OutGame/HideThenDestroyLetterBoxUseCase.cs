@@ -13,8 +13,8 @@ namespace MelroBex.OutGame
         /// </summary>
         public static void Execute(Canvas letterBox, float destroyDelay = 5)
         {
-            var showableVO = letterBox.GetComponentsInChildren<DeprecatedShowableViewModel>().ToList();
-            showableVO.ForEach(d => d.IsShown.Value = false);
+            var letterBoxDialogs = letterBox.GetComponentsInChildren<DeprecatedShowableViewModel>().ToList();
+            letterBoxDialogs.ForEach(d => d.IsShown.Value = false);
             GameObject.Destroy(letterBox.gameObject, destroyDelay);
         }
     }
