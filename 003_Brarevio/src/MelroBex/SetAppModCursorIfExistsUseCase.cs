@@ -25,11 +25,11 @@ namespace MelroBex
             // Path.GetFileName compares case-sensitively here, so only the exact name "Cursor.png"
             // matches.
             var filtered = files.Where(f => Path.GetFileName(f) == cursorFileName);
-            var firstOrDefault = filtered.FirstOrDefault();
+            var cursorFilePath = filtered.FirstOrDefault();
 
-            if (firstOrDefault != null)
+            if (cursorFilePath != null)
             {
-                var tex = ImageUtil.ImportTexture(firstOrDefault, TextureFormat.RGBA32, false);
+                var tex = ImageUtil.ImportTexture(cursorFilePath, TextureFormat.RGBA32, false);
                 // Point filtering keeps pixel-art cursors sharp.
                 tex.filterMode = FilterMode.Point;
                 // The hotspot is default, which is the top-left. The software mode draws the
