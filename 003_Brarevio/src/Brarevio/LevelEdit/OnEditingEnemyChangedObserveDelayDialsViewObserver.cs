@@ -23,15 +23,15 @@ namespace Brarevio.LevelEdit
                   rpObserver = new GameObject("Observer");
                   dials.SetNumber(e.delay);
 
-                  var temp = new IntReactiveProperty(e.delay);
-                  temp.Where(_ => editingEnemyInformation.Value == e)
+                  var delayProperty = new IntReactiveProperty(e.delay);
+                  delayProperty.Where(_ => editingEnemyInformation.Value == e)
                       .Subscribe(i =>{
                           e.delay = i;
                           dials.SetNumber(e.delay);
                       }).AddTo(rpObserver);
                   // The last argument is presumably the lowest value the dials allow; delay may go
                   // down to 0.
-                  dials.ObserveIntReactiveProperty(temp, rpObserver, 0);
+                  dials.ObserveIntReactiveProperty(delayProperty, rpObserver, 0);
                }).AddTo(new GameObject("Observer"));
         }
     }

@@ -21,8 +21,8 @@ namespace Brarevio.LevelEdit
                   // the dials writes it back as 200.
                   healthDials.SetNumber(e.initialHealth / 100);
 
-                  var temp = new IntReactiveProperty(e.initialHealth / 100);
-                  temp.Where(_ => editingEnemyInformation.Value == e)
+                  var healthProperty = new IntReactiveProperty(e.initialHealth / 100);
+                  healthProperty.Where(_ => editingEnemyInformation.Value == e)
                       .Subscribe(i =>{
                           e.initialHealth = i * 100;
                           healthDials.SetNumber(e.initialHealth / 100);
@@ -30,7 +30,7 @@ namespace Brarevio.LevelEdit
                       .AddTo(rpObserver);
                   // The last argument is presumably the lowest value the dials allow; health may
                   // go no lower than 1, which is 100 health.
-                  healthDials.ObserveIntReactiveProperty(temp, rpObserver, 1);
+                  healthDials.ObserveIntReactiveProperty(healthProperty, rpObserver, 1);
                }).AddTo(new GameObject("Observer"));
         }
     }
