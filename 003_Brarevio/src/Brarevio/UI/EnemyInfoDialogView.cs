@@ -23,7 +23,7 @@ namespace Brarevio.UI
         {
             var enemyInfo = SingletonMonoBehaviour<ScriptableObjectHolder>.Instance.enemyInfoListSO.enemyInfos[enemyType];
             LocalizeTextUseCase.SetTextAndTranslationKey(enemyNameText.GetComponent<TextViewModel>(), enemyInfo.name);
-            LocalizeTextUseCase.SetTextAndTranslationKey(enemyGroundSpeedText.GetComponent<TextViewModel>(), FromIntToStars(enemyInfo.groundSpeed).ToString());
+            LocalizeTextUseCase.SetTextAndTranslationKey(enemyGroundSpeedText.GetComponent<TextViewModel>(), FromIntToStars(enemyInfo.groundSpeed));
             LocalizeTextUseCase.SetTextAndTranslationKey(enemyClimbSpeedText.GetComponent<TextViewModel>(), FromIntToStars(enemyInfo.climbingSpeed));
             LocalizeTextUseCase.SetTextAndTranslationKey(enemyArialSpeedText.GetComponent<TextViewModel>(), FromIntToStars(enemyInfo.arialSpeed));
             LocalizeTextUseCase.SetTextAndTranslationKey(enemySkillText.GetComponent<TextViewModel>(), enemyInfo.skill);
