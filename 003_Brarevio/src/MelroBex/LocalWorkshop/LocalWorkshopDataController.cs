@@ -297,8 +297,7 @@ namespace MelroBex.LocalWorkshop
                 Subscribe(_ =>
                 {
                     string currentDir = BaseDir + "/" + currentName.Value;
-                    List<string> errors = new List<string>();
-                    errors = FindErrorsOnUploadWorkshopItemUseCase.Execute(currentDir);
+                    List<string> errors = FindErrorsOnUploadWorkshopItemUseCase.Execute(currentDir);
                     // The folder is checked for errors before the name is validated; if both fail,
                     // only the name message is shown.
                     if(currentName.Value.Length == 0 || currentName.Value == "NoName")
