@@ -20,7 +20,6 @@ namespace Brarevio.LevelEdit
                 .ObserveAdd()
                 .Subscribe(kvp =>
                 {
-                    var terrainVO = kvp.Key;
                     var terrainView = kvp.Value;
 
                     terrainView.hitbox

@@ -21,7 +21,6 @@ namespace Brarevio.LevelEdit
                 .ObserveAdd()
                 .Subscribe(kvp =>
                 {
-                    var terrainVO = kvp.Key;
                     var terrainView = kvp.Value;
 
                     terrainView.hitbox

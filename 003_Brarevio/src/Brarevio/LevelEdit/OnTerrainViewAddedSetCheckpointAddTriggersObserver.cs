@@ -29,7 +29,6 @@ namespace Brarevio.LevelEdit
 				.ObserveAdd()
 				.Subscribe(kvp =>
 				{
-					EditableTerrainVO vo = kvp.Key;
 					EditableTerrainView view = kvp.Value;
 
 					#region(CheckpointTrigger)
