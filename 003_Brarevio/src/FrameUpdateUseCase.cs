@@ -88,7 +88,7 @@ public class FrameUpdateUseCase : ILevelUseCase
             // Each step advances physics by a fixed 0.03 seconds, whatever the frame rate.
             Physics.Simulate(0.03f);
             repository.FrameUpdaterVO.InitializeFrameCount();
-            if (repository.FrameUpdaterVO.isWaingForTimeUpdate)
+            if (repository.FrameUpdaterVO.isWaitingForTimeUpdate)
             {
                 Time.timeScale = repository.TimeScaleVO.GetTimeScaleDisplay();
                 repository.FrameUpdaterVO.UpdateTimeSpeed();

@@ -10,7 +10,7 @@ public class FrameUpdaterVO
     int countFromWaveState = 0;
     int timeSpeed = 1;
 
-    public bool isWaingForTimeUpdate { get; private set; } = false;
+    public bool isWaitingForTimeUpdate { get; private set; } = false;
 
     /// <summary>
     /// True once 4 or more time-scaled frames have gone by since the last reset.
@@ -34,7 +34,7 @@ public class FrameUpdaterVO
 
     public void EnableWaitForTimeUpdate()
     {
-        isWaingForTimeUpdate = true;
+        isWaitingForTimeUpdate = true;
     }
 
     public int GetFrameCountFromWaveState()
