@@ -8,9 +8,9 @@ public class CommandsObserver : ILevelUseCase
 {
     public void Initialize()
     {
-        var v = this.GetView();
-        var r = this.GetLevelRepository();
-        var vo = r.CommandStackVO;
+        var view = this.GetView();
+        var repository = this.GetLevelRepository();
+        var vo = repository.CommandStackVO;
 
         // Pushing a command onto the undo stack applies it at once, so registering a command is
         // enough to run it.
@@ -18,7 +18,7 @@ public class CommandsObserver : ILevelUseCase
             .GetReactiveCollection()
             .ObserveAdd()
             .Subscribe(c => c.Value.Redo())
-            .AddTo(v);
+            .AddTo(view);
 
         // Any change in undo stack size rebuilds the placed unit set, so undo, redo and new
         // placements all go through this one diff.
@@ -28,33 +28,33 @@ public class CommandsObserver : ILevelUseCase
             .Subscribe(_ =>
             {
                 var units = GetUnitsFromCommandStack();
-                var unitVOs = r.UnitsVO.GetReactiveCollection().ToList();
+                var unitVOs = repository.UnitsVO.GetReactiveCollection().ToList();
                 // Units present in the command stack but not yet registered are set up here
                 // exactly once; the Contains check keeps repeated count changes from duplicating
                 // them.
                 units.Where(u => !unitVOs.Contains(u)).ToList().ForEach(u =>
                 {
-                    r.UnitsVO.Push(u);
-                    r.TerrainViewsVO.Push(u.TerrainView);
+                    repository.UnitsVO.Push(u);
+                    repository.TerrainViewsVO.Push(u.TerrainView);
                     // Hit boxes outside the interactive set are only live during a wave; the
                     // subscription ends with the unit's game object.
-                    r.GameStateVO.gameState.Subscribe(s => u.SetNotInteractiveHitBoxesActive(s == GameState.Wave)).AddTo(u.gameObject);
+                    repository.GameStateVO.gameState.Subscribe(s => u.SetNotInteractiveHitBoxesActive(s == GameState.Wave)).AddTo(u.gameObject);
                     var unitVO = new UEUnitVO(u.unitType);
                     ObserveVOView.ObserveVOInChildren(u.gameObject, unitVO);
-                    ObserveVOView.ObserveVOInChildren(u.gameObject, r.ProjectilesVO);
+                    ObserveVOView.ObserveVOInChildren(u.gameObject, repository.ProjectilesVO);
                     unitVO.notifiedState.SetValueAndForceNotify(UEUnitState.Spawn);
-                    r.UEUnitVOs.Add(unitVO);
+                    repository.UEUnitVOs.Add(unitVO);
                     // The unit VO leaves the per-frame list when its unit is destroyed, so the
                     // frame loop never touches a dead unit.
-                    u.OnDestroyAsObservable().First().Subscribe(d => r.UEUnitVOs.Remove(unitVO));
+                    u.OnDestroyAsObservable().First().Subscribe(d => repository.UEUnitVOs.Remove(unitVO));
                     u.SetNotInteractiveHitBoxesActive(false);
                 });
                 // Units no longer backed by a command, as after an undo, are deregistered along
                 // with their terrain view.
                 unitVOs.Where(u => !units.Contains(u)).ToList().ForEach(u =>
                 {
-                    r.UnitsVO.Deregister(u);
-                    r.TerrainViewsVO.GetReactiveCollection().Remove(u.TerrainView);
+                    repository.UnitsVO.Deregister(u);
+                    repository.TerrainViewsVO.GetReactiveCollection().Remove(u.TerrainView);
                 });
             })
             .AddTo(this.GetView());
@@ -64,14 +64,14 @@ public class CommandsObserver : ILevelUseCase
             .GetReactiveCollection()
             .ObserveAdd()
             .Subscribe(c => c.Value.Undo())
-            .AddTo(v);
+            .AddTo(view);
 
         // Only a left button release counts as a click.
-        v.redoButton
+        view.redoButton
             .OnPointerClickAsObservable()
             .Where(_ => UnityEngine.Input.GetMouseButtonUp(0))
             .Subscribe(_ => vo.Redo())
-            .AddTo(v);
+            .AddTo(view);
     }
 
     List<Unit> GetUnitsFromCommandStack()
