@@ -67,10 +67,10 @@ public class EnemyFinder : MonoBehaviour
 	bool IsInRangeFront(Vector3 target)
 	{
 		target.y = 0;
-		var enemyPosition = this.transform.position;
-		enemyPosition.y = 0;
+		var ownPosition = this.transform.position;
+		ownPosition.y = 0;
 
-		var toTarget = target - enemyPosition;
+		var toTarget = target - ownPosition;
 		var forward = this.unit.baseView.transform.forward;
 		var angle = Vector3.Angle(toTarget, forward);
 
