@@ -134,28 +134,28 @@ public class FrameUpdateUseCase : ILevelUseCase
     void UpdateEnemySpawner(int frame)
     {
         EnemyPresenter enemyPresenter;
-        var range = default(System.Collections.Generic.List<EnemyInformationVO>);
+        var spawnedInformations = default(System.Collections.Generic.List<EnemyInformationVO>);
 
         foreach (var information in this.repository.EnemiesVO.currentEnemyInformations)
         {
             // Enemies of this wave that are due spawn at the start point and follow the
             // checkpoints.
-            var ce = repository.LevelDataVO.CheckpointVOs.GetCheckpoints().ToList();
-            if (enemyPresenter = information.Spawn(frame, ce, repository.LevelDataVO.CheckpointVOs.GetStartPoint()))
+            var checkpoints = repository.LevelDataVO.CheckpointVOs.GetCheckpoints().ToList();
+            if (enemyPresenter = information.Spawn(frame, checkpoints, repository.LevelDataVO.CheckpointVOs.GetStartPoint()))
             {
                 repository.EnemiesVO.existingEnemies.Add(enemyPresenter);
                 SubscribeWhenEnemyDead(enemyPresenter);
 
-                if (range == null) range = new System.Collections.Generic.List<EnemyInformationVO>();
-                range.Add(information);
+                if (spawnedInformations == null) spawnedInformations = new System.Collections.Generic.List<EnemyInformationVO>();
+                spawnedInformations.Add(information);
             }
         }
 
         // Spawned entries are removed after the loop, since removing during the foreach would
         // invalidate the enumeration.
-        if (range != null)
+        if (spawnedInformations != null)
         {
-            range.ForEach(r => this.repository.EnemiesVO.currentEnemyInformations.Remove(r));
+            spawnedInformations.ForEach(r => this.repository.EnemiesVO.currentEnemyInformations.Remove(r));
         }
     }
 
