@@ -12,7 +12,7 @@ public class DummyEnemyController : MonoBehaviour
     /// Every frame in the Unit state asks the spawner for a practice enemy; each one lives until it
     /// passes its last checkpoint or the state leaves Unit.
     /// </summary>
-    public void Initialize(GameStateVO waveStateVO, LevelDataVO waveParamsVO)
+    public void Initialize(GameStateVO waveStateVO, LevelDataVO levelDataVO)
     {
         Observable.EveryUpdate()
             .Where(_ => waveStateVO.gameState.Value == GameState.Unit)
@@ -22,7 +22,7 @@ public class DummyEnemyController : MonoBehaviour
                 if (view != null)
                 {
                     var vo = new DummyEnemyVO();
-                    vo.checkpoints = waveParamsVO.CheckpointVOs.GetCheckpoints();
+                    vo.checkpoints = levelDataVO.CheckpointVOs.GetCheckpoints();
                     // ReactiveProperty emits its current value on subscribe, so the move state is
                     // set at once and again whenever either flag changes.
                     vo.isGroundReactiveProperty.Subscribe(_ =>
@@ -52,7 +52,7 @@ public class DummyEnemyController : MonoBehaviour
                             vo.isRemoved.Value = true;
                         }).AddTo(view);
 
-                    view.transform.position = waveParamsVO.CheckpointVOs.GetStartPoint();
+                    view.transform.position = levelDataVO.CheckpointVOs.GetStartPoint();
                     // The collider counts drive the ground and climb flags, which in turn switch
                     // the move state.
                     view.groundColliderManager.collidersEvent = () =>
