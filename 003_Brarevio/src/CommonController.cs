@@ -32,8 +32,8 @@ public class CommonController : BaseController<ICommonRepository>
 	{
 		// A rank is only ever raised, never lowered. This relies on a better LevelRank comparing
 		// greater.
-		LevelRank upperRank = GetChallengeRank(level);
-		if (upperRank < rank)
+		LevelRank currentRank = GetChallengeRank(level);
+		if (currentRank < rank)
 		{
 			Repository.MySteamUserStat.SetRank(level, rank);
 		}
