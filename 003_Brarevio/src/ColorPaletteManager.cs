@@ -167,13 +167,11 @@ public class ColorPaletteSaveData : SavableObject
             Debug.Log(c);
         });
 
-        ColorPaletteSaveData data = new ColorPaletteSaveData()
+        return new ColorPaletteSaveData()
         {
             unitType = colorPalette.unitType,
             colors = colorPalette.materials.Select(m => m.color).ToList()
         };
-
-        return data;
     }
 
     public ColorPalette To()

@@ -58,8 +58,7 @@ public class EnemyInformationVO : ICloneable
 
     public GameObject SpawnBody(Vector3 position)
     {
-        var body = PrefabHolder.Instance.InstantiateEnemyBody(type, position, Quaternion.identity);     
-        return body;
+        return PrefabHolder.Instance.InstantiateEnemyBody(type, position, Quaternion.identity);
     }
 
     /// <summary>
