@@ -21,22 +21,22 @@ public class GeneratableUICanvas : MonoBehaviour
     public IGeneratableUI Generate(ObservableUIType uiType)
     {
         IGeneratableUI ui = null;
-        var hoge = new GameObject("GeneratedUI");
+        var uiObject = new GameObject("GeneratedUI");
 
         switch (uiType)
         {
             case ObservableUIType.Button:
-                ui = hoge.AddComponent<GeneratableButton>();
+                ui = uiObject.AddComponent<GeneratableButton>();
                 ui.Initialize();
                 break;
             case ObservableUIType.IntSlider:
-                ui = hoge.AddComponent<GeneratableSlider>();
+                ui = uiObject.AddComponent<GeneratableSlider>();
                 ui.Initialize();
                 ((GeneratableSlider)ui).slider.wholeNumbers = true;
                 ((GeneratableSlider)ui).ObserveFloat();
                 break;
             case ObservableUIType.FloatSlider:
-                ui = hoge.AddComponent<GeneratableSlider>();
+                ui = uiObject.AddComponent<GeneratableSlider>();
                 ui.Initialize();
                 ((GeneratableSlider)ui).slider.wholeNumbers = false;
                 ((GeneratableSlider)ui).ObserveFloat();
@@ -49,11 +49,11 @@ public class GeneratableUICanvas : MonoBehaviour
         {
             uis.Add(ui);
             var index = uis.IndexOf(ui);
-            hoge.transform.SetParent(canvas.transform);
+            uiObject.transform.SetParent(canvas.transform);
             // Items are stacked by generation order across both Generate methods, e.g. offset
             // (100,50), distance (0,-40), index 2 gives (100,-30). The position is set in world
             // space after parenting.
-            hoge.transform.position = offset + (distance * (float)index);
+            uiObject.transform.position = offset + (distance * (float)index);
         }
         
 
@@ -66,17 +66,17 @@ public class GeneratableUICanvas : MonoBehaviour
     /// </summary>
     public GeneratableSlider Generate<T>() where T : Enum
     {
-        var hoge = new GameObject("GeneratedUI");
+        var uiObject = new GameObject("GeneratedUI");
 
-        var ui = hoge.AddComponent<GeneratableSlider>();
+        var ui = uiObject.AddComponent<GeneratableSlider>();
         ui.Initialize();
         ui.slider.wholeNumbers = true;
         ui.ObserveEnum<T>();
 
         uis.Add(ui);
         var index = uis.IndexOf(ui);
-        hoge.transform.SetParent(canvas.transform);
-        hoge.transform.position = offset + (distance * (float)index);
+        uiObject.transform.SetParent(canvas.transform);
+        uiObject.transform.position = offset + (distance * (float)index);
 
         return ui;
     }
