@@ -63,12 +63,12 @@ public class GoalView : CheckPoint
     // Completing any earlier shake first makes the captured position the rest position, which is
     // restored afterwards.
     Camera.main.transform.DOKill(true);
-    Vector3 localPositoin = Camera.main.transform.localPosition;
+    Vector3 localPosition = Camera.main.transform.localPosition;
     Camera.main.transform.DOShakePosition(0.5f, 0.75f, 20, 90, false, true)
       .SetEase(Ease.OutSine)
       .OnComplete(() =>
       {
-        Camera.main.transform.localPosition = localPositoin;
+        Camera.main.transform.localPosition = localPosition;
       });
   }
 }
