@@ -30,7 +30,7 @@ public class LevelDataFileLoader
     }
   }
 
-  public bool HasImage(string directiory)
+  public bool HasImage(string directory)
   {
     return true;
   }
