@@ -126,17 +126,17 @@ public class LevelSelectController : MonoBehaviour
         //1秒間Wait
         await Observable.Timer(TimeSpan.FromSeconds(1)).First();
         //カメラをせり上げて向こう側見えるようにする
-        var fromCameraHeight = 1.4f;
-        // toCameraHeight is reused as the tween duration, 1 second: with 0.25 s delay the camera
-        // ends after 1.25 s, which the wait below matches.
-        var toCameraHeight = 1f;
-        var tweenTime = 0.25f;
-        // The tween starts from the getter value, not the from height.
+        var toCameraHeight = 1.4f;
+        // The tween lasts 1 second after a 0.25 s delay, so the camera ends after 1.25 s, which the
+        // wait below matches.
+        var tweenDuration = 1f;
+        var tweenDelay = 0.25f;
+        // The tween starts from the getter value.
         DOTween.To(() => { return Repository.CameraVO.height.Value; },
-                x => { Repository.CameraVO.height.Value = x; }, fromCameraHeight, toCameraHeight)
-            .SetEase(Ease.InOutSine).SetDelay(tweenTime);
+                x => { Repository.CameraVO.height.Value = x; }, toCameraHeight, tweenDuration)
+            .SetEase(Ease.InOutSine).SetDelay(tweenDelay);
         //若干Ui出るの早い
-        await Observable.Timer(TimeSpan.FromSeconds(toCameraHeight + tweenTime)).First();
+        await Observable.Timer(TimeSpan.FromSeconds(tweenDuration + tweenDelay)).First();
         
         //操作を可能にする
         Repository.state.SetValueAndForceNotify(KFLevelSelectState.Progress);
