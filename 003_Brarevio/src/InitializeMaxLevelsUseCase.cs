@@ -8,9 +8,9 @@ public static class InitializeMaxLevelsUseCase
 {
     public static void Execute(GameDataManager gameDataManager)
     {
-        var endlessModes = new List<GameMode>() {GameMode.Challenge, GameMode.Endless};
+        var gameModes = new List<GameMode>() {GameMode.Challenge, GameMode.Endless};
 
-        foreach (var gameMode in endlessModes)
+        foreach (var gameMode in gameModes)
         {
             InitializeMaxLevels(gameMode, gameDataManager);
         }
@@ -19,7 +19,6 @@ public static class InitializeMaxLevelsUseCase
     
     private static void InitializeMaxLevels(GameMode gameMode, GameDataManager gameDataManager)
     {
-        var levelViews = new List<LevelTileView>();
         // The first missing index i gives max i - 1, so with levels 0 to 4 present the max is 4;
         // if level 0 is missing it is -1.
         for(int i = 0; i < 100; i++)
