@@ -8,11 +8,10 @@ public class LanguageInitilizer : MonoBehaviour
     private async void Start()
     {
         // Waits for the Steam manager so the language query below never runs before Steam is up.
-        System.Func<bool> d = () =>
+        await UniTask.WaitUntil(() =>
         {
             return SteamManager.Initialized;
-        };
-        await UniTask.WaitUntil(d);
+        });
         Debug.Log(SteamApps.GetCurrentGameLanguage());
     }
 
