@@ -56,8 +56,8 @@ public class LevelTileView : MonoBehaviour, IView
     {
         int line = number / 10;
         // Ten tiles per line, centred on column 4, so level 23 sits at x = -1 on line z = 2.
-        int row = (number % 10) - 4;
-        transform.position = Vector3.right * row + Vector3.forward * line;
+        int column = (number % 10) - 4;
+        transform.position = Vector3.right * column + Vector3.forward * line;
     }
 
     void OnEnable()
