@@ -13,7 +13,7 @@ public class LevelEditEndlessEndUseCase
     {
         // The subscription is tied to this object, so it lives until the object is destroyed,
         // usually with the scene.
-        var temp = new GameObject("Observer");
+        var observerObject = new GameObject("Observer");
         gameStateVO.gameState.Where(s => s == GameState.Fail).Subscribe(_ =>
         {
             var ui = SingletonMonoBehaviour<PrefabHolder>.Instance.Instantiate(UIType.LevelClear, Vector3.zero, Quaternion.identity);
@@ -21,6 +21,6 @@ public class LevelEditEndlessEndUseCase
             ui.GetComponentsInChildren<UnityEngine.UI.Text>().ToList().ForEach(t => t.text = "Finish!!");
             ui.Play();
             SingletonMonoBehaviour<SoundManager>.Instance.Play(SE.LevelClear);
-        }).AddTo(temp);
+        }).AddTo(observerObject);
     }
 }
