@@ -8,10 +8,10 @@ public class InstantiateExperiment : MonoBehaviour
 	{
 		// Test scene that shows a dialog whose OK button hides it again.
 		var saveDialog = DialogCreateUseCase.Execute("セーブしました");
-		var send = ButtonCreateUseCase.Execute("OK", () =>
+		var okButton = ButtonCreateUseCase.Execute("OK", () =>
 		{
 			saveDialog.dialogViewModel.IsShown.Value = false;
 		});
-		send.SetParent(saveDialog.buttomParent.transform);
+		okButton.SetParent(saveDialog.buttomParent.transform);
 	}
 }
