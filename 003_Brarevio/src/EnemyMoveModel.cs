@@ -101,7 +101,7 @@ public class EnemyMoveModel
     /// </summary>
     public void UpdateCheckpoints(Transform transform)
     {
-        moveEffect.UpadteLifetime();
+        moveEffect.UpdateLifetime();
         if (hasReachedGoal.Value || !hasReachedCheckpoint(transform.position))
         {
             return;

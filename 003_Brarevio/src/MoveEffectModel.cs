@@ -20,7 +20,7 @@ public class MoveEffectModel
         lifetime = 0;
     }
 
-    public void UpadteLifetime()
+    public void UpdateLifetime()
     {
         // Scales the countdown by time scale truncated to int. At 2x it drops 2 per call, and at
         // 0.5x or when paused it does not drop.
