@@ -17,7 +17,7 @@ public class InitializeLevelEditorCursorUseCase : ILevelEditorUseCase
         view = levelEditCursorView;
         // This assignment replaces any handler set before, so only the last Initialize call moves
         // the view.
-        vo.reactiveVector3.onReacveVector3ValueChanged = () =>
+        vo.reactiveVector3.onReactiveVector3ValueChanged = () =>
         {   
             view.transform.position = vo.reactiveVector3.GetVector();
 

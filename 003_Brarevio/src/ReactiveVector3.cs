@@ -3,15 +3,15 @@ using UnityEngine;
 
 /**
  * フィールドに値を保存する際に使う
- * Recatiive Vector3
+ * Reactive Vector3
  **/
 public class ReactiveVector3{
 	/// <summary>
 	/// Wraps a Vector3 and fires a callback only when a set value differs from the stored one.
 	/// </summary>
 	private Vector3 vector = Vector3.zero;
-	public delegate void OnReacveVector3ValueChanged();
-	public OnReacveVector3ValueChanged onReacveVector3ValueChanged = (() => {return;});
+	public delegate void OnReactiveVector3ValueChanged();
+	public OnReactiveVector3ValueChanged onReactiveVector3ValueChanged = (() => {return;});
 
 	public ReactiveVector3(Vector3 vector){
 		this.vector = vector;
@@ -23,7 +23,7 @@ public class ReactiveVector3{
 	public void SetVector(Vector3 vector){
 		if ( this.vector != vector ){
 			this.vector = vector;
-			onReacveVector3ValueChanged();
+			onReactiveVector3ValueChanged();
 		}
 	}
 	public Vector3 GetVector(){

@@ -8,7 +8,7 @@ public class UnitCursorUseCase
 {
     public void Initialize(UnitCursorView view, UnitCursorVO unitCursorVO, UnitSelecterVO unitSelecterVO)
     {
-        unitCursorVO.position.onReacveVector3ValueChanged = () => view.transform.position = unitCursorVO.position.GetVector();
+        unitCursorVO.position.onReactiveVector3ValueChanged = () => view.transform.position = unitCursorVO.position.GetVector();
         unitSelecterVO.currentType
             .Subscribe(t => view.SetModel(t, true))
             .AddTo(view);
