@@ -7,11 +7,11 @@ using UnityEngine;
 
 public class OnActivatedRestartDoTweenComponent : MonoBehaviour {
 
-    [SerializeField] private bool isIncluedsChildTweens;
+    [SerializeField] private bool isIncludesChildTweens;
     private List<DOTweenAnimation> tweens = new List<DOTweenAnimation>();
     private void Awake()
     {
-        if (isIncluedsChildTweens)
+        if (isIncludesChildTweens)
         {
             // The tween list is gathered once at Awake; tweens added later are not restarted.
             tweens = GetComponentsInChildren<DOTweenAnimation>().ToList();
