@@ -75,18 +75,18 @@ public class ObjReplaceExperiment : MonoBehaviour
                     // A part with no mesh file in the folder keeps its own mesh.
                     return;
                 }
-                var hoge = MyObjImporter.LoadObjFromFile(file, material);
+                var newPart = MyObjImporter.LoadObjFromFile(file, material);
                 var joint = jointDic[kvp.Key];
                 var part = kvp.Value;
-                hoge.transform.SetParent(joint.transform);
+                newPart.transform.SetParent(joint.transform);
                 var pos = part.transform.position;
                 var rot = part.transform.rotation;
                 var scale = part.transform.localScale;
                 // Negates the copied x scale, mirroring the new mesh.
                 scale.x *= -1;
-                hoge.transform.position = pos;
-                hoge.transform.rotation = rot;
-                hoge.transform.localScale = scale;
+                newPart.transform.position = pos;
+                newPart.transform.rotation = rot;
+                newPart.transform.localScale = scale;
                 // The old part is removed only after its position, rotation and scale have been
                 // copied.
                 Destroy(part);
