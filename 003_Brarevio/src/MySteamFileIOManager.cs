@@ -17,8 +17,7 @@ public abstract class MySteamFileIOManager<T> where T : SavableObject
         if (textAsset != null)
         {
             // Unity標準のJsonデータ型を使用してデータ変換
-            T dataObject = JsonUtility.FromJson<T>(textAsset.ToString());
-            return dataObject;
+            return JsonUtility.FromJson<T>(textAsset.ToString());
         }
         else
         {
@@ -58,8 +57,7 @@ public abstract class MySteamFileIOManager<T> where T : SavableObject
             using (StreamReader sr = new StreamReader(steamLocalFilePath))
             {
                 // ファイルの内容を最後まで読み込む
-                T dataObject = JsonUtility.FromJson<T>(sr.ReadToEnd());
-                return dataObject;
+                return JsonUtility.FromJson<T>(sr.ReadToEnd());
             }
         }
     }
