@@ -152,7 +152,6 @@ public class ObjReplaceExperiment : MonoBehaviour
         if (textures.Count == 0)
             return null;
         // Only the first ".png" in the folder is used; returns null if there is none.
-        var texture = ReadPng(textures[0]);
-        return texture;
+        return ReadPng(textures[0]);
     }
 }
