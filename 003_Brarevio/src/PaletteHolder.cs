@@ -19,9 +19,9 @@ public class PaletteHolder : SingletonMonoBehaviour<PaletteHolder>
         // The types after GreenItako come from MasterData; they are not playable and have no palette.
         ((UnitType[])Enum.GetValues(typeof(UnitType))).Where(t => t <= UnitType.GreenItako).ToList().ForEach(t =>
         {
-            var view = new ColorPalette();
-            view.Initialize(t);
-            unitPalettes[t] = view;
+            var palette = new ColorPalette();
+            palette.Initialize(t);
+            unitPalettes[t] = palette;
         });
     }
 
