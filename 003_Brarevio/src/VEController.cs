@@ -41,7 +41,7 @@ public class VEController : MonoBehaviour
             new VEAnimationUseCase().Initialize(view, repository.UnitVO);
             new VEUnitUseCase().Initialize(view, repository.UnitVO, repository.StateVO);
             new VEColorPalettesUseCase().Initialize(view, repository.UnitVO, repository.PaletteVOs);
-            new VELightRotateUseCase().Initizlize(view, repository.LightVO);
+            new VELightRotateUseCase().Initialize(view, repository.LightVO);
 
             // Forced notify so the menu subscribers run once even though Main may already be the
             // current value, setting the initial menu and voxel visibility.

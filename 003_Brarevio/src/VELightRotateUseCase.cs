@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class VELightRotateUseCase
 {
-    public void Initizlize(VEView view, VELightVO lightVO)
+    public void Initialize(VEView view, VELightVO lightVO)
     {
         // Forced notify so the light updates even when the slider reports an unchanged angle.
         view.lightAngleSlider.OnValueChangedAsObservable()
