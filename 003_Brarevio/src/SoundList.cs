@@ -8,7 +8,7 @@ public class SoundList : MonoBehaviour
 
     [SerializeField] private VoiceType voice;
 
-    [SerializeField] private SystemVoice sysmteVoice;
+    [SerializeField] private SystemVoice systemVoice;
 
     private List<AudioSource> sources;
 
