@@ -30,8 +30,8 @@ public class VEPartVOUseCase
                 pbMesh.transform.position = voxelVO.Value.position / 16f;
                 pbMesh.transform.localScale = Vector3.one / 16f;
 
-                var mathName = SingletonMonoBehaviour<PaletteHolder>.Instance.GetMaterial(unitVO.unitTypeSelector.GetValue(), voxelVO.Value.colorNumber);
-                pbMesh.SetMaterial(pbMesh.faces, mathName);
+                var material = SingletonMonoBehaviour<PaletteHolder>.Instance.GetMaterial(unitVO.unitTypeSelector.GetValue(), voxelVO.Value.colorNumber);
+                pbMesh.SetMaterial(pbMesh.faces, material);
 
                 pbMesh.ToMesh();
                 pbMesh.Refresh();
@@ -138,7 +138,7 @@ public class VEPartVOUseCase
         var ext = collider.bounds.size.x / 2;
         var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
-        var lmd = Vector3.zero;
+        var direction = Vector3.zero;
 
         if (Physics.Raycast(ray, out var hit, Mathf.Infinity))
         {
@@ -151,30 +151,30 @@ public class VEPartVOUseCase
 
             if (Mathf.Approximately(ColX - hitX, ext))
             {
-                lmd = Vector3.left;
+                direction = Vector3.left;
             }
             else if (Mathf.Approximately(ColX - hitX, -ext))
             {
-                lmd = Vector3.right;
+                direction = Vector3.right;
             }
             else if (Mathf.Approximately(ColZ - hitZ, ext))
             {
-                lmd = Vector3.back;
+                direction = Vector3.back;
             }
             else if (Mathf.Approximately(ColZ - hitZ, -ext))
             {
-                lmd = Vector3.forward;
+                direction = Vector3.forward;
             }
             else if (Mathf.Approximately(ColY - hitY, -ext))
             {
-                lmd = Vector3.up;
+                direction = Vector3.up;
             }
             else
             {
-                lmd = Vector3.down;
+                direction = Vector3.down;
             }
         }
 
-        return lmd;
+        return direction;
     }
 }
