@@ -37,14 +37,14 @@ public class UEUnitObjImporter
 
     private MVPartType FindPartType(string objPath)
     {
-        var strs = Enum.GetValues(typeof(MVPartType)).Cast<MVPartType>().ToList();
+        var partTypes = Enum.GetValues(typeof(MVPartType)).Cast<MVPartType>().ToList();
 
         var fileName = Path.GetFileNameWithoutExtension(objPath);
         var words = fileName.Split('-').ToList();
 
         // Matches the '-'-separated words against enum names. If none match, FirstOrDefault
         // returns the enum's default value.
-        return strs.Where(type => words.Contains(type.ToString()))
+        return partTypes.Where(type => words.Contains(type.ToString()))
                 .FirstOrDefault();
     }
 
