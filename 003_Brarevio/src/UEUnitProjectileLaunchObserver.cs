@@ -10,16 +10,16 @@ public static class UEUnitProjectileLaunchObserver
         unitVO.notifiedState.Where(s => s == UEUnitState.Attack)
             .Subscribe(_ =>
             {
-                var tmpVO = new ProjectileVO();
-                tmpVO.shooterUnitVO = unitVO;
-                tmpVO.projectile = view.projectileView;
-                tmpVO.type = view.projectileView.GetProjectileType();
+                var projectileVO = new ProjectileVO();
+                projectileVO.shooterUnitVO = unitVO;
+                projectileVO.projectile = view.projectileView;
+                projectileVO.type = view.projectileView.GetProjectileType();
                 // Throws if the attack state fires while there are no targets.
-                tmpVO.target = unitVO.targetEnemies[0].transform;
+                projectileVO.target = unitVO.targetEnemies[0].transform;
                 // Starts 0.75 units above the launcher, the same height as the attack particle.
-                tmpVO.position = view.transform.position + Vector3.up * 0.75f;
+                projectileVO.position = view.transform.position + Vector3.up * 0.75f;
 
-                view.projectilesVO.GetReactiveCollection().Add(tmpVO);
+                view.projectilesVO.GetReactiveCollection().Add(projectileVO);
             })
             .AddTo(view);
     }
