@@ -188,13 +188,11 @@ public class UEUnitTargetFindObserver
         // If every collider is null the filtered sequence is empty and no target is returned.
         if (IsAnyEnemyInTrigger(foundEnemies))
         {
-            Transform target = foundEnemies.Colliders
+            return foundEnemies.Colliders
                 .Where(c => c != null)
                 .OrderBy(c => Vector3.Distance(playerTargetTransform.position, c.transform.position))
                 .FirstOrDefault()
                 ?.transform;
-
-            return target;
         }
 
         return null;
