@@ -40,9 +40,9 @@ public class UEUnitAnimationView : ObserveVOView
         if (vo is UEUnitVO) UEUnitAnimationObserver.Observe(this, (UEUnitVO)vo);
     }
 
-    public bool IsCancelTween(AnimationTweenType spawnAnimationType)
+    public bool IsCancelTween(AnimationTweenType animationTweenType)
     {
         // A type that is not in the map counts as not cancelled.
-        return isCancelTween.ContainsKey(spawnAnimationType) && isCancelTween[spawnAnimationType];
+        return isCancelTween.ContainsKey(animationTweenType) && isCancelTween[animationTweenType];
     }
 }
