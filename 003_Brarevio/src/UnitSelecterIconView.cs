@@ -15,9 +15,9 @@ public class UnitSelecterIconView : MonoBehaviour
     /// <summary>
     /// Shows or hides the icon image only; the colours are left untouched.
     /// </summary>
-    public void Initialize(bool isToInitialized)
+    public void Initialize(bool isShown)
     {
-        image.gameObject.SetActive(isToInitialized);
+        image.gameObject.SetActive(isShown);
     }
 
     public void OnSelected()
