@@ -1,4 +1,4 @@
 /// <summary>
-/// Callback used for a confirm button. The type name is spelled as shown.
+/// Callback used for a confirm button.
 /// </summary>
-public delegate void ConfirmButtomDelegate();
+public delegate void ConfirmButtonDelegate();

@@ -13,7 +13,7 @@ using DG.Tweening;
 /// </summary>
 public class ConfirmButtonView : AnimationUIView {
 
-	public ConfirmButtomDelegate del = () => {
+	public ConfirmButtonDelegate del = () => {
 		return;
 	};
 
