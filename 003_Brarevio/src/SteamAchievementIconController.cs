@@ -18,7 +18,7 @@ public class SteamAchievementIconController : MonoBehaviour
 		foreach (Transform child in transform)
 		{
 			// Waits two frames before each capture so the previous child's state has settled.
-			await UniTask.DelayFrame(1 * 2);
+			await UniTask.DelayFrame(2);
 			foreach (var q in transform) {
 				((Transform) q).gameObject.SetActive(false);
 			}
